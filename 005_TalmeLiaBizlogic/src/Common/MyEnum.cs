@@ -1,0 +1,74 @@
+namespace TalmeLia.Bizlogic.Common
+{
+    /// <summary>
+    /// Every enum starts at 1, so an unset value of 0 matches no member.
+    /// </summary>
+    public class MyEnum
+    {
+        /// <summary>
+        /// 项目类型
+        /// </summary>
+        public enum ProjectType
+        {
+            //房屋与市政
+            房屋与市政 = 1,
+            //交通
+            交通 = 2,
+            //水利
+            水利 = 3,
+            //政府采购
+            政府采购 = 4,
+            //土地整理
+            土地整理 = 5,
+            //铁路
+            铁路 = 6
+        }
+
+        /// <summary>
+        /// 造价类型
+        /// </summary>
+        public enum KzjType
+        {
+            /// <summary>
+            /// Members keep explicit numbers, so reordering them does not change their values.
+            /// </summary>
+            投标总价 = 1,
+            投标单价 = 2,
+            人工材料机械管理 = 3,
+            措施费合计 = 4,
+            措施费单价 = 5
+        }
+
+        /// <summary>
+        /// 用户类型
+        /// </summary>
+        public enum UserType
+        {
+            /// <summary>
+            /// Numbering matches the declaration order, starting at 1.
+            /// </summary>
+            账号管理员 = 1,
+            标书制作员= 2,
+            领导 = 3
+        }
+
+        /// <summary>
+        /// 来自于什么页面
+        /// </summary>
+        public enum FromPage
+        {
+            标书检查 = 1,
+            控制价比较 = 2,
+            自检表 = 3
+        }
+
+        /// <summary>
+        /// 来自于什么造价工具
+        /// </summary>
+        public enum FromTool
+        {
+            投标文件制作软件 = 1,
+            造价软件 = 2
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TalmeLia.Bizlogic.Model
+{
+    public class ProjectArea
+    {
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string AreaName { get; set; }
+    }
+}

@@ -1,0 +1,192 @@
+namespace TalmeLia.CommonUI.Forms
+{
+    partial class ConfirmDialogForm
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.btnConfirm = new DSkin.Controls.DSkinButton();
+            this.btnCancel = new DSkin.Controls.DSkinButton();
+            this.picWenHao = new DSkin.Controls.DSkinPictureBox();
+            this.lblInfo = new DSkin.Controls.DSkinHtmlLabel();
+            this.lblClose = new DSkin.Controls.DSkinLabel();
+            this.dSkinToolTip1 = new DSkin.Controls.DSkinToolTip(this.components);
+            this.SuspendLayout();
+            //
+            // btnConfirm
+            //
+            this.btnConfirm.AdaptImage = true;
+            this.btnConfirm.BaseColor = System.Drawing.Color.FromArgb(61, 146, 245);
+            this.btnConfirm.ButtonBorderColor = System.Drawing.Color.Gray;
+            this.btnConfirm.ButtonBorderWidth = 1;
+            this.btnConfirm.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnConfirm.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btnConfirm.Font = new System.Drawing.Font("微软雅黑", 11F);
+            this.btnConfirm.ForeColor = System.Drawing.Color.White;
+            this.btnConfirm.HoverColor = System.Drawing.Color.Empty;
+            this.btnConfirm.HoverImage = null;
+            this.btnConfirm.IsPureColor = true;
+            this.btnConfirm.Location = new System.Drawing.Point(156, 215);
+            this.btnConfirm.Margin = new System.Windows.Forms.Padding(0);
+            this.btnConfirm.Name = "btnConfirm";
+            this.btnConfirm.NormalImage = null;
+            this.btnConfirm.PressColor = System.Drawing.Color.Empty;
+            this.btnConfirm.PressedImage = null;
+            this.btnConfirm.Radius = 3;
+            this.btnConfirm.ShowButtonBorder = false;
+            this.btnConfirm.Size = new System.Drawing.Size(95, 34);
+            this.btnConfirm.TabIndex = 5;
+            this.btnConfirm.Text = "确定";
+            this.btnConfirm.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btnConfirm.TextPadding = 0;
+            this.btnConfirm.Click += new System.EventHandler(this.btnConfirm_Click);
+            //
+            // btnCancel
+            //
+            this.btnCancel.AdaptImage = true;
+            this.btnCancel.BaseColor = System.Drawing.Color.FromArgb(241, 246, 254);
+            this.btnCancel.Borders.AllColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.Borders.BottomColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.Borders.LeftColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.Borders.RightColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.Borders.TopColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.ButtonBorderColor = System.Drawing.Color.FromArgb(169, 187, 239);
+            this.btnCancel.ButtonBorderWidth = 1;
+            this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btnCancel.Font = new System.Drawing.Font("微软雅黑", 11F);
+            this.btnCancel.ForeColor = System.Drawing.Color.FromArgb(128, 141, 179);
+            this.btnCancel.HoverColor = System.Drawing.Color.Empty;
+            this.btnCancel.HoverImage = null;
+            this.btnCancel.IsPureColor = true;
+            this.btnCancel.Location = new System.Drawing.Point(271, 215);
+            this.btnCancel.Margin = new System.Windows.Forms.Padding(0);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.NormalImage = null;
+            this.btnCancel.PressColor = System.Drawing.Color.Empty;
+            this.btnCancel.PressedImage = null;
+            this.btnCancel.Radius = 3;
+            this.btnCancel.ShowButtonBorder = false;
+            this.btnCancel.Size = new System.Drawing.Size(95, 34);
+            this.btnCancel.TabIndex = 56;
+            this.btnCancel.Text = "取消";
+            this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btnCancel.TextPadding = 0;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+
+            //
+            // picWenHao
+            //
+            this.picWenHao.Image = global::TalmeLia.CommonUI.Properties.Resources.quesion;
+            this.picWenHao.Images = new System.Drawing.Image[] {global::TalmeLia.CommonUI.Properties.Resources.quesion};
+            this.picWenHao.Location = new System.Drawing.Point(55, 100);
+            this.picWenHao.Name = "picWenHao";
+            this.picWenHao.Size = new System.Drawing.Size(40, 40);
+            this.picWenHao.TabIndex = 57;
+            //
+            // lblInfo
+            //
+            this.lblInfo.AutoSize = false;
+            this.lblInfo.BaseStylesheet = null;
+            this.lblInfo.Location = new System.Drawing.Point(110, 110);
+            this.lblInfo.Margin = new System.Windows.Forms.Padding(0);
+            this.lblInfo.Name = "lblInfo";
+            this.lblInfo.Size = new System.Drawing.Size(1, 1);
+            this.lblInfo.TabIndex = 59;
+            this.lblInfo.Text = null;
+            //
+            // lblClose
+            //
+            this.lblClose.BackgroundImage = global::TalmeLia.CommonUI.Properties.Resources.dialogClose;
+            this.lblClose.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lblClose.Location = new System.Drawing.Point(458, 22);
+            this.lblClose.Name = "lblClose";
+            this.lblClose.Size = new System.Drawing.Size(14, 14);
+            this.lblClose.TabIndex = 60;
+            this.lblClose.Click += new System.EventHandler(this.lblClose_Click);
+            //
+            // dSkinToolTip1
+            //
+            this.dSkinToolTip1.AutoPopDelay = 5000;
+            this.dSkinToolTip1.BackColor = System.Drawing.Color.FromArgb(241, 246, 254);
+            this.dSkinToolTip1.Border = System.Drawing.Color.Transparent;
+            this.dSkinToolTip1.InitialDelay = 500;
+            this.dSkinToolTip1.Opacity = 0.9D;
+            this.dSkinToolTip1.OwnerDraw = true;
+            this.dSkinToolTip1.ReshowDelay = 800;
+            this.dSkinToolTip1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            this.dSkinToolTip1.TitleFont = new System.Drawing.Font("微软雅黑", 11F);
+            //
+            // ConfirmDialogForm
+            //
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.White;
+            this.BackgroundImage = global::TalmeLia.CommonUI.Properties.Resources.confirmBg;
+            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.BorderColor = System.Drawing.Color.Empty;
+            this.CanResize = false;
+            this.CaptionColor = System.Drawing.Color.FromArgb(61, 146, 245);
+            this.CaptionFont = new System.Drawing.Font("微软雅黑", 13.5F, System.Drawing.FontStyle.Bold);
+            this.CaptionHeight = 64;
+            this.CaptionOffset = new System.Drawing.Point(15, 13);
+            this.ClientSize = new System.Drawing.Size(492, 277);
+            this.CloseBox.Size = new System.Drawing.Size(10, 10);
+            this.Controls.Add(this.lblClose);
+            this.Controls.Add(this.lblInfo);
+            this.Controls.Add(this.picWenHao);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnConfirm);
+            this.DoubleClickMaximized = false;
+            this.DrawIcon = false;
+            this.EnableAnimation = false;
+            this.InnerBorderColor = System.Drawing.Color.Empty;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ConfirmDialogForm";
+            this.Padding = new System.Windows.Forms.Padding(0);
+            this.Radius = 2;
+            this.ShadowColor = System.Drawing.Color.FromArgb(226, 231, 238);
+            this.ShadowWidth = 3;
+            this.ShowInTaskbar = false;
+            this.ShowShadow = true;
+            this.ShowSystemButtons = false;
+            this.SystemButtonsOffset = new System.Drawing.Point(18, 15);
+            this.Text = "重置";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+        private DSkin.Controls.DSkinButton btnConfirm;
+        private DSkin.Controls.DSkinButton btnCancel;
+        private DSkin.Controls.DSkinPictureBox picWenHao;
+        private DSkin.Controls.DSkinHtmlLabel lblInfo;
+        private DSkin.Controls.DSkinLabel lblClose;
+        private DSkin.Controls.DSkinToolTip dSkinToolTip1;
+
+    }
+}

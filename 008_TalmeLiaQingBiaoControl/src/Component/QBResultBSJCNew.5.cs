@@ -1,0 +1,20 @@
+using DSkin.Controls;
+using System.Runtime.CompilerServices;
+
+namespace TalmeLia.QingBiao.Control.Component
+{
+    public partial class QBResultBSJCNew : DSkinUserControl
+    {
+        public delegate void InitCheckResultDelegate();
+        public delegate void SetCheckResultDelegate(string lbl, bool isFit);
+        /// <summary>
+        /// Casts d to a Windows Forms Control, so any other object throws InvalidCastException; e
+        /// is passed straight to ResumeLayout.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ResumeControlLayout(object d, bool e)
+        {
+            ((System.Windows.Forms.Control)d).ResumeLayout(e);
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Reflection;
+using System.Data;
+using System.Collections.Generic;
+
+namespace RenveBex.AnBiaoOptimization.Bizlogic
+{
+    /// <summary>
+    /// Calls a method by name on a class inside an assembly under the application directory,
+    /// passing the JSON string as its single argument.
+    /// </summary>
+    public class ReflectionFunction
+    {
+        public string GetInvokeMethod(string dllName, string NameSpace, string jsonObject)
+        {
+            try
+            {
+                // dllName is joined to BaseDirectory with no separator, so it must be a bare file
+                // name or a relative path.
+                Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
+                Type type = assembly.GetType(NameSpace);//获取类名
+                MethodInfo methodInfo = type.GetMethod("getDataSet_Json", new Type[] { typeof(string) });
+                // The type needs a public parameterless constructor, and a new instance is created
+                // on every call.
+                object obj = Activator.CreateInstance(type);
+                object[] PIIM = { jsonObject };
+                string strd = (string)methodInfo.Invoke(obj, PIIM);
+                return strd;
+            }
+            catch
+            {
+                // Any failure, such as a missing assembly, type or method, is returned to the
+                // caller as null.
+                return null;
+            }
+            
+        }
+
+        /// <summary>
+        /// Unlike GetInvokeMethod, this and GetInvokeMethod_List let load and invoke exceptions
+        /// reach the caller.
+        /// </summary>
+        public DataView GetInvokeMethod_DV(string dllName, string NameSpace, string jsonObject)
+        {
+            Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
+            Type type = assembly.GetType(NameSpace);//获取类名
+            MethodInfo methodInfo = type.GetMethod("getDataSet_Json_DV", new Type[] { typeof(string) });
+            object obj = Activator.CreateInstance(type);
+            object[] PIIM = { jsonObject };
+            DataView dv = (DataView)methodInfo.Invoke(obj, PIIM);
+            return dv;
+        }
+
+        public Dictionary<string, string> GetInvokeMethod_List(string dllName, string NameSpace, string jsonObject)
+        {
+            Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
+            Type type = assembly.GetType(NameSpace);//获取类名
+            MethodInfo methodInfo = type.GetMethod("getDataSet_Json_List", new Type[] { typeof(string) });
+            object obj = Activator.CreateInstance(type);
+            object[] PIIM = { jsonObject };
+            Dictionary<string, string> dict = (Dictionary<string, string>)methodInfo.Invoke(obj, PIIM);
+            return dict;
+        }
+    }
+}
