@@ -43,6 +43,19 @@ namespace Alvorio.CommonUI.Forms
 		}
 
 		/// <summary>
+		/// 其它调用方的类型枚举（MessageFormType、MessageFormEnum、eMessageType、MsgBoxForm.enumMessageDialogType、
+		/// MessageBoxButtons）按其数值对应上面的 1/2/3。
+		/// </summary>
+		public MessageForm(string msg, System.Enum msgType) : this(msg, System.Convert.ToInt32(msgType))
+		{
+		}
+
+		public enum eMessageType
+		{
+			Warning = 2
+		}
+
+		/// <summary>
 		/// Only a left click closes the dialog.
 		/// </summary>
 		private void btnConfirm_MouseClick(object sender, MouseEventArgs e)
