@@ -106,7 +106,7 @@ namespace RenveBex.AnBiaoOptimization
             {
                 Name = "模块",
                 Width = Convert.ToInt32(this.gridErrorList.Width * 0.1),
-                DataPropertyName = "kindname"
+                DataPropertyName = "cpCode"
             });
             this.gridErrorList.Columns.Add(new DSkinGridListColumn()
             {
@@ -124,13 +124,13 @@ namespace RenveBex.AnBiaoOptimization
             {
                 Name = "文件题名",
                 Width = Convert.ToInt32(this.gridErrorList.Width * 0.2),
-                DataPropertyName = "title"
+                DataPropertyName = "cptarget"
             });
             this.gridErrorList.Columns.Add(new DSkinGridListColumn()
             {
                 Name = "问题描述",
                 Width = Convert.ToInt32(this.gridErrorList.Width * 0.28),
-                DataPropertyName = "cuowubiaoshi"
+                DataPropertyName = "erroInfo"
             });
             // Rows exist only after DataSource is set, so the tooltip loop below must follow this
             // assignment.

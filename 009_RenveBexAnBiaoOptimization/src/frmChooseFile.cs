@@ -3,6 +3,7 @@ using Alvorio.CommonUI;
 using Alvorio.CommonUI.Forms;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
+using AlvorioSplitZTBFile;
 using RenveBex.AnBiaoOptimization.Properties;
 using System;
 using System.Diagnostics;
@@ -170,6 +171,7 @@ namespace RenveBex.AnBiaoOptimization
             AlvorioSplitZTBFile.DirectoryOpi.Exists(zbFileInfo.tmpPath, true);
 
             string formatPath = "";
+            string zbXmlPath = "";
             // Area 3700 has no tender file, so it uses the area template directly. Other areas
             // take format.txt from beside the XML that SeparateZBFile extracts.
             if (GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode == "3700")
@@ -178,7 +180,7 @@ namespace RenveBex.AnBiaoOptimization
             }
             else
             {
-                string zbXmlPath = zbFileInfo.SeparateZBFile(zbFilePath);
+                zbXmlPath = zbFileInfo.SeparateZBFile(zbFilePath);
                 formatPath = Path.GetDirectoryName(zbXmlPath) + "\\format.txt";
             }
 
@@ -221,7 +223,7 @@ namespace RenveBex.AnBiaoOptimization
 
                 dynamic tbInfo = new QBFileDecompressHelper().SeparateTB(txtTechFilePath.Text, AppDomain.CurrentDomain.BaseDirectory + "TempTB");
 
-                string tbDwName = common.GetDWName(tbInfo.FilePath);
+                string tbDwName = common.GetTBDW(tbInfo.tempTxtFile);
                 // Both names go through FormatDanWeiName before comparison, so formatting
                 // differences between the bid and the dongle do not cause a mismatch.
                 if (!QingBiaoCommonHelper.FormatDanWeiName(tbDwName).Equals(QingBiaoCommonHelper.FormatDanWeiName(dwName)))
@@ -234,14 +236,14 @@ namespace RenveBex.AnBiaoOptimization
 
                 // The tender and bid match check is skipped for area 3700, since no tender file is
                 // chosen there.
-                if (GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode != "3700" && !common.CheckZBAndTB(zbFilePath, tbInfo.FilePath))
+                if (GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode != "3700" && !common.CompareBDBH(zbXmlPath, tbInfo.tempTxtFile))
                 {
                     mf = new MessageForm("投标文件与招标文件不匹配！", MessageFormType.OK);
                     mf.ShowDialog(this);
                     return;
                 }
 
-                string formatDir = Path.GetDirectoryName(tbInfo.FilePath) + "\\AnBiao";
+                string formatDir = Path.GetDirectoryName(tbInfo.tempTxtFile) + "\\AnBiao";
                 if (!Directory.Exists(formatDir))
                 {
                     mf = new MessageForm("未找到技术标内容！", MessageFormType.OK);
@@ -261,9 +263,10 @@ namespace RenveBex.AnBiaoOptimization
                 return;
             }
 
-            frmCheckNew frmCheck = new frmCheckNew();
+            CheckControl.checkResult frmCheck = new CheckControl.checkResult();
             frmCheck.anbiaoformatPath = formatPath;
-            frmCheck.filePath = techFiles;
+            frmCheck.anBiaoFilePath = techFiles;
+            frmCheck.getABResult("");
             frmCheck.ShowDialog(this);
         }
 
@@ -355,8 +358,16 @@ namespace RenveBex.AnBiaoOptimization
             }
 
             // The dongle key is set up on load, before ReadDWName can query the unit name during a
-            // check.
-            Alvorio.QB.ZLGLSenDog5.Sense5.GetSense5Key(null);
+            // check. A failure here (no dongle runtime, or the redacted PIN) is only logged: no key is
+            // found, so ReadDWName reports the error when a check needs the unit name.
+            try
+            {
+                Alvorio.QB.ZLGLSenDog5.Sense5.GetSense5Key(null);
+            }
+            catch (Exception ex)
+            {
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("初始化加密锁失败：" + ex.Message);
+            }
         }
 
         /// <summary>

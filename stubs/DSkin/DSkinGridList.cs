@@ -88,8 +88,11 @@ namespace DSkin.Controls
         public DuiScrollBar InnerScrollBar { get; } = new DuiScrollBar();
     }
 
-    public class DSkinGridList : Control
+    public class DSkinGridList : Control, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private readonly DataGridView grid = new DataGridView();
         private object dataSource;
 

@@ -37,7 +37,7 @@ namespace Alvorio.QB.AnBiaoBizlogic
         /// <returns></returns>
         public List<CheckPointError> GetShowErrorInfo()
         {
-            string sql = "select cpCode, erroInfo, cpshowcode from js_checkpoint_error where length(cpShowCode)>0";
+            string sql = "select cpCode, erroInfo, cpshowcode, cptype as CheckPointType from js_checkpoint_error where length(cpShowCode)>0";
             return connection.Query<CheckPointError>(sql).ToList();
         }
     }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
 using DataBaseInterFace;
-using Common_Lib;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using Alvorio.QB.QingBiaoHelper;
 

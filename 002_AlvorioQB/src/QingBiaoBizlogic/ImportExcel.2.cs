@@ -1,11 +1,10 @@
 using System;
 using System.Data;
 using Alvorio.QB.QingBiaoModel;
-using Alvorio.ZTB.Comment;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
-    public class ImportExcel
+    public partial class ImportExcel
     {
         /// <summary>
         /// Builds the other-item compliance sheet. Both branches fill the same eight text columns,

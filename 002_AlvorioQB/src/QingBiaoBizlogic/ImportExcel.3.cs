@@ -1,6 +1,5 @@
 using Alvorio.PingBiao.QingBiao;
 using Alvorio.QB.QingBiaoModel;
-using AlvorioZKZB;
 using System;
 using System.Data;
 

@@ -1,7 +1,5 @@
 using Alvorio.CommonUI.Forms;
-using Alvorio.QB.ParameterConfigure;
 using Alvorio.QB.QingBiaoModel;
-using Alvorio.QB.Utility;
 using Alvorio.XSDHelper;
 using Newtonsoft.Json;
 using System;

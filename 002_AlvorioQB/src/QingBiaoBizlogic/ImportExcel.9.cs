@@ -12,9 +12,6 @@ namespace Alvorio.QB.QingBiaoBizlogic
 {
     public partial class ImportExcel
     {
-        public ImportExcel()
-        {
-        }
         /// <summary>
         /// Field initializers run before the constructor body, so these tables are loaded each time
         /// an ImportExcel is created.

@@ -1,9 +1,9 @@
 using System;
+using AlvorioSplitZTBFile;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Reflection;
-using Alvorio.ZTBIntelligentEvaluation.DataImport;
 using Alvorio.QB.QingBiaoCommon;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.QB.QingBiaoHelper;
@@ -98,7 +98,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         }
                         else if (key == "ZBSCLBL" && File.Exists(zbDic["ZBSCLBL"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("ZBSCLBL", _areaCode, zbDic["ZBSCLBL"], "", "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("ZBSCLBL", _areaCode, zbDic["ZBSCLBL"], "", "", _xsdCheckPath, false);
                             // An XSD failure returns the checker's dictionary at once. Parts
                             // imported earlier in this loop stay imported.
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
@@ -106,13 +106,13 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         }
                         else if (key == "ZBJMFKSK" && File.Exists(zbDic["ZBJMFKSK"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("ZBJMFKSK", _areaCode, zbDic["ZBJMFKSK"], "", "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("ZBJMFKSK", _areaCode, zbDic["ZBJMFKSK"], "", "", _xsdCheckPath, false);
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
                             obj.ImportNXZBJMFKSK("", tfo.FileToStream(zbDic["ZBJMFKSK"]), _db, _conn);
                         }
                         else if (key == "ZBFBFXWJ" && File.Exists(zbDic["ZBFBFXWJ"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("ZBFBFXWJ", _areaCode, zbDic["ZBFBFXWJ"], "", "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("ZBFBFXWJ", _areaCode, zbDic["ZBFBFXWJ"], "", "", _xsdCheckPath, false);
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
                             obj.ImportNXZBFBFXWJ("", tfo.FileToStream(zbDic["ZBFBFXWJ"]), _db, _conn);
                         }
@@ -177,7 +177,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                        
                         else if (key == "TBXMBM" && File.Exists(tbDic["TBXMBM"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("TBXMBM", _areaCode, "", tbDic["TBXMBM"], "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("TBXMBM", _areaCode, "", tbDic["TBXMBM"], "", _xsdCheckPath, false);
                             // The bid flow returns the checker's dictionary unchanged on failure,
                             // the same as the tender flow.
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
@@ -185,19 +185,19 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         }
                         else if (key == "TBXMZDSCLBL" && File.Exists(tbDic["TBXMZDSCLBL"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("TBXMZDSCLBL", _areaCode, "", tbDic["TBXMZDSCLBL"], "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("TBXMZDSCLBL", _areaCode, "", tbDic["TBXMZDSCLBL"], "", _xsdCheckPath, false);
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
                             obj.ImportNXTBZDSCLBL("", "", "", tfo.FileToStream(tbDic["TBXMZDSCLBL"]), _db, _conn);
                         }
                         else if (key == "TBWLDMB" && File.Exists(tbDic["TBWLDMB"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("TBWLDMB", _areaCode, "", tbDic["TBWLDMB"], "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("TBWLDMB", _areaCode, "", tbDic["TBWLDMB"], "", _xsdCheckPath, false);
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
                             obj.ImportNXTBWLDMB("", "", "", tfo.FileToStream(tbDic["TBWLDMB"]), _db, _conn);
                         }
                         else if (key == "TBWLDXXSKB" && File.Exists(tbDic["TBWLDXXSKB"]))
                         {
-                            msgDic = XSDHelper.ChecXSD("TBWLDXXSKB", _areaCode, "", tbDic["TBWLDXXSKB"], "", _xsdCheckPath, false);
+                            msgDic = QingBiaoHelper.XSDHelper.ChecXSD("TBWLDXXSKB", _areaCode, "", tbDic["TBWLDXXSKB"], "", _xsdCheckPath, false);
                             if (!Convert.ToBoolean(msgDic["Result"])) { return msgDic; }
                             obj.ImportNXTBWLDXXSKB("", "", "", tfo.FileToStream(tbDic["TBWLDXXSKB"]), _db, _conn);
                         }

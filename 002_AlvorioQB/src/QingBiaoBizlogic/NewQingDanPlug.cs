@@ -154,7 +154,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     }
 
                     #region 初始化清标数据库
-                    _dbOperBase = new DBOperateBase(_connString, Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace.ProviderType.MsSql);
+                    _dbOperBase = new DBOperateBase(_connString, Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace.ProviderType.Sqlite);
                     #endregion
 
                     #region 综合评标-新清标结果

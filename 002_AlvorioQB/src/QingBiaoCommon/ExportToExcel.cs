@@ -76,7 +76,7 @@ namespace Alvorio.QB.QingBiaoCommon
                 row.CreateCell(0).SetCellValue(table.TableName);
                 // The title and header styles are shared across sheets and set again for each
                 // table. Every sheet ends up with the same settings.
-                style1.Alignment = HorizontalAlignment.CENTER;
+                style1.Alignment = HorizontalAlignment.Center;
                 HSSFFont font = (HSSFFont)book.CreateFont();
                 font.FontHeightInPoints = 20;
                 font.Boldweight = 700;
@@ -85,7 +85,7 @@ namespace Alvorio.QB.QingBiaoCommon
                 // The title cell is merged across every column of the table, on row 0 only.
                 sheet.AddMergedRegion(new Region(0, 0, 0, table.Columns.Count - 1));
                 HSSFRow row2 = (HSSFRow)sheet.CreateRow(1);
-                style.Alignment = HorizontalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
                 HSSFFont font2 = (HSSFFont)book.CreateFont();
                 font2.FontHeightInPoints = 10;
                 font2.Boldweight = 700;
@@ -266,7 +266,7 @@ namespace Alvorio.QB.QingBiaoCommon
                         }
                         else
                         {
-                            sheet.GetRow(num2).GetCell(lastRowNum).SetCellType(CellType.STRING);
+                            sheet.GetRow(num2).GetCell(lastRowNum).SetCellType(CellType.String);
                             row[lastRowNum] = Convert.ToDouble(sheet.GetRow(num2).GetCell(lastRowNum).StringCellValue);
                         }
                     }

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Runtime.CompilerServices;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using AlvorioSplitZTBFile.Base64Encoding.FilesEncoding;
-using Alvorio.PingBiao.QingBiao.QueryData;
 
 namespace Alvorio.QB.QingBiaoCommon
 {

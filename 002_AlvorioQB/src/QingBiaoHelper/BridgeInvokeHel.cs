@@ -20,8 +20,8 @@ namespace Alvorio.QB.QingBiaoHelper
 
             Service_Login service_Login = new Service_Login(new Dictionary<string, object>()
             {
-                {"LoginID", loginID},
-                {"Password", Pwd},
+                {"UserName", loginID},
+                {"passWord", Pwd},
                 {"IP", IP},
                 {"IPAreaName", IPAreaName},
                 {"OSVersion", OSVersion},
@@ -59,7 +59,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
             Service_GetUserMoney service_GetUserMoney = new Service_GetUserMoney(new Dictionary<string, object>()
             {
-                {"UserGuid", userGuid}
+                {"UserName", userGuid}
             });
             
             if (service_GetUserMoney.GetTask().Result)
@@ -86,8 +86,8 @@ namespace Alvorio.QB.QingBiaoHelper
 
             Service_GetHowQingBiaoCoin service_GetHowQingBiaoCoin = new Service_GetHowQingBiaoCoin(new Dictionary<string, object>()
             {
-                {"UserGuid", userGuid},
-                {"UserType", userType}
+                {"UserName", userGuid},
+                {"SegName", userType}
             });
 
             if (service_GetHowQingBiaoCoin.GetTask().Result)
@@ -111,9 +111,9 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             Service_CostVirtualMoney service_CostVirtualMoney = new Service_CostVirtualMoney(new Dictionary<string, object>()
             {
-                { "UserGuid", userGuid },
-                { "UserType", userType },
-                { "AreaCode", areaCode }
+                { "QB_UserID", userGuid },
+                { "QB_Token", userType },
+                { "PingFenFileID", areaCode }
             });
             if (service_CostVirtualMoney.GetTask().Result == false)
             {
@@ -134,9 +134,9 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             Service_CostQingBiaoCoin service_CostQingBiaoCoin = new Service_CostQingBiaoCoin(new Dictionary<string, object>()
             {
-                {"UserGuid", userGuid},
-                {"UserType", userType},
-                {"AreaCode", areaCode}
+                {"QB_UserID", userGuid},
+                {"QB_Token", userType},
+                {"BuildTenderFileID", areaCode}
             });
 
             if (service_CostQingBiaoCoin.GetTask().Result == false)
@@ -196,7 +196,7 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             Service_DownQB service_DownQB = new Service_DownQB(new Dictionary<string, object>()
             {
-                { "AreaCode", areaCode }
+                { "QB_UserID", areaCode }
             });
 
             if (service_DownQB.GetTask().Result)
@@ -355,7 +355,7 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             Service_Question service_Question = new Service_Question(new Dictionary<string, object>()
             {
-                {"UserGuid", userGuid}
+                {"AnswerGuid", userGuid}
             });
             // Result blocks the calling thread until the request finishes, as every call in this
             // class does.

@@ -71,7 +71,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 {
                     Service_DownQB serve = new Service_DownQB(new Dictionary<string, object>()
                     {
-                        { "标段代码",infoPro.AreaCode}
+                        { "QB_UserID",infoPro.AreaCode}
                     });
                     if (serve.GetTask().Result)
                     {
@@ -190,7 +190,7 @@ namespace Alvorio.QB.QingBiaoHelper
             {
                 Dictionary<string, object> dic = new Dictionary<string, object>()
                 {
-                    { "@areaCode",areaCode},
+                    { "QB_UserID",areaCode},
                 };
                 Service_DownQBToolAnBiao serve = new Service_DownQBToolAnBiao(dic);
                 serve.isWithOutCnt = "1";

@@ -5,7 +5,6 @@ using System.Data;
 using Alvorio.QB.QingBiaoModel;
 using System.Data.SQLite;
 using System.Reflection;
-using Alvorio.QB.Helper;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.ZTBIntelligentEvaluation.DataBase;
 
@@ -106,9 +105,8 @@ namespace Alvorio.QB.QingBiaoHelper
                     switch (s.Table)
                     {
                         case "kzj_bj_rcjdj":
-                            // Each check branch replaces the same "DicQD_Data_Errors" key, so only
-                            // the last matching check's errors remain.
-                            GlobalQingBiao.gDate.DicQDDataErrors["DicQD_Data_Errors"] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
+                            // Each check's errors are kept under its own table name.
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         case "ztbqb_bsjc":
@@ -155,7 +153,7 @@ namespace Alvorio.QB.QingBiaoHelper
                             Log.Write2LogFiles("清单数据获取完成");
                             break;
                         case "kzj_bj_machines":
-                            GlobalQingBiao.gDate.DicQDDataErrors["DicQD_Data_Errors"] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         case "zbcode_016":
@@ -164,19 +162,19 @@ namespace Alvorio.QB.QingBiaoHelper
                             Log.Write2LogFiles("措施项目清单数据获取完成");
                             break;
                         case "kzj_bj_cljgsbgzbz":
-                            GlobalQingBiao.gDate.DicQDDataErrors["DicQD_Data_Errors"] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode == bsjcSqlInfo.ErrorCode).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         case "kzj_bj_tjgsjsb_iscontainscbs":
                             // Here ErrorCode is treated as a set of codes, and only rows with IsOK
                             // equal to 0 are kept.
-                            GlobalQingBiao.gDate.DicQDDataErrors["DicQD_Data_Errors"] = lstErrors.Where(x => bsjcSqlInfo.ErrorCode.Contains(x.ErrorCode) && x.IsOK == 0).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => bsjcSqlInfo.ErrorCode.Contains(x.ErrorCode) && x.IsOK == 0).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         case "bidding_008_v15":
                             // A prefix match, so every error code that starts with the configured
                             // code is included.
-                            GlobalQingBiao.gDate.DicQDDataErrors["DicQD_Data_Errors"] = lstErrors.Where(x => x.ErrorCode.StartsWith(bsjcSqlInfo.ErrorCode)).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode.StartsWith(bsjcSqlInfo.ErrorCode)).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         default:

@@ -8,6 +8,7 @@ using System.Xml;
 using DelSole.DotZLibCompressor;
 using Alvorio.KF11b.Bizlogic.Util;
 using Alvorio.ZTBIntelligentEvaluation.Common;
+using Log = Alvorio.KF11b.Bizlogic.Util.Log;
 
 namespace Alvorio.QB.QingBiaoHelper
 {

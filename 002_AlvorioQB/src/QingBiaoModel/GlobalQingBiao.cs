@@ -1,4 +1,5 @@
 using DSkin.Controls;
+using Alvorio.QB.QingBiaoCommon;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
@@ -96,19 +97,19 @@ namespace Alvorio.QB.QingBiaoModel
                 gPro.IsTecCheck = false;
 
                 //检查系统网络是否畅通
-                if (SystemHelper.NetWorkStatus())
+                if (SysManage.NetWorkStatus())
                 {
                     //获取IP相关信息
                     //获取主机IP
-                    ((QingBiao_Info)gInfo).IP = SystemHelper.GetIPAddress();
+                    ((QingBiao_Info)gInfo).IP = SysManage.GetIPAddress();
                     //获取主机IP地理名称
-                    ((QingBiao_Info)gInfo).IPAreaName = SystemHelper.GetIPAreaName();
+                    ((QingBiao_Info)gInfo).IPAreaName = SysManage.GetIPAreaName();
                     //获取系统版本
                     ((QingBiao_Info)gInfo).OSVersion = Environment.OSVersion.VersionString;
                     //获取系统软件版本号
                     ((QingBiao_Info)gInfo).SoftwareVersion = System.Configuration.ConfigurationManager.AppSettings["AppVersion"];
                     //获取系统MAC码
-                    ((QingBiao_Info)gInfo).Mac = SystemHelper.WMIGetMACString();
+                    ((QingBiao_Info)gInfo).Mac = SysManage.WMIGetMACString();
                     //初始化成功
                     ((QingBiao_Pro)gPro).IsInitSuccess = true;
 
@@ -149,6 +150,8 @@ namespace Alvorio.QB.QingBiaoModel
                 ((QingBiao_Set)gSet).listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
                 //工商许可证编码
                 ((QingBiao_Set)gSet).listLicenseID = DQCheckItemHelper.GetLicenseID();
+                //加密锁读取的许可号
+                ((QingBiao_Set)gSet).LicenseID = ((QingBiao_Set)gSet).listLicenseID.FirstOrDefault();
 
                 //得到旧版检查的Sql语句对象
                 ((QingBiao_Sql)gSql).oldCheckSql = DQCheckSearchItemHelper.GetOldDQCheckSql();

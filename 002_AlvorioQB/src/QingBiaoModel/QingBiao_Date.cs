@@ -477,6 +477,38 @@ namespace Alvorio.QB.QingBiaoModel
 		}
 
 		/// <summary>
+		/// 当前清标结果（GlobalQingBiao.gDate）：Instance、GetInstance()、Singleton、Current 都指向它
+		/// </summary>
+		public static QingBiao_Date Instance
+		{
+			get
+			{
+				return GlobalQingBiao.gDate;
+			}
+		}
+
+		public static QingBiao_Date Singleton
+		{
+			get
+			{
+				return GlobalQingBiao.gDate;
+			}
+		}
+
+		public static QingBiao_Date Current
+		{
+			get
+			{
+				return GlobalQingBiao.gDate;
+			}
+		}
+
+		public static QingBiao_Date GetInstance()
+		{
+			return GlobalQingBiao.gDate;
+		}
+
+		/// <summary>
 		/// Fills every collection and object with a fresh, empty instance so callers can add
 		/// results without null checks. Four members are not set here: listKzjBj_TbDjSx,
 		/// listKzjBj_RcjDjSx, selFormulaInfo_JzzGs and selFormulaInfo_KfGs stay null until
@@ -511,11 +543,11 @@ namespace Alvorio.QB.QingBiaoModel
 			// Only these five keys exist after construction. Reading DicQDDataErrors with any
 			// other key throws KeyNotFoundException, and calling Add with one of these keys again
 			// throws ArgumentException, so code that appends errors should index an existing key.
-			DicQDDataErrors2.Add("drawMeasureAccordCheckRes", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("drawOtherAccordCheckRes", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("drawQingDanAccordCheckRes", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("drawQuFeiCheckRes", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("drawMathErrorDetail", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("PingBiao_Eval_MeasureAccordCheck", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("PingBiao_Eval_OtherAccordCheck", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("PingBiao_Eval_QingDanAccordCheck", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("PingBiao_Eval_QuFeiCheck", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("PingBiao_Eval_MathErrors", new List<QD_Data_Errors>());
 			listQDTBQingDan2 = new List<QD_TB_QingDan>();
 			listQDCsXmQingDan2 = new List<QD_CsXm_QingDan>();
 			BphBjInfo2 = new BphInfo();

@@ -1,4 +1,3 @@
-using Alvorio.ZTBIntelligentEvaluation.Common.Crypto;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using System;

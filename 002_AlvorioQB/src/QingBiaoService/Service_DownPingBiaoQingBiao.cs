@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Alvorio.ZTBIntelligentEvaluation.Common;
-using Alvorio.ZTBIntelligentEvaluation.Common.Crypto;
 
 
 namespace Alvorio.QB.QingBiaoService
@@ -63,15 +62,14 @@ namespace Alvorio.QB.QingBiaoService
                     this._exceptionInfo = "下载评标清标工具最新版本失败";
                     return false;
                 }
-                // Info and version are both read from the same "Alvorio.PingBiao.QingBiao" entry,
-                // so they always hold the same text.
+                // The package entry holds the tool (Base64) and the "Version" entry its version.
                 if (output.ContainsKey("Alvorio.PingBiao.QingBiao"))
                 {
                     PingBiaoQingBiaoInfo = output["Alvorio.PingBiao.QingBiao"].ToString();
                 }
-                if (output.ContainsKey("Alvorio.PingBiao.QingBiao"))
+                if (output.ContainsKey("Version"))
                 {
-                    PingBiaoQingBiaoVersion = output["Alvorio.PingBiao.QingBiao"].ToString();
+                    PingBiaoQingBiaoVersion = output["Version"].ToString();
                 }
                 // With isWithOutCnt set, an absent package entry still returns true and leaves
                 // both properties unchanged.

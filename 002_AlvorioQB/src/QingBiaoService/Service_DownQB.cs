@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Alvorio.ZTBIntelligentEvaluation.Common.Crypto;
 using System.Security.Cryptography;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using Newtonsoft.Json;

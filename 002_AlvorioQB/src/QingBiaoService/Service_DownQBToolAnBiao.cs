@@ -1,5 +1,4 @@
 using Alvorio.ZTBIntelligentEvaluation.Common;
-using Alvorio.ZTBIntelligentEvaluation.Common.Crypto;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using System;
 using System.Collections.Generic;
@@ -68,15 +67,14 @@ namespace Alvorio.QB.QingBiaoService
                     _exceptionInfo = "下载评标清标工具安标失败";
                     return false;
                 }
-                // AnBiaoInfo and AnBiaoVersion come from the same "Alvorio.PingBiao.QingBiao"
-                // entry and so always match.
+                // The package entry holds the tool (Base64) and the "Version" entry its version.
                 if (output.ContainsKey("Alvorio.PingBiao.QingBiao"))
                 {
                     AnBiaoInfo = output["Alvorio.PingBiao.QingBiao"].ToString();
                 }
-                if (output.ContainsKey("Alvorio.PingBiao.QingBiao"))
+                if (output.ContainsKey("Version"))
                 {
-                    AnBiaoVersion = output["Alvorio.PingBiao.QingBiao"].ToString();
+                    AnBiaoVersion = output["Version"].ToString();
                 }
                 // With isWithOutCnt set, a reply lacking the package entry still counts as success
                 // and leaves the properties unchanged.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Schema;
+using ZipFile = Alvorio.ZTBIntelligentEvaluation.Common.ZipFile;
 
 namespace Alvorio.XSDHelper.Bizlogic
 {

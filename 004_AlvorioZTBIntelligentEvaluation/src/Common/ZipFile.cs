@@ -381,8 +381,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
             }
 
             // This sets a static default code page, so it affects every later SharpZipLib use in
-            // the process, not only this call.
-            ZipConstants.DefaultCodePage = Encoding.GetEncoding("ZIP_ENTRY_ENCODING").CodePage;
+            // the process, not only this call. Entry names are GBK, as in the other copies of
+            // this method.
+            ZipStrings.CodePage = Encoding.GetEncoding("gbk").CodePage;
 
             ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile));
             // The password is applied only when it is non-empty. An empty string reads the archive

@@ -20,6 +20,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
 
 		protected readonly DBOperateBase m_dbOptBase;
 
+		public DBTableHelper(DBOperateBase dbOptBase)
+		{
+			m_dbOptBase = dbOptBase;
+		}
+
 		/// <summary>
 		/// Each call opens the connection itself and closes it in the finally block, so callers
 		/// never hold it open between statements.

@@ -82,7 +82,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Model
             // The lot file is optional, so a missing or nonexistent path just skips that import.
             if (File.Exists(p_sBDFilePath))
             {
-                m_ztbFileImport.ImportBDFile(p_sTBFilePath);
+                m_ztbFileImport.ImportBDFile(p_sBDFilePath);
             }
 
             //删除7天前

@@ -135,8 +135,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             }
             if (startPageNum > endPageNum)
             {
+                int tempPageNum = startPageNum;
                 startPageNum = endPageNum;
-                endPageNum = startPageNum;
+                endPageNum = tempPageNum;
             }
             for (int i = startPageNum; i <= endPageNum; i++)
             {

@@ -43,7 +43,7 @@ namespace TalmeLia.Bizlogic.Common
                 string temp = Application.StartupPath + "\\Temp\\MyProject\\" + Guid.NewGuid().ToString();
                 Directory.CreateDirectory(temp);
                 File.WriteAllBytes(temp + "\\temp.zip", buffer);
-                ZipFile.UnZipFile(temp + "\\temp.zip", temp, "");
+                Alvorio.ZTBIntelligentEvaluation.Common.ZipFile.UnZipFile(temp + "\\temp.zip", temp, "");
                 string pbzbfile = temp + "\\PBZB.xml";
 
 

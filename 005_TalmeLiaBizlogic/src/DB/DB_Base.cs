@@ -3,6 +3,7 @@ using System.Data;
 using Dapper;
 using Dapper.Contrib.Extensions;
 using System.Windows.Forms;
+using System.IO;
 
 namespace TalmeLia.Bizlogic.DB
 {
@@ -17,7 +18,8 @@ namespace TalmeLia.Bizlogic.DB
         /// </summary>
         public DB_Base()
         {
-            connection = new SQLiteConnection("Data Source=" + Application.StartupPath + "\\..\\Data\\TalmeLia.db;password=YOUR_DB_PASSWORD");
+            // 所用 SQLite 包不支持加密：库不加密，不带 password=YOUR_DB_PASSWORD 打开
+            connection = new SQLiteConnection("Data Source=" + Path.Combine(Application.StartupPath, "..", "Data", "TalmeLia.db"));
         }
         /// <summary>
         /// 根据数据库文件的路径初始化数据库连接
@@ -25,7 +27,7 @@ namespace TalmeLia.Bizlogic.DB
         /// <param name="dbPath"></param>
         public DB_Base(string dbPath)
         {
-            connection = new SQLiteConnection("Data Source=" + dbPath + ";password=YOUR_DB_PASSWORD");
+            connection = new SQLiteConnection("Data Source=" + dbPath);
         }
 
 

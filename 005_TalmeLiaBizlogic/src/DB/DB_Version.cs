@@ -5,7 +5,6 @@ using System.Xml;
 using Alvorio.KF11b.Bizlogic.Util;
 using System.Linq;
 using System.Linq.Expressions;
-using TalmeLia.Bizlogic.DBModel;
 using TalmeLia.Bizlogic.Model;
 using System.Configuration;
 

@@ -189,7 +189,7 @@ namespace TalmeLia.Bizlogic.Project
                     int strIndex = errStr.IndexOf("System.Exception:");
                     errStr = errStr.Substring(strIndex + "System.Exception:".Length);
                     strIndex = errStr.IndexOf('\n');
-                    errStr = errStr.Substring(0, strIndex);
+                    if (strIndex >= 0) errStr = errStr.Substring(0, strIndex);
                 }
                 return errStr;
             }

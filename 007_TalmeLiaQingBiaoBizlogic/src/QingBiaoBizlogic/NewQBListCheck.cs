@@ -7,7 +7,6 @@ using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace;
 using Alvorio.ZTBIntelligentEvaluation.DataBase;
-using TalmeLia.Bizlogic.Others;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoCommon;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr;
 using log4net;
@@ -20,8 +19,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using RenveBex.CommonUI.KF11Plug;
-using RenveBex.CommonUI.Utils;
 
 namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
 {
@@ -55,7 +52,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
         private QdHandle.QdFunctions funs;
         private string _qdHandAreaPath;
 
-        private QingBiaoCommon.FormControlShow formControlShow = new QingBiaoCommon.FormControlShow();
+        private DSkinFormControlShow formControlShow = new DSkinFormControlShow();
 
         public NewQBListCheck(DSkinProgressBar bar, DSkinLabel msgLb, DSkinLabel percentLb,
             DSkinForm showForm, string zbFilePath, string tbFilePath, string kzjFilePath, string areaCode, string qdHandAreaPath = null, string pbzbPath = null,
@@ -96,21 +93,21 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                     return false;
                 }
 
-                var newQBPlug = new Alvorio.QB.QingBiaoBizlogic.NewQingDanPlug(_areaCode, "",_qdHandAreaPath);
                 var dbPath = new Alvorio.QB.QingBiaoCommon.TempFileOperate().GetDB3Path();
                 var dbStr = "Data Source=" + dbPath + ";Version=3;";
+                var newQBPlug = new Alvorio.QB.QingBiaoBizlogic.NewQingDanPlug(_processBar, _processMsgLabel, _processPerLabel, _showForm, dbStr, _areaCode, _qdHandAreaPath, ZBQDFile, TBQDFile, KZJQDFile, _projectType);
 
                 // The database is opened on the temp SQLite path; the same connection string is
                 // reused later to read the results back.
-                var or = newQBPlug.InitFunsDB(dbStr, DataBaseInterFace.DbProviderType.SQLite);
+                newQBPlug.InitFunsDB(DataBaseInterFace.DbProviderType.SQLite);
                 var re = true;
+                var hasKzj = false;
 
                 ImportProgressBar("导入招标文件", 30, "");
-                // The import results are overwritten in turn, so the check below only sees the
-                // last import that ran.
+                // 各导入结果累计，任一失败即不再清标
                 re = newQBPlug.ImportZB(ZBQDFile);
                 ImportProgressBar("导入投标文件", 40, "");
-                re = newQBPlug.ImportTB(TBQDFile);
+                re &= newQBPlug.ImportTB(TBQDFile);
 
                 // The cap-price step runs only when a path was given, the file exists and
                 // preparation produced a usable file; otherwise the check runs with tender and bid
@@ -118,7 +115,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                 if (!string.IsNullOrEmpty(_kzjFilePath) && !string.IsNullOrEmpty(KZJQDFile) && File.Exists(_kzjFilePath))
                 {
                     ImportProgressBar("导入控制价文件", 50, "");
-                    re = newQBPlug.ImportKZJ(KZJQDFile);
+                    re &= newQBPlug.ImportKZJ(KZJQDFile);
+                    hasKzj = true;
                 }
 
                 if (!re)
@@ -132,7 +130,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                 if (newQBPlug.QingBiao(ZBQDFile, TBQDFile))
                 {
                     var dbOperate = new DBOperateBase(dbStr, ProviderType.SQLite);
-                    if (!newQBPlug.GetNewQBResult(dbOperate, false))
+                    if (!newQBPlug.GetNewQBResult(dbOperate, hasKzj))
                     {
                         return false;
                     }
@@ -368,7 +366,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
         public bool ImportZTb2DB(bool iszb, string ztbpath,  string bdGuid = "Test", string tbdwguid = null, string tbdwname = null, bool isDelData = true, bool isImportDe = false)
         {
 
-            var or = funs.Import2Db(iszb, ztbpath,bdGuid, out string message,tbdwguid,tbdwname,isDelData, isImportDe);
+            string message = "";
+            var or = funs.Import2Db(iszb, ztbpath,bdGuid, ref message,tbdwguid,tbdwname,isDelData, isImportDe);
             if (!or)
             {
                 funs.WriteLog(message, null);

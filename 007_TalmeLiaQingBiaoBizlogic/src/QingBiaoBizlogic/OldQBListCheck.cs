@@ -5,7 +5,6 @@ using Alvorio.QB.QingBiaoBizlogic;
 using Alvorio.QB.QingBiaoCommon;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
-using TalmeLia.Bizlogic.Others;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoCommon;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr;
 using log4net;
@@ -16,8 +15,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using DelSole.DotZLibCompressor;
 using Alvorio.ZTBIntelligentEvaluation.DataBase;
-using RenveBex.CommonUI.KF11Plug;
-using RenveBex.CommonUI.Utils;
 
 namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
 {
@@ -47,7 +44,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
         private string _biaoDuanType = "1";
         private string _areaCode = "";
 
-        private QingBiaoCommon.FormControlShow formControlShow = new QingBiaoCommon.FormControlShow();
+        private DSkinFormControlShow formControlShow = new DSkinFormControlShow();
 
         public OldQBListCheck(DSkinProgressBar bar, DSkinLabel msgLb, DSkinLabel percentLb,
             DSkinForm showForm, string zbFilePath, string tbFilePath, string kzjFilePath, string zbDyFilePath, string areaCode,
@@ -75,7 +72,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                 try
                 {
                     // A failed download is only logged; the check goes on without it.
-                    DownDllHelper.DownQDPDFWriterDlg(_areaCode);
+                    QingBiaoHelperr.DownDllHelper.DownQDPDFWriterDlg(_areaCode);
                 }
                 catch (Exception ex)
                 {
@@ -109,15 +106,15 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                 }
 
                 var dbPath = new Alvorio.QB.QingBiaoCommon.TempFileOperate().GetTempDB2Path();
-                var oldQBPlug = new Alvorio.QB.QingBiaoBizlogic.OldQingDanPlug(_areaCode, _projectType, dbPath, _processBar, _processMsgLabel, _processPerLabel);
+                var oldQBPlug = new Alvorio.QB.QingBiaoBizlogic.OldQingDanPlug(_processBar, _processMsgLabel, _processPerLabel, _showForm, dbPath, _areaCode, ZBQDFile, TBQDFile, KZJQDFile, _projectType, AppDomain.CurrentDomain.BaseDirectory);
 
-                if (!oldQBPlug.ImportZB(ZBQDFile))
+                if (oldQBPlug.ImportZB()[0] == "0")
                 {
                     Log.Write2LogFiles("清标失败：导入招标文件失败！！！");
                     return false;
                 }
 
-                if (!oldQBPlug.ImportTB(TBQDFile))
+                if (oldQBPlug.ImportTB()[0] == "0")
                 {
                     Log.Write2LogFiles("清标失败：导入投标文件失败！！！");
                     return false;
@@ -128,7 +125,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                 // run.
                 if (!string.IsNullOrEmpty(KZJQDFile) && File.Exists(KZJQDFile))
                 {
-                    if (!oldQBPlug.ImportKZJ(KZJQDFile))
+                    if (oldQBPlug.ImportKZJ()[0] == "0")
                     {
                         Log.Write2LogFiles("清标失败：导入控制价文件失败！！！");
                         return false;
@@ -136,8 +133,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                     isContainsKZJ = true;
                 }
 
-                // When the comparison returns false, no results are read, yet the form is still
-                // marked finished and true is returned.
+                // 清标分析失败时不读结果，返回失败
                 if (oldQBPlug.DoQingBiao())
                 {
                     var sqLiteDB = DatabaseFactory.CreateDatabase("Data Source=" + dbPath, "System.Data.SQLite");
@@ -146,6 +142,10 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic
                     sqLiteDB.CreateConnection().Open();
                     oldQBPlug.GetOldQBQBResult(sqLiteDB, isContainsKZJ);
                     oldQBPlug.GetOldQBTBTZ(sqLiteDB, TBQDFile);
+                }
+                else
+                {
+                    return false;
                 }
 
                 formControlShow.SetFormShow(_showForm, 1);

@@ -90,16 +90,16 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                 IRow titleRow = sheet.CreateRow(0);
                 titleRow.HeightInPoints = 25;
                 titleRow.CreateCell(0).SetCellValue(dt.TableName);
-                headStyle.Alignment = HorizontalAlignment.CENTER;
+                headStyle.Alignment = HorizontalAlignment.Center;
                 var headFont = (HSSFFont)book.CreateFont();
                 headFont.FontHeightInPoints = 20;
                 headFont.Boldweight = 700;
                 headStyle.SetFont(headFont);
                 titleRow.GetCell(0).CellStyle = headStyle;
                 // With zero columns the region ends at -1.
-                sheet.AddMergedRegion(new NPOI.SS.Util.Region(0, 0, 0, dt.Columns.Count - 1));
+                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, dt.Columns.Count - 1));
                 IRow headerRow = sheet.CreateRow(1);
-                innerStyle.Alignment = HorizontalAlignment.CENTER;
+                innerStyle.Alignment = HorizontalAlignment.Center;
                 var innerFont = (HSSFFont)book.CreateFont();
                 innerFont.FontHeightInPoints = 10;
                 innerFont.Boldweight = 700;
@@ -266,7 +266,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                             dr[j] = Guid.NewGuid().ToString();
                         else
                         {
-                            sheet.GetRow(i).GetCell(j).SetCellType(CellType.STRING);
+                            sheet.GetRow(i).GetCell(j).SetCellType(CellType.String);
                             dr[j] = Convert.ToDouble(sheet.GetRow(i).GetCell(j).StringCellValue);
                         }
                     }

@@ -1,6 +1,5 @@
 using Alvorio.KF11b.Bizlogic.Util;
 using Alvorio.QB.QingBiaoModel;
-using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoService;
 using ICSharpCode.SharpZipLib.Zip;
@@ -191,7 +190,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
                     Directory.CreateDirectory(unzipPath);
                 }
 
-                ZipConstants.DefaultCodePage = Encoding.GetEncoding("gbk").CodePage;
+                ZipStrings.CodePage = Encoding.GetEncoding("gbk").CodePage;
 
                 //Let it be constructed around a Stream
                 ZipInputStream zipinputstream = new ZipInputStream(new MemoryStream(File.ReadAllBytes(zipFile)));

@@ -12,7 +12,7 @@ using System.Text;
 using System.Xml;
 using System.Text.RegularExpressions;
 using TalmeLia.QingBiao.Bizlogic.QingBiaoModel;
-using RenveBex.CommonUI.Forms;
+using Alvorio.CommonUI.Forms;
 
 namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
 {
@@ -258,7 +258,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
 
                 // GBK makes Chinese entry names decode correctly. The setting is static, so it
                 // also applies to every later SharpZipLib use in the process.
-                ZipConstants.DefaultCodePage = Encoding.GetEncoding("gbk").CodePage;
+                ZipStrings.CodePage = Encoding.GetEncoding("gbk").CodePage;
                 // The whole archive is read into memory before unpacking, so memory use grows with
                 // the archive size.
                 ZipInputStream zipInputStream = new ZipInputStream(new MemoryStream(File.ReadAllBytes(zipFile)));

@@ -41,11 +41,18 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
             _client.Encoding = Encoding.UTF8;
         }
         /// <summary>
-        /// 获得task
+        /// 获得task（第一次取时启动，调用前可先设置子类属性）
         /// </summary>
         /// <returns></returns>
         public Task<bool> GetTask()
         {
+            lock (_task)
+            {
+                if (_task.Status == TaskStatus.Created)
+                {
+                    _task.Start();
+                }
+            }
             return _task;
         }
 
@@ -59,7 +66,6 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
             _arguments = arguments;
 
             _task = new Task<bool>(Do);
-            _task.Start();
 
         }
         protected virtual bool Do()
@@ -86,7 +92,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
                 jsonData.Add("ValidateData", _validateData);
                 string currentTime = string.Empty;
                 var service = new Service_GetCurrentTimeStamp(new Dictionary<string, object>());
-                if (!service.GetTask().Result)
+                if (service.GetTask().Result)
                 {
                     currentTime = service.TimeStamp;
                 }

@@ -26,7 +26,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
         {
             try
             {
-                string returnTimeStamp = _client.UploadString(_restUrl + "tool/getCurrentTimeStamp", "POST");
+                string returnTimeStamp = _client.UploadString(_restUrl + "tool/getCurrentTimeStamp", "POST", "");
                 // The client is disposed and nulled right after this one call, so this instance
                 // cannot send a second request.
                 _client.Dispose();

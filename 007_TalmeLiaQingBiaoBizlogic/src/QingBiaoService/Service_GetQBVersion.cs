@@ -16,12 +16,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
         private string _version = "";
         private static readonly ILog _logger = LogManager.GetLogger(typeof(Service_GetQBVersion));
 
-        /// <summary>
-        /// This constructor passes null arguments, yet Do reads _arguments["AreaCode"], so it needs
-        /// an argument dictionary to succeed.
-        /// </summary>
         public Service_GetQBVersion()
-            : base(null)
+            : base(new Dictionary<string, object>())
         {
         }
 

@@ -18,7 +18,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoService
         private string _rechargeResult, _rechargeDate, _pointCardNo;
 
         public Service_ReCharge()
-            : base(null)
+            : base(new Dictionary<string, object>())
         {
         }
 

@@ -131,8 +131,8 @@ remove { VariableEventHandler Variable_EventHandler = this.Variable_EventHandler
                 else
                 {
                     // Reads a run of word characters starting at pos as a variable or function
-                    // name.
-                    m_Variable = new Regex(@"(?=\w+\.)?\w+").Match(Expression, pos).Value;
+                    // name; a following '(' marks a function call.
+                    m_Variable = new Regex(@"\G(?=\w+\.)?\w+\(?").Match(Expression, pos).Value;
                     if (string.IsNullOrEmpty(m_Variable))
                     {
                         m_Variable = Expression + "";
@@ -156,10 +156,6 @@ remove { VariableEventHandler Variable_EventHandler = this.Variable_EventHandler
                             }
                         }
                         m_Variable = Expression.Substring(pos, idPos - pos + 1);
-                    }
-                    else
-                    {
-                        m_Variable = m_Variable.Substring(0, m_Variable.Length - 1);
                     }
                     pos = pos + m_Variable.Length;
                     ExpressionValue = ExpressionValue + m_Variable + "|";

@@ -343,6 +343,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 		protected BaseDBEntity()
 		{
 			dicDataCmdParameter = new Dictionary<string, DBCmdParameter>();
+			// 表名即实体类名（如 PingBiao_BiaoDuan）
+			m_sTableName = GetType().Name;
 		}
 	}
 }

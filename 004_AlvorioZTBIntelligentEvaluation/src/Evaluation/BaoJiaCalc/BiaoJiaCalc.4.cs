@@ -1,4 +1,3 @@
-using Alvorio.ZTBIntelligentEvaluation.Evaluation.Utility;
 using System;
 using System.Collections;
 using System.Collections.Generic;

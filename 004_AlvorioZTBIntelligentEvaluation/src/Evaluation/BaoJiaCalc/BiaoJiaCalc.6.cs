@@ -1,13 +1,3 @@
-using Alvorio.Attachment;
-using Alvorio.Basic;
-using Alvorio.JCBase.BulletinRelease.DataAccess;
-using Alvorio.JCBase.BulletinRelease.Entities;
-using Alvorio.JCBase.Project.DataAccess;
-using Alvorio.JCBase.Project.Entities;
-using Alvorio.ZTBIntelligentEvaluation.Evaluation.EvaluationResult.DataAccess;
-using Alvorio.ZTBIntelligentEvaluation.EvalTaskManage.DataAccess;
-using Alvorio.ZTBIntelligentEvaluation.EvalTaskManage.Entities;
-using Milestone.SDK.Common;
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;

@@ -65,9 +65,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // characters.
             sJJZ = sJJZ.Replace(@"\r", "").Replace(@"\n", "");
 
-            awk.Execute(sJJZ);
+            awk.L = sJJZ;
 
-            decimal dBiaoJiaJJZ = awk.Eval();
+            decimal dBiaoJiaJJZ = awk.Val;
 
             // Logged under the formula text itself, so running the same formula again is not
             // logged again.
@@ -105,9 +105,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             string sKeFen = FormulaKoufen;
             sKeFen = sKeFen.Replace(@"\r", "").Replace(@"\n", "");
 
-            awk.Execute(sKeFen);
+            awk.L = sKeFen;
 
-            decimal dKeFen = awk.Eval();
+            decimal dKeFen = awk.Val;
             AddSepFun(sKeFen,@"扣分为",dKeFen,"");
 
             decimal dRet = 0;
@@ -337,9 +337,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // GetEconMark.
             sBiaoJia = sBiaoJia.Replace(@"\r", "").Replace(@"\n", "");
 
-            awk.Execute(sBiaoJia);
+            awk.L = sBiaoJia;
 
-            decimal dBiaoJia = awk.Eval();              
+            decimal dBiaoJia = awk.Val;              
 
             return dBiaoJia;
         }

@@ -30,10 +30,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 _totalMark = TotalMark;
                 _bidFormula = baseFormulaInfo;
                 _kouFenFormula = kouFenFormulaInfo;
-                // Both calculators are built from the base formula's DQInfo, including the one
-                // used for scoring.
                 baseBaoJiaCalc = new BiaoJiaCalc_AnHui(baseFormulaInfo.DQInfo);
-                kouFenBaoJiaCalc = new BiaoJiaCalc_AnHui(baseFormulaInfo.DQInfo);
+                kouFenBaoJiaCalc = new BiaoJiaCalc_AnHui(kouFenFormulaInfo.DQInfo);
             }
             else
             {
@@ -41,7 +39,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 _bidFormula = baseFormulaInfo;
                 _kouFenFormula = kouFenFormulaInfo;
                 baseBaoJiaCalc = new BiaoJiaCalc(baseFormulaInfo.DQInfo);//默认
-                kouFenBaoJiaCalc = new BiaoJiaCalc(baseFormulaInfo.DQInfo);//默认
+                kouFenBaoJiaCalc = new BiaoJiaCalc(kouFenFormulaInfo.DQInfo);//默认
             }
         }
 

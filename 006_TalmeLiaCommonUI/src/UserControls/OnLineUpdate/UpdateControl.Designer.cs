@@ -156,7 +156,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
         private void lbllateversion_Click(object sender, EventArgs e)
         {
             //只有点击鼠标左键的时候才执行
-            if (((MouseEventArgs)e).Button == System.Windows.Forms.MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == System.Windows.Forms.MouseButtons.Left)
             {
                 //读取政务网客户端配置文件
                 if (this.CofigType == "ZaoJia")
@@ -231,7 +231,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
                     }
                     catch (Exception ex)
                     {
-                        MessageForm form = new MessageForm("更新服务器出现异常！\r\n" + ex.Message + MessageBoxIcon.Asterisk, 2);
+                        MessageForm form = new MessageForm("更新服务器出现异常！\r\n" + ex.Message, 2);
                         form.ShowDialog();
                         return;
                     }
@@ -286,7 +286,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
                     }
                     catch (Exception ex)
                     {
-                        MessageForm form = new MessageForm("更新服务器出现异常！\r\n" + ex.Message + MessageBoxIcon.Asterisk, 2);
+                        MessageForm form = new MessageForm("更新服务器出现异常！\r\n" + ex.Message, 2);
                         form.ShowDialog();
                         return;
                     }
@@ -322,7 +322,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
                     //下载失败，重新下载后仍失败
                     if (!result)
                     {
-                        MessageForm form = new MessageForm("下载更新文件出错！提示" + MessageBoxIcon.Asterisk, 2);
+                        MessageForm form = new MessageForm("下载更新文件出错！提示", 2);
                         form.ShowDialog();
                         this.lblUpdate.Visible = true;
                         this.lblPro.Visible = false;
@@ -388,7 +388,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
             { return; }
             catch (Exception ex)
             {
-                MessageForm form = new MessageForm("下载更新文件出错！\r\n" + ex.Message + "提示" + MessageBoxIcon.Asterisk, 2);
+                MessageForm form = new MessageForm("下载更新文件出错！\r\n" + ex.Message + "提示", 2);
                 form.ShowDialog();
             }
         }
@@ -532,7 +532,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
                     //下载失败，重新下载后仍失败
                     if (!result)
                     {
-                        MessageForm form = new MessageForm("下载更新文件出错！提示" + MessageBoxIcon.Asterisk, 2);
+                        MessageForm form = new MessageForm("下载更新文件出错！提示", 2);
                         form.ShowDialog();
                         this.lblUpdate.Visible = true;
                         this.lblPro.Visible = false;
@@ -648,7 +648,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
             { return; }
             catch (Exception ex)
             {
-                MessageForm form = new MessageForm("下载更新文件出错！\r\n" + ex.Message + "提示" + MessageBoxIcon.Asterisk, 2);
+                MessageForm form = new MessageForm("下载更新文件出错！\r\n" + ex.Message + "提示", 2);
                 form.ShowDialog();
             }
         }

@@ -49,7 +49,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
 
             if (fname.ToUpper().Equals("A-2"))
             {
-                dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "baojia_id");
+                dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "ASC");
                 return true;
             }
 
@@ -136,12 +136,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                 if (m_dvDanWeiList.Count < 5)
                 {
                     dValue = GetAverageValue(m_dvDanWeiList, "dTouBiaoBaoJia", 0, 0);
-                    dBiaoDi = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "baojia_id");
+                    dBiaoDi = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "ASC");
                 }
                 else
                 {
                     dValue = GetAverageValue(m_dvDanWeiList, "dTouBiaoBaoJia", 1, 1);
-                    dBiaoDi = GetAssignedRowValue(m_dvDanWeiList, "投标标底价", 2, "投标标底价");
+                    dBiaoDi = GetAssignedRowValue(m_dvDanWeiList, "投标标底价", 2, "ASC");
                 }
 
                 // Mean of the two values. For example, (98 + 102) / 2 = 100.
@@ -451,7 +451,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                     }
                     else
                     {
-                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "baojia_id");
+                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "ASC");
                     }
 
                     dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
@@ -531,7 +531,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                     }
                     else
                     {
-                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "baojia_id");
+                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "ASC");
                     }
 
                     dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
@@ -569,7 +569,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                     }
                     else
                     {
-                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "baojia_id");
+                        dValue = GetAssignedRowValue(m_dvDanWeiList, "标准标底", 1, "ASC");
                     }
 
                     dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);

@@ -1,0 +1,56 @@
+using System.Linq;
+using Alvorio.QB.QingBiaoModel;
+using Alvorio.QB.ZLGLSenDog5;
+using Alvorio.ZTBIntelligentEvaluation.Entity;
+using Xunit;
+
+namespace Tests.P002
+{
+    [Collection("P002")]
+    public class QingBiaoSettingsTests
+    {
+        [Fact]
+        public void InitQingBiao_LoadsAreaCheckItemsAndSqlFromQBSet()
+        {
+            ReturnInfo info = GlobalQingBiao.InitQingBiao();
+
+            Assert.True(info.isSuccess);
+            Assert.Equal("450100", GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode);
+            Assert.Equal(".zbid", GlobalQingBiao.gSet.Instance.CurAreaInfo.FileFilter);
+            Assert.Contains(GlobalQingBiao.gSet.listDQCheckInfo, c => c.AreaCode == "450100" && c.listDQCheckInfoMx.Count == 2);
+            Assert.Contains(GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlBsjc, s => s.Table == "ztbqb_bsjc");
+            Assert.Contains(GlobalQingBiao.gSql.oldCheckSql.listNewCheckSqlTbtz, s => s.Type == "projectType");
+        }
+
+        [Fact]
+        public void InitQBProInfo_TakesFlagsAndCodesFromTheChosenArea()
+        {
+            GlobalQingBiao.InitQingBiao();
+            QingBiaoInfo area = new QingBiaoInfo { AreaCode = "450100", CityCode = "Z450100", XsdCode = "45", IsAnBiao = "1", IsBPHBJ = "0" };
+
+            GlobalQingBiao.InitQBProInfo(area);
+            GlobalQingBiao.gPro.IsTecCheck = true;
+            GlobalQingBiao.InitQBSetInfo();
+
+            Assert.True(GlobalQingBiao.gPro.IsAllowAnBiao);
+            Assert.False(GlobalQingBiao.gPro.IsAllowBPHBj);
+            Assert.Equal("Z450100", GlobalQingBiao.gPro.CityCode);
+            Assert.Same(area, GlobalQingBiao.gInfo.CurQBInfo);
+            // 切换地区：检测状态回到初始，检查项重新读取
+            Assert.False(GlobalQingBiao.gPro.IsTecCheck);
+            Assert.Single(GlobalQingBiao.gSet.listDQCheckInfo);
+        }
+
+        [Fact]
+        public void Sense5_WithoutDongle_GetDWNameReturnsItsErrorCode()
+        {
+            GlobalQingBiao.InitQingBiao();
+            string dwName = "";
+
+            uint code = Sense5.GetDWName(ref dwName);
+
+            Assert.Equal(1u, code);
+            Assert.Equal("", dwName);
+        }
+    }
+}

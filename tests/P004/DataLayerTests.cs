@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace;
+using Alvorio.ZTBIntelligentEvaluation.DataBase;
+using Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity;
+using Alvorio.ZTBIntelligentEvaluation.Entity;
+using Alvorio.ZTBIntelligentEvaluation.Properties;
+using Xunit;
+
+namespace Tests.P004
+{
+    public class DataLayerTests : IDisposable
+    {
+        private readonly string _dbFile = Path.Combine(Path.GetTempPath(), "p004db_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(_dbFile);
+        }
+
+        [Fact]
+        public void Entity_insert_select_update_delete_on_the_blank_database()
+        {
+            // 空白评标数据库由随程序发布的表结构建成
+            File.WriteAllBytes(_dbFile, Resources.db2);
+            DBOperateBase db = new DBOperateBase("Data Source=" + _dbFile + ";Version=3;", ProviderType.Sqlite);
+
+            PingBiao_KaiBiaoTouBiao tb = new PingBiao_KaiBiaoTouBiao();
+            tb.RowGuid = "r1";
+            tb.BiaoDuanGuid = "bd1";
+            tb.DanWeiGuid = "dw1";
+            tb.DanWeiName = "甲公司";
+            tb.Insert(db);
+
+            PingBiao_KaiBiaoTouBiao read = PingBiao_KaiBiaoTouBiao.QueryOne(db, "", new DBCmdParameter("DanWeiGuid", "dw1"));
+            Assert.Equal("r1", read.RowGuid);
+            Assert.Equal("甲公司", read.DanWeiName);
+            Assert.Equal("bd1", read.BiaoDuanGuid);
+
+            read.DanWeiName = "乙公司";
+            read.Update(db);
+            Assert.Equal("乙公司", PingBiao_KaiBiaoTouBiao.QueryList(db, "", new DBCmdParameter("BiaoDuanGuid", "bd1"))[0].DanWeiName);
+
+            read.Delete(db);
+            Assert.Null(PingBiao_KaiBiaoTouBiao.QueryOne(db, "", new DBCmdParameter("DanWeiGuid", "dw1")));
+        }
+
+        [Fact]
+        public void Update_before_load_is_refused()
+        {
+            File.WriteAllBytes(_dbFile, Resources.db2);
+            DBOperateBase db = new DBOperateBase("Data Source=" + _dbFile + ";Version=3;", ProviderType.SQLite);
+            PingBiao_KaiBiaoTouBiao tb = new PingBiao_KaiBiaoTouBiao { DanWeiName = "x" };
+            Exception ex = Assert.Throws<Exception>(() => tb.Update(db));
+            Assert.Contains("未初始化", ex.Message);
+        }
+    }
+}
