@@ -1,6 +1,6 @@
 using DSkin.Forms;
 using Alvorio.CommonUI.Forms;
-using Alvorio.QB.QingBiaoCommon.MyEnum;
+using static Alvorio.QB.QingBiaoCommon.MyEnum;
 using Alvorio.QB.QingBiaoFormHelper;
 using Alvorio.QB.QingBiaoModel;
 using TalmeLia.QingBiao.Control.Properties;

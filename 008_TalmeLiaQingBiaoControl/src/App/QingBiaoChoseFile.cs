@@ -24,6 +24,9 @@ using StringTable = MessageTable.StringTable;
 
 namespace TalmeLia.QingBiao.Control.App
 {
+    // 命名空间 TalmeLia.QingBiao.Control.Common 会遮住 002 的 Common 类
+    using Common = Alvorio.QB.AnBiaoBizlogic.Common;
+
     public partial class QingBiaoChoseFile : DSkinForm
     {
 
@@ -42,7 +45,6 @@ namespace TalmeLia.QingBiao.Control.App
             tbFilePath = "";
             kzjFilePath = "";
             qbInfo = new QingBiaoInfo();
-            rPYhcNcmXkP2U5KQP8G(this);
             InitializeComponent();
         }
         /// <summary>

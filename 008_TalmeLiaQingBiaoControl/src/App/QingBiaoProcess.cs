@@ -2,7 +2,6 @@ using DSkin.Controls;
 using DSkin.DirectUI;
 using DSkin.Forms;
 using Alvorio.CommonUI.Forms;
-using Alvorio.QB.QingBiao;
 using Alvorio.QB.QingBiaoCommon;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
@@ -74,7 +73,7 @@ namespace TalmeLia.QingBiao.Control.App
 			picNoNet.Visible = false;
 			lblInfo1.Visible = false;
 			lblInfo2.Visible = false;
-			if (SystemHelper.NetWorkStatus())
+			if (SysManage.NetWorkStatus())
 			{
 				QBPBox.Visible = true;
 				QBCheckSkinLabel.Visible = true;
@@ -92,7 +91,7 @@ namespace TalmeLia.QingBiao.Control.App
 
 		private void QingBiaoProcess_Shown(object sender, EventArgs e)
 		{
-			if (SystemHelper.NetWorkStatus())
+			if (SysManage.NetWorkStatus())
 			{
 				// The last argument is passed through as it stands; the worker receives the
 				// progress bar and both labels so it can update them while it runs.
@@ -157,6 +156,14 @@ namespace TalmeLia.QingBiao.Control.App
 			picNoNet.Visible = true;
 			lblInfo1.Visible = true;
 			lblInfo2.Visible = true;
+		}
+
+		/// <summary>
+		/// 导入控制价文件后重新清标：以 baseForm 为父窗体显示进度，完成后打开控制价比较结果
+		/// </summary>
+		public void SaveFileAttach(DSkinForm baseForm)
+		{
+			ShowDialog(baseForm);
 		}
 
 		private void lblClose_MouseClick(object sender, MouseEventArgs e)

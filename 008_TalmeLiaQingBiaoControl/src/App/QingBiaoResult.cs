@@ -1,5 +1,5 @@
 using DSkin.Forms;
-using Alvorio.KF11b.Bizlogic;
+using Util = Alvorio.KF11b.Bizlogic.Util;
 using Alvorio.QB.QingBiaoBizlogic;
 using Alvorio.QB.QingBiaoCommon;
 using TalmeLia.QingBiao.Control.Component;
@@ -58,6 +58,8 @@ namespace TalmeLia.QingBiao.Control.App {
       BSJCPictureBoxBtn.Image = Resources.BSJCBtn;
       KZJBJPictureBoxBtn.Image = Resources.KZJBJBtn;
       switch (pageType) {
+        // 从检查完成界面（From_Label）进入时显示标书检查结果
+        case MyEnum.FromPage.From_Label:
         case MyEnum.FromPage.BSJC:
           QBResultUnderPel.Controls.Add(qbResultBSJC);
           BSJCPictureBoxBtn.Image = Resources.BSJCHonerBtn;
@@ -99,16 +101,15 @@ namespace TalmeLia.QingBiao.Control.App {
       if (e.Button == MouseButtons.Left) {
         string name = "报审建筑工程安全防护等措施费用计算发包人承发包经费合同价格评审报告";
         if (!string.IsNullOrEmpty(name)) {
-          Microsoft.Win32.SaveFileDialog sfd = new Microsoft.Win32.SaveFileDialog();
+          System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
           ImportExcel importExcel = new ImportExcel();
           sfd.FileName = name + ".xls";
           sfd.RestoreDirectory = true;
           sfd.Filter = "Excel文件(*.xls)|*.xls";
           try {
             string excelPath;
-            // This SaveFileDialog returns a nullable bool, so comparing with true treats both
-            // cancel and a null result as "do not export".
-            if (sfd.ShowDialog() == true) {
+            // WinForms 对话框（Mono 无 WPF）：只有确定才导出
+            if (sfd.ShowDialog() == DialogResult.OK) {
               excelPath = sfd.FileName.ToString();
               if (!string.IsNullOrEmpty(excelPath)) {
                 importExcel.ImportAll(excelPath, 0);

@@ -68,7 +68,6 @@ namespace TalmeLia.QingBiao.Control.Common
                 // see this run's tender and bid paths.
                 GlobalQingBiao.gPro.TBFilePath = _tbFilePath;
                 GlobalQingBiao.gPro.ZBFilePath = _zbFilePath;
-                GlobalQingBiao.gPro.IsNewQb = false;
 
                 // Components must be downloaded before QBPrepare runs; a download failure throws
                 // and skips preparation.

@@ -13,26 +13,26 @@ namespace TalmeLia.QingBiao.Control.Component
     public partial class QBResultBSJC : DSkin.Controls.DSkinUserControl
     {
         //获取招标文件
-        private void getTBTZ(string tzStr)
+        protected void getTBTZ(string tzStr)
         {
             try
             {
                 // Only the exact text "数据为空" takes this branch, which reads the data source as
                 // QingBiao_Data_TbTz_Qdxx. Any other value, including null, reads it as
                 // QingBiao_Date instead.
-                if (!StringHelper.StringIsNull(tzStr) && tzStr == "数据为空")
+                if (!string.IsNullOrEmpty(tzStr) && tzStr == "数据为空")
                 {
                     //项目名称 招标代理 标段编码 投标单位 投标总价
                     this.XMMCTextLbl.Text =
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource).XMMC;
+                        GlobalQingBiao.gDate.gTbtz_Qdxx.qdxmmc;
                     ZBDLTextLbl.Text =
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource).ZBDL;
+                        GlobalQingBiao.gDate.gTbtz_Qdxx.qdzbdl;
                     BDBMTextLbl.Text =
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource).BDBM;
+                        GlobalQingBiao.gDate.gTbtz_Qdxx.qdbdbm;
                     TBDWTextLbl.Text =
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource).TBDW;
+                        GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbdw;
                     TBZJTextLbl.Text =
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource).TBZJ;
+                        GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbzj;
 
                     // When there is no project name, its label pair is hidden and the list grid
                     // moves up to fill the space.
@@ -65,51 +65,51 @@ namespace TalmeLia.QingBiao.Control.Component
 
                     //获取清单信息
                     QDXXGridList.bindData(
-                        ((QingBiao_Data_TbTz_Qdxx) currentPagerDateSource)
+                        GlobalQingBiao.gDate.gTbtz_Qdxx
                         .listTbTz_QingDanMessage);
-                    QDXXGridList = (DSkin.Controls.DSkinGridList) formHelper.GridAddNOData(QDXXGridList, false);
+                    QDXXGridList = (DSkin.Controls.DSkinGridList) formHelper.SetToolTip(QDXXGridList, false);
 
-                    formHelper.AddTabPage(QDXXTabPage, BSJCRightTabCtr.Width, BSJCRightTabCtr);
+                    formHelper.InitPage(QDXXTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
                 }
                 else
                 {
                     // Only the first bid feature is shown. An empty list shows "无" in every field.
-                    if (((QingBiao_Date) currentPagerDateSource).listBidFeature
+                    if (GlobalQingBiao.gDate.listBidFeature
                             .Count > 0)
                     {
                         //标段编码
                         BSBDBMLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .BDBM;
                         BSBDMCLblText.Text =
-                                ((QingBiao_Date) currentPagerDateSource)
+                                GlobalQingBiao.gDate
                                 .listBidFeature[0]
                                 .SCSJ;
                         BSJQTZMLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .baiduZSL;
                         //建设单位
                         BSJSDWLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .JSDW;
                         //上传时间
                         BSSCSJLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .GGJZSJ;
                         //投标单位
                         BSTBDWLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .TBDW;
                         BSWYBSFLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .baiduDYL;
                         //项目名称
                         BSXMMCLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .baiduXMMC;
                         //招标代理
                         BSZBDLLblText.Text =
-                            ((QingBiao_Date) currentPagerDateSource).listBidFeature[0]
+                            GlobalQingBiao.gDate.listBidFeature[0]
                             .ZBDL;
                     }
                     else
@@ -128,24 +128,24 @@ namespace TalmeLia.QingBiao.Control.Component
                     }
 
                     // The summary tab is added whether or not feature data was found.
-                    formHelper.AddTabPage(BSXXTabPage, BSJCRightTabCtr.Width, BSJCRightTabCtr);
+                    formHelper.InitPage(BSXXTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
                 }
             }
             catch (Exception ex)
             {
                 // Any failure while filling the labels is logged and not rethrown, so the panel
                 // may be partly filled.
-                EPLog4Net.LogError("获取招标文件 ex:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("获取招标文件 ex:" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
             
         }
 
         //改变文件校验结果
-        private void ChangeWJJYResult(object sender, DuiMouseEventArgs e)
+        protected void ChangeWJJYResult(object sender, DuiMouseEventArgs e)
         {
             string rs = e.rowName as string;
 
-            if (!StringHelper.StringIsNull(rs))
+            if (!string.IsNullOrEmpty(rs))
             {
                 // Row names may carry a "（检查时间" suffix. Everything from that marker onward is cut
                 // so the key matches TableDic. For example, "X（检查时间…）" becomes "X".
@@ -162,7 +162,7 @@ namespace TalmeLia.QingBiao.Control.Component
         /// </summary>
         /// <param name="tableName">表名</param>
         /// <param name="mc">校验项名称</param>
-        private void ShowWJJYResult(string tableName, string mc)
+        protected void ShowWJJYResult(string tableName, string mc)
         {
             Color color = Color.FromArgb(169, 187, 239);
             QBItemResult resultItem;
@@ -200,13 +200,13 @@ namespace TalmeLia.QingBiao.Control.Component
                 WJJYGridList.bindData(resultItem.listResult);
                 // GridAddNOData returns the grid to keep using, so the field is reassigned. Later
                 // calls must go through the returned instance.
-                WJJYGridList = (DSkin.Controls.DSkinGridList) formHelper.GridAddNOData(WJJYGridList, false);
-                formHelper.AddTabPage(WJJYTabPage, BSJCRightTabCtr.Width, BSJCRightTabCtr);
+                WJJYGridList = (DSkin.Controls.DSkinGridList) formHelper.SetToolTip(WJJYGridList, false);
+                formHelper.InitPage(WJJYTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
             }
             else
             {
                 SetCorrectLblLocation(mc);
-                formHelper.AddTabPage(CorrectTabPage, BSJCRightTabCtr.Width, BSJCRightTabCtr);
+                formHelper.InitPage(CorrectTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
             }
         }
 
@@ -233,17 +233,17 @@ namespace TalmeLia.QingBiao.Control.Component
         }
 
         //导出
-        private void picImport_MouseClick(object sender, MouseEventArgs e)
+        protected void picImport_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
                 string filter;
-                Microsoft.Win32.SaveFileDialog ofd;
+                System.Windows.Forms.SaveFileDialog ofd;
                 ImportExcel import;
                 string fileName;
 
                 filter = "Excel(.xlsx)|*";
-                ofd = new Microsoft.Win32.SaveFileDialog();
+                ofd = new System.Windows.Forms.SaveFileDialog();
                 import = new ImportExcel();
                 // The combined filter is "Excel(.xlsx)|*.xlsx".
                 ofd.Filter = filter + ".xlsx";
@@ -251,13 +251,12 @@ namespace TalmeLia.QingBiao.Control.Component
                 ofd.Title = "保存";
                 try
                 {
-                    // The WPF dialog returns bool?, so only an explicit true proceeds. Cancel and
-                    // null both skip the export.
-                    if (ofd.ShowDialog() == true)
+                    // WinForms 对话框（Mono 无 WPF）：只有确定才导出
+                    if (ofd.ShowDialog() == DialogResult.OK)
                     {
                         fileName = ofd.FileName.ToString();
                         // An empty file name skips the export and the success message.
-                        if (!StringHelper.StringIsNull(fileName))
+                        if (!string.IsNullOrEmpty(fileName))
                         {
                             import.ExportXLSXToExcel(fileName, 0);
                             MessageForm message = new MessageForm("导出成功", MessageFormEnum.Suc);
@@ -269,7 +268,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     MessageForm message = new MessageForm("导出失败", MessageFormEnum.Error);
 
-                    EPLog4Net.LogError("MenuTopContainerCtr 导出保存文件 报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("MenuTopContainerCtr 导出保存文件 报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
             }
         }

@@ -15,13 +15,12 @@ namespace TalmeLia.QingBiao.Control.Component
 {
 	public partial class QBResultBSJC : DSkinUserControl
 	{
-		private Dictionary<string, string> TableDic;
+		protected Dictionary<string, string> TableDic;
 
 		public DskinFormHelper formHelper;
 
-		public QingBiaoCommonHelper qbCommonHelper;
 
-		private FormControlShow formControlShow;
+		protected FormControlShow formControlShow;
 
 		public bool IsNeedFormat;
 
@@ -35,113 +34,113 @@ namespace TalmeLia.QingBiao.Control.Component
 
 		private int resultSource;
 
-		private IContainer components = null;
+		protected IContainer components = null;
 
-		private DSkinTabControl BSJCRightTabCtr;
+		protected DSkinTabControl BSJCRightTabCtr;
 
-		private DSkinTabControl BSJCLeftTabCtr;
+		protected DSkinTabControl BSJCLeftTabCtr;
 
-		private DSkinTabPage BSJCLeftTabPage;
+		protected DSkinTabPage BSJCLeftTabPage;
 
-		private DSkinTreeView BSJCTreeVeiw;
+		protected DSkinTreeView BSJCTreeVeiw;
 
-		private DSkinTabPage WJJYTabPage;
+		protected DSkinTabPage WJJYTabPage;
 
-		private DSkinGridList WJJYGridList;
+		protected DSkinGridList WJJYGridList;
 
-		private DSkinTabPage CorrectTabPage;
+		protected DSkinTabPage CorrectTabPage;
 
-		private DSkinLabel CorrectLbl;
+		protected DSkinLabel CorrectLbl;
 
-		private DSkinTabPage QDXXTabPage;
+		protected DSkinTabPage QDXXTabPage;
 
-		private DSkinLabel XMMCTextLbl;
+		protected DSkinLabel XMMCTextLbl;
 
-		private DSkinLabel XMMCLbl;
+		protected DSkinLabel XMMCLbl;
 
-		private DSkinLabel TBDWTextLbl;
+		protected DSkinLabel TBDWTextLbl;
 
-		private DSkinLabel TBZJLbl;
+		protected DSkinLabel TBZJLbl;
 
-		private DSkinLabel TBZJTextLbl;
+		protected DSkinLabel TBZJTextLbl;
 
-		private DSkinLabel TBDWLbl;
+		protected DSkinLabel TBDWLbl;
 
-		private DSkinLabel BDBMTextLbl;
+		protected DSkinLabel BDBMTextLbl;
 
-		private DSkinLabel BDBMLbl;
+		protected DSkinLabel BDBMLbl;
 
-		private DSkinLabel ZBDLTextLbl;
+		protected DSkinLabel ZBDLTextLbl;
 
-		private DSkinLabel ZBDLLbl;
+		protected DSkinLabel ZBDLLbl;
 
-		private DSkinGridList QDXXGridList;
+		protected DSkinGridList QDXXGridList;
 
-		private DSkinLinearGradientBrush WJXYGradientBrush;
+		protected DSkinLinearGradientBrush WJXYGradientBrush;
 
-		private DSkinTabPage BSXXTabPage;
+		protected DSkinTabPage BSXXTabPage;
 
-		private DSkinLabel BSTBDWLblText;
+		protected DSkinLabel BSTBDWLblText;
 
-		private DSkinLabel BSJSDWLbl;
+		protected DSkinLabel BSJSDWLbl;
 
-		private DSkinLabel BSJSDWLblText;
+		protected DSkinLabel BSJSDWLblText;
 
-		private DSkinLabel BSTBDWLbl;
+		protected DSkinLabel BSTBDWLbl;
 
-		private DSkinLabel BSBDMCLblText;
+		protected DSkinLabel BSBDMCLblText;
 
-		private DSkinLabel BSBDMCLbl;
+		protected DSkinLabel BSBDMCLbl;
 
-		private DSkinLabel BSBDBMLblText;
+		protected DSkinLabel BSBDBMLblText;
 
-		private DSkinLabel BSBDBMLbl;
+		protected DSkinLabel BSBDBMLbl;
 
-		private DSkinLabel BSZBDLLblText;
+		protected DSkinLabel BSZBDLLblText;
 
-		private DSkinLabel BSSCSJLbl;
+		protected DSkinLabel BSSCSJLbl;
 
-		private DSkinLabel BSSCSJLblText;
+		protected DSkinLabel BSSCSJLblText;
 
-		private DSkinLabel BSZBDLLbl;
+		protected DSkinLabel BSZBDLLbl;
 
-		private DSkinLabel BSXMMCLblText;
+		protected DSkinLabel BSXMMCLblText;
 
-		private DSkinLabel BSXMMCLbl;
+		protected DSkinLabel BSXMMCLbl;
 
-		private DSkinLabel BSJQTZMLblText;
+		protected DSkinLabel BSJQTZMLblText;
 
-		private DSkinLabel BSWYBSFLbl;
+		protected DSkinLabel BSWYBSFLbl;
 
-		private DSkinLabel BSWYBSFLblText;
+		protected DSkinLabel BSWYBSFLblText;
 
-		private DSkinLabel BSJQTZMLbl;
+		protected DSkinLabel BSJQTZMLbl;
 
-		private DSkinPictureBox BSJCRightPBox;
+		protected DSkinPictureBox BSJCRightPBox;
 
-		private DSkinTabPage ABYHTabPage;
+		protected DSkinTabPage ABYHTabPage;
 
-		private DSkinPanel panTopBase;
+		protected DSkinPanel panTopBase;
 
-		private Label lblErrorCount;
+		protected Label lblErrorCount;
 
-		private Label lblCheckInfo;
+		protected Label lblCheckInfo;
 
-		private Label lblFinish;
+		protected Label lblFinish;
 
-		private DSkinPanel panMiddleBase;
+		protected DSkinPanel panMiddleBase;
 
-		private Label lblCount;
+		protected Label lblCount;
 
-		private DSkinLabel lblRequirement;
+		protected DSkinLabel lblRequirement;
 
-		private DSkinPictureBox picRequirement;
+		protected DSkinPictureBox picRequirement;
 
-		private DSkinPictureBox picSearch;
+		protected DSkinPictureBox picSearch;
 
-		private DSkinPictureBox picImport;
+		protected DSkinPictureBox picImport;
 
-		private DSkinListBox lbCheckList;
+		protected DSkinListBox lbCheckList;
 
 		public string tbFilePath
 		{
@@ -176,7 +175,6 @@ namespace TalmeLia.QingBiao.Control.Component
 		{
 			TableDic = new Dictionary<string, string>();
 			formHelper = new DskinFormHelper();
-			qbCommonHelper = new QingBiaoCommonHelper();
 			formControlShow = new FormControlShow();
 			InitializeComponent();
 		}
@@ -186,7 +184,7 @@ namespace TalmeLia.QingBiao.Control.Component
 		/// tree nodes must already be in BSJCTreeVeiw before the final loop attaches click handlers
 		/// to their child controls.
 		/// </summary>
-		private void QBResultBSJC_Load(object sender, EventArgs e)
+		protected void QBResultBSJC_Load(object sender, EventArgs e)
 		{
 			// The Aspose.Words license is set before any document work on this panel and is read
 			// from the working directory.
@@ -270,11 +268,11 @@ namespace TalmeLia.QingBiao.Control.Component
 			// The column widths are 10%, 20%, 20%, 20% and 30% of the grid width taken at this
 			// moment, less 2 px on the last one. For a 600 px grid that gives 60, 120, 120, 120
 			// and 178 px.
-			QDXXGridList.Columns.Add(formHelper.CreateGridListColumn("类型", "type", Convert.ToInt32(width * 0.1), headerColor, true, ""));
-			QDXXGridList.Columns.Add(formHelper.CreateGridListColumn(MessageTable.StringTable.ZZjUuhaX4(9036), MessageTable.StringTable.ZZjUuhaX4(9052), Convert.ToInt32(width * 0.2), headerColor, true, ""));
-			QDXXGridList.Columns.Add(formHelper.CreateGridListColumn(MessageTable.StringTable.ZZjUuhaX4(9068), MessageTable.StringTable.ZZjUuhaX4(9080), Convert.ToInt32(width * 0.2), headerColor, true, ""));
-			QDXXGridList.Columns.Add(formHelper.CreateGridListColumn(MessageTable.StringTable.ZZjUuhaX4(9096), MessageTable.StringTable.ZZjUuhaX4(9114), Convert.ToInt32(width * 0.2), headerColor, true, ""));
-			QDXXGridList.Columns.Add(formHelper.CreateGridListColumn("检查结果", "isCorrect", Convert.ToInt32(width * 0.3 - 2.0), headerColor, true, ""));
+			QDXXGridList.Columns.Add(formHelper.GetColumn("类型", "type", Convert.ToInt32(width * 0.1), headerColor, true, ""));
+			QDXXGridList.Columns.Add(formHelper.GetColumn(MessageTable.StringTable.ZZjUuhaX4(9036), MessageTable.StringTable.ZZjUuhaX4(9052), Convert.ToInt32(width * 0.2), headerColor, true, ""));
+			QDXXGridList.Columns.Add(formHelper.GetColumn(MessageTable.StringTable.ZZjUuhaX4(9068), MessageTable.StringTable.ZZjUuhaX4(9080), Convert.ToInt32(width * 0.2), headerColor, true, ""));
+			QDXXGridList.Columns.Add(formHelper.GetColumn(MessageTable.StringTable.ZZjUuhaX4(9096), MessageTable.StringTable.ZZjUuhaX4(9114), Convert.ToInt32(width * 0.2), headerColor, true, ""));
+			QDXXGridList.Columns.Add(formHelper.GetColumn("检查结果", "isCorrect", Convert.ToInt32(width * 0.3 - 2.0), headerColor, true, ""));
 			QDXXGridList.AllowUserToResizeColumns = true;
 		}
 
@@ -283,7 +281,7 @@ namespace TalmeLia.QingBiao.Control.Component
 		/// records description → count in TableDic. TableDic.Add throws if two entries share a
 		/// description, or if this method runs twice on the same instance.
 		/// </summary>
-		private DSkinTreeViewNode getTreeViewChildNode(DSkinTreeViewNode wjjyNode)
+		protected DSkinTreeViewNode getTreeViewChildNode(DSkinTreeViewNode wjjyNode)
 		{
 			List<QingBiao_Set_DQCheckInfoMx> list = QingBiaoCommonHelper.GetQingBiaoSet().showDQCheckInfo.Where((QingBiao_Set_DQCheckInfoMx x) => x.typePoint == 1).ToList();
 			for (int index = 0; index < list.Count; index++)
@@ -292,9 +290,9 @@ namespace TalmeLia.QingBiao.Control.Component
 				// A null or empty checkCount becomes "". Convert.ToInt32 turns null into 0 but
 				// throws FormatException on "", so an empty count reaches the conversions below as
 				// an exception.
-				string count = string.IsNullOrEmpty(checkInfo.checkCount) ? "" : checkInfo.checkCount;
-				string description = checkInfo.description;
-				if (!checkInfo.isCheck || checkInfo.name != "titleCheck")
+				string count = DictHelper.DictWJJY[checkInfo.Table].ToString();
+				string description = checkInfo.Mc;
+				if (!checkInfo.IsVisibility || checkInfo.Table != "titleCheck")
 				{
 					continue;
 				}
@@ -342,7 +340,7 @@ namespace TalmeLia.QingBiao.Control.Component
 			return wjjyNode;
 		}
 
-		private void ChangeTBTZResult(object sender, DuiMouseEventArgs e)
+		protected void ChangeTBTZResult(object sender, DuiMouseEventArgs e)
 		{
 			// The clicked node's Tag is cast to string. The tree nodes set up on Load carry int
 			// Tags (1 or 2), so this relies on the Tag of e.Control, not of the node, holding the

@@ -8,7 +8,7 @@ namespace TalmeLia.QingBiao.Control.Component
     using System.Text;
     using System.Windows.Forms;
 
-    public partial class QBResultBSJCNew : DSkinUserControl
+    public partial class QBResultBSJCNew : QBResultBSJC
     {
         /// <summary>
         /// Handles a click on the export picture: only a left click proceeds, and a missing base
@@ -17,7 +17,7 @@ namespace TalmeLia.QingBiao.Control.Component
         private void picImport_MouseClick(object sender, MouseEventArgs e)
         {
             string savePath = null;
-            Microsoft.Win32.SaveFileDialog sfd = null;
+            System.Windows.Forms.SaveFileDialog sfd = null;
             ImportExcel excel = null;
             string result = null;
 
@@ -33,7 +33,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 return;
             }
 
-            sfd = new Microsoft.Win32.SaveFileDialog();
+            sfd = new System.Windows.Forms.SaveFileDialog();
             excel = new ImportExcel();
             // The suggested file name is the configured base path joined directly to a fixed name,
             // so the base path must carry its own trailing separator.
@@ -43,9 +43,8 @@ namespace TalmeLia.QingBiao.Control.Component
 
             try
             {
-                // ShowDialog returns a nullable bool; a cancelled or closed dialog gives false or
-                // null and nothing is exported.
-                if (sfd.ShowDialog() == true)
+                // WinForms 对话框（Mono 无 WPF）：只有确定才导出
+                if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     result = sfd.FileName.ToString();
                     if (!string.IsNullOrEmpty(result))

@@ -10,8 +10,6 @@ using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using System.Diagnostics;
 using System.IO;
-using Alvorio.IntelligentEvaluation;
-using Alvorio.ZTBIntelligentEvaluation.BLL;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using RenveBex.AnBiaoOptimization.CheckControl;
 using DSkin.DirectUI;

@@ -15,7 +15,7 @@ using Alvorio.QB.QingBiaoBizlogic;
 
 namespace TalmeLia.QingBiao.Control.Component
 {
-    public partial class QBResultBSJCNew : DSkinUserControl
+    public partial class QBResultBSJCNew : QBResultBSJC
     {
         /// <summary>
         /// Every helper here takes its target as object and casts it inside, so a wrong type shows

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace TalmeLia.QingBiao.Control.Component
 {
-    public partial class QBResultBSJCNew : DSkinUserControl
+    public partial class QBResultBSJCNew : QBResultBSJC
     {
         public delegate void InitCheckResultDelegate();
         public delegate void SetCheckResultDelegate(string lbl, bool isFit);

@@ -10,77 +10,9 @@ using System.IO;
 
 namespace TalmeLia.QingBiao.Control.Component
 {
-    public partial class QBResultBSJCNew : DSkinUserControl
+    public partial class QBResultBSJCNew : QBResultBSJC
     {
-        private Dictionary<string, string> TableDic;
-
-        /// <summary>
-        /// 无偏差区暗标文件路径
-        /// </summary>
-        public string tbFilePath { get; set; }
-
-        public int resultFrom { get; set; }
-
-        public DskinFormHelper formHelper;
-
-        /// <summary>
-        /// Alvorio.QB.QingBiaoHelper
-        /// 主流程实现
-        /// </summary>
-        public QingBiaoCommonHelper qbCommonHelper;
-
-        private Alvorio.QB.QingBiaoCommon.FormControlShow formControlShow;
-
-        public bool IsNeedFormat = false;
-
-        public int errorCount = 0;
-
-        public string[] anBiaoFilePath;
-
-        private System.ComponentModel.IContainer components;
-        private DSkinTabControl BSJCRightTabCtr;
-        private DSkinTabControl BSJCLeftTabCtr;
-        private DSkinTabPage BSJCLeftTabPage;
-        private DSkinTreeView BSJCTreeVeiw;
-        private DSkinTabPage WJJYTabPage;
-        private DSkinGridList WJJYGridList;
-        private DSkinTabPage CorrectTabPage;
-        private DSkinLabel CorrectLbl;
-        private DSkinTabPage QDXXTabPage;
-        private DSkinLabel XMMCTextLbl;
-        private DSkinLabel XMMCLbl;
-        private DSkinLabel TBDWTextLbl;
-        private DSkinLabel TBZJLbl;
-        private DSkinLabel TBZJTextLbl;
-        private DSkinLabel TBDWLbl;
-        private DSkinLabel BDBMTextLbl;
-        private DSkinLabel BDBMLbl;
-        private DSkinLabel ZBDLTextLbl;
-        private DSkinLabel ZBDLLbl;
-        private DSkinGridList QDXXGridList;
-        private DSkinLinearGradientBrush WJXYGradientBrush;
-        private DSkinTabPage BSXXTabPage;
-        private DSkinLabel BSTBDWLblText;
-        private DSkinLabel BSJSDWLbl;
-        private DSkinLabel BSJSDWLblText;
-        private DSkinLabel BSTBDWLbl;
-        private DSkinLabel BSBDMCLblText;
-        private DSkinLabel BSBDMCLbl;
-        private DSkinLabel BSBDBMLblText;
-        private DSkinLabel BSBDBMLbl;
-        private DSkinLabel BSZBDLLblText;
-        private DSkinLabel BSSCSJLbl;
-        private DSkinLabel BSSCSJLblText;
-        private DSkinLabel BSZBDLLbl;
-        private DSkinLabel BSXMMCLblText;
-        private DSkinLabel BSXMMCLbl;
-        private DSkinLabel BSJQTZMLblText;
-        private DSkinLabel BSWYBSFLbl;
-        private DSkinLabel BSWYBSFLblText;
-        private DSkinLabel BSJQTZMLbl;
-        private DSkinPictureBox BSJCRightPBox;
-        private DSkinTabPage ABYHTabPage;
-        private DSkinPictureBox picImport;
+        // 与 QBResultBSJC 共用的字段、控件和方法由基类提供（QBResultBSJCNew 是它的新版）
         private DSkinPanel panelABYH;
 
         /// <summary>
@@ -92,7 +24,6 @@ namespace TalmeLia.QingBiao.Control.Component
             // the Load handler uses them.
             TableDic = new Dictionary<string, string>();
             formHelper = new DskinFormHelper();
-            qbCommonHelper = new QingBiaoCommonHelper();
             formControlShow = new Alvorio.QB.QingBiaoCommon.FormControlShow();
             InitializeComponent();
         }
@@ -214,11 +145,11 @@ namespace TalmeLia.QingBiao.Control.Component
                 result.getABResult(bidCode);
                 panelABYH.Controls.Add(result);
 
-                formHelper.ClaerSelectedTagRight(ABYHTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
+                formHelper.InitPage(ABYHTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
             }
             catch (Exception ex)
             {
-                Alvorio.QB.QingBiaoCommon.WriteLogUtils.WriteLog("自动校核出错：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("自动校核出错：" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 
@@ -235,11 +166,11 @@ namespace TalmeLia.QingBiao.Control.Component
             QDXXGridList.DisplayHeader.Borders.BottomWidth = 1;
             int gridWidth = QDXXGridList.Width;
             //操作 标段编号 解压文件分类 文件解压备注 文件解压情况
-            QDXXGridList.Columns.Add(formHelper.InitGridColumn("CZ", "操作", Convert.ToInt32(gridWidth * 0.1), hearBackColor, true, ""));
-            QDXXGridList.Columns.Add(formHelper.InitGridColumn("BDBH", "标段编号", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
-            QDXXGridList.Columns.Add(formHelper.InitGridColumn("WJJYFL", "解压文件分类", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
-            QDXXGridList.Columns.Add(formHelper.InitGridColumn("WJJYBZ", "文件解压备注", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
-            QDXXGridList.Columns.Add(formHelper.InitGridColumn("WJJYZT", "文件解压情况", Convert.ToInt32(gridWidth * 0.3 - 2), hearBackColor, true, ""));
+            QDXXGridList.Columns.Add(formHelper.GetColumn("CZ", "操作", Convert.ToInt32(gridWidth * 0.1), hearBackColor, true, ""));
+            QDXXGridList.Columns.Add(formHelper.GetColumn("BDBH", "标段编号", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
+            QDXXGridList.Columns.Add(formHelper.GetColumn("WJJYFL", "解压文件分类", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
+            QDXXGridList.Columns.Add(formHelper.GetColumn("WJJYBZ", "文件解压备注", Convert.ToInt32(gridWidth * 0.2), hearBackColor, true, ""));
+            QDXXGridList.Columns.Add(formHelper.GetColumn("WJJYZT", "文件解压情况", Convert.ToInt32(gridWidth * 0.3 - 2), hearBackColor, true, ""));
             // The horizontal scroll bar shows the columns in full when rounding or a later resize
             // makes their total wider than the grid.
             QDXXGridList.HasHorizontalScrollBar = true;

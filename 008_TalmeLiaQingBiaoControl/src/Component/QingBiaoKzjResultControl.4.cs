@@ -1,9 +1,7 @@
 using DSkin.Controls;
-using Alvorio.CommonUI.QB_Forms.YjgctxxcxForms;
 using Alvorio.CommonUI.Forms;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
-using QingBiao_YjgctxXcx;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -32,11 +30,11 @@ namespace TalmeLia.QingBiao.Control.Component
                     // Empty input restores the full list instead of filtering.
                     if (this.XFLRCJDDYTBox.Text == "")
                     {
-                        kzjBjRcjDjGridList.SetDataSource<QingBiao_Data_KzjBj_RcjDj>(CommonData.qingBiao_Date.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetMoneyCommaSeperated(kzjBjTbDjGridList, false);
+                        kzjBjRcjDjGridList.SetDataSource<QingBiao_Data_KzjBj_RcjDj>(GlobalQingBiao.gDate.listKzjBj_RcjDj);
+                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
                         return;
                     }
-                    foreach (QingBiao_Data_KzjBj_RcjDj item in CommonData.qingBiao_Date.listKzjBj_RcjDj)
+                    foreach (QingBiao_Data_KzjBj_RcjDj item in GlobalQingBiao.gDate.listKzjBj_RcjDj)
                     {
                         // The "FDZValue" marker is stripped before parsing. The match is exact
                         // floating-point equality, so 5 matches 5.0 but not 5.0001. A null or
@@ -51,14 +49,22 @@ namespace TalmeLia.QingBiao.Control.Component
                         }
                     }
                     kzjBjRcjDjGridList.SetDataSource<QingBiao_Data_KzjBj_RcjDj>(listFilter);
-                    kzjBjTbDjGridList = (DSkinGridList)formHelper.SetMoneyCommaSeperated(kzjBjTbDjGridList, false);
+                    kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
                 }
                 catch (Exception ex)
                 {
                     // Failures are only logged, with no message to the user.
-                    WriteLogFiles("根据下浮率查询指定投标单位价格发生异常" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("根据下浮率查询指定投标单位价格发生异常" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
             }
+        }
+
+        /// <summary>
+        /// 输入为空或为数字
+        /// </summary>
+        private static bool IsNumericText(string text)
+        {
+            return text == "" || double.TryParse(text, out _);
         }
 
         private void XFLDYTBox_PreviewKeyDown(object sender, System.Windows.Forms.PreviewKeyDownEventArgs e)

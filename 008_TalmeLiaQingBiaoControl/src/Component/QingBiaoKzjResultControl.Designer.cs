@@ -1,8 +1,7 @@
 using DSkin;
 using DSkin.Controls;
 using Alvorio.CommonUI.Forms;
-using Alvorio.KF11b.Bizlogic;
-using Alvorio.QB.BizLogic;
+using Alvorio.KF11b.Bizlogic.Util;
 using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using System;
@@ -24,68 +23,61 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 if (this.xflTextBox.Text != "")
                 {
-                    if (this.treeNodeName == QBEnumHelper.BulidTreeNodeTypeName[BuildTreeNodeType.KZJTBJDTree])
+                    if (this.treeNodeName == "投标报价")
                     {
                         if (compareType == "floatBHBiggerThanCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.wtdj) - Convert.ToDouble(x.htdj)) > Convert.ToDouble(this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.ZongHeUnitPrice) - Convert.ToDouble(x.ZongHeTotalPrice)) > Convert.ToDouble(this.xflTextBox.Text)).ToList());
                         }
                         else if (compareType == "floatBHSmallerThanCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.wtdj) - Convert.ToDouble(x.htdj)) < Convert.ToDouble("-" + this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.ZongHeUnitPrice) - Convert.ToDouble(x.ZongHeTotalPrice)) < Convert.ToDouble("-" + this.xflTextBox.Text)).ToList());
                         }
                         else if (compareType == "floatBHEqualCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.wtdj) - Convert.ToDouble(x.htdj)) == Convert.ToDouble(this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Math.Round(Convert.ToDouble(x.ZongHeUnitPrice) - Convert.ToDouble(x.ZongHeTotalPrice)) == Convert.ToDouble(this.xflTextBox.Text)).ToList());
                         }
                         else
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList, ZhengQing.qingBiao.listKzjBj_TbDj);
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_TbDj);
                         }
                     }
-                    else if (this.treeNodeName == QBEnumHelper.BulidTreeNodeTypeName[BuildTreeNodeType.KZJBJCSFTree])
+                    else if (this.treeNodeName == "差值费用")
                     {
                         if (compareType == "floatBHBiggerThanCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_CsfDj.Where(x => Math.Round(x.ysdj - x.htdj) > Convert.ToDouble(this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Math.Round(x.ZongHeUnitPrice - x.ZongHeTotalPrice) > Convert.ToDouble(this.xflTextBox.Text)).ToList());
                         }
                         else if (compareType == "floatBHSmallerThanCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_CsfDj.Where(x => Math.Round(x.ysdj - x.htdj) < Convert.ToDouble("-" + this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Math.Round(x.ZongHeUnitPrice - x.ZongHeTotalPrice) < Convert.ToDouble("-" + this.xflTextBox.Text)).ToList());
                         }
                         else if (compareType == "floatBHEqualCS")
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_CsfDj.Where(x => Math.Round(x.ysdj - x.htdj) == Convert.ToDouble(this.xflTextBox.Text)).ToList());
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Math.Round(x.ZongHeUnitPrice - x.ZongHeTotalPrice) == Convert.ToDouble(this.xflTextBox.Text)).ToList());
                         }
                         else
                         {
-                            DGridHelper.FillDGrid(this.kzjBjTbDjGridList, ZhengQing.qingBiao.listKzjBj_CsfDj);
+                            this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj);
                         }
                     }
                 }
                 else
                 {
-                    if (this.treeNodeName == QBEnumHelper.BulidTreeNodeTypeName[BuildTreeNodeType.KZJTBJDTree])
+                    if (this.treeNodeName == "投标报价")
                     {
-                        DGridHelper.FillDGrid(this.kzjBjTbDjGridList, ZhengQing.qingBiao.listKzjBj_TbDj);
+                        this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_TbDj);
                     }
-                    else if (this.treeNodeName == QBEnumHelper.BulidTreeNodeTypeName[BuildTreeNodeType.KZJBJCSFTree])
+                    else if (this.treeNodeName == "差值费用")
                     {
-                        DGridHelper.FillDGrid(this.kzjBjTbDjGridList,
-                                ZhengQing.qingBiao.listKzjBj_CsfDj);
+                        this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj);
                     }
                 }
-                this.kzjBjTbDjGridList = (DSkinGridList)formHelper.TableHeadInfo_SelectControl(this.kzjBjTbDjGridList, false);
+                this.kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(this.kzjBjTbDjGridList, false);
             }
             catch (Exception ex)
             {
-                QingBiaoHelper.WriteErrorLog("DJGridCECompare方法出错，compareType：" + compareType + "，错误信息：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Log.Write2LogFiles("DJGridCECompare方法出错，compareType：" + compareType + "，错误信息：" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 
@@ -95,7 +87,7 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 try
                 {
-                    if (!this.XFLRCJXYTBox.Text.IsReal())
+                    if (!IsNumericText(this.XFLRCJXYTBox.Text))
                     {
                         new MessageForm("消防料溶解度上限必须为数字！", 2).Show();
                         return;
@@ -104,30 +96,30 @@ namespace TalmeLia.QingBiao.Control.Component
                     List<QingBiao_Data_KzjBj_RcjDj> listR = new List<QingBiao_Data_KzjBj_RcjDj>();
                     if (this.XFLRCJXYTBox.Text == "")
                     {
-                        DGridHelper.FillDGrid(this.kzjBjRcjDjGridList, ZhengQing.qingBiao.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.TableHeadInfo_SelectControl(kzjBjTbDjGridList, false);
+                        this.kzjBjRcjDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_RcjDj);
+                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
                     else
                     {
-                        foreach (var item in ZhengQing.qingBiao.listKzjBj_RcjDj)
+                        foreach (var item in GlobalQingBiao.gDate.listKzjBj_RcjDj)
                         {
-                            if ((Convert.ToDouble(item.batteryhwsxz.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
-                                || (Convert.ToDouble(item.batteryhwxxz.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
-                                || (Convert.ToDouble(item.fbhwz.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
-                                || (Convert.ToDouble(item.xhxdhwz.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text)))
+                            if ((Convert.ToDouble(item.ShowMaterialUnitPrice.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
+                                || (Convert.ToDouble(item.ShowLaborUnitPrice.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
+                                || (Convert.ToDouble(item.ShowMachineUnitPrice.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text))
+                                || (Convert.ToDouble(item.ShowOverheadUnitPrice.Replace("#", "")) < Convert.ToDouble(this.XFLRCJXYTBox.Text)))
                             {
                                 listR.Add(item);
                             }
                         }
 
-                        DGridHelper.FillDGrid(this.kzjBjRcjDjGridList, listR);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.TableHeadInfo_SelectControl(kzjBjTbDjGridList,false);
+                        this.kzjBjRcjDjGridList.SetDataSource(listR);
+                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList,false);
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    QingBiaoHelper.WriteErrorLog("QBResult-制样（结果）--XFLRCJXYTBox比较出错！" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    Log.Write2LogFiles("QBResult-制样（结果）--XFLRCJXYTBox比较出错！" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
             }
         }
@@ -138,7 +130,7 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 try
                 {
-                    if (!this.XFLRCJDYTBox.Text.IsReal())
+                    if (!IsNumericText(this.XFLRCJDYTBox.Text))
                     {
                         new MessageForm("消防料溶解度下限必须为数字！", 2).Show();
                         return;
@@ -148,28 +140,28 @@ namespace TalmeLia.QingBiao.Control.Component
 
                     if (this.XFLRCJDYTBox.Text == "")
                     {
-                        DGridHelper.FillDGrid(this.kzjBjRcjDjGridList, ZhengQing.qingBiao.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.TableHeadInfo_SelectControl(kzjBjTbDjGridList, false);
+                        this.kzjBjRcjDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_RcjDj);
+                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
                     else
                     {
-                        foreach (var item in ZhengQing.qingBiao.listKzjBj_RcjDj)
+                        foreach (var item in GlobalQingBiao.gDate.listKzjBj_RcjDj)
                         {
-                            if((Convert.ToDouble(item.batteryhwsxz.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
-                                || (Convert.ToDouble(item.batteryhwxxz.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
-                                || (Convert.ToDouble(item.fbhwz.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
-                                || (Convert.ToDouble(item.xhxdhwz.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text)))
+                            if((Convert.ToDouble(item.ShowMaterialUnitPrice.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
+                                || (Convert.ToDouble(item.ShowLaborUnitPrice.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
+                                || (Convert.ToDouble(item.ShowMachineUnitPrice.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text))
+                                || (Convert.ToDouble(item.ShowOverheadUnitPrice.Replace("#", "")) > Convert.ToDouble(this.XFLRCJDYTBox.Text)))
                             listR.Add(item);
                         }
 
-                        DGridHelper.FillDGrid(this.kzjBjRcjDjGridList, listR);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.TableHeadInfo_SelectControl(kzjBjTbDjGridList, false);
+                        this.kzjBjRcjDjGridList.SetDataSource(listR);
+                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    QingBiaoHelper.WriteErrorLog("QBResult-制样（结果）--XFLRCJDYTBox比较出错！" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    Log.Write2LogFiles("QBResult-制样（结果）--XFLRCJDYTBox比较出错！" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
             }
         }

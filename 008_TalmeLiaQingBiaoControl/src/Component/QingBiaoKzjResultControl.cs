@@ -4,7 +4,7 @@ namespace TalmeLia.QingBiao.Control.Component
     using DSkin.DirectUI;
     using DSkin.Forms;
     using Alvorio.QB.QingBiaoCommon;
-    using Alvorio.QB.QingBiaoCommon.MyEnum;
+    using static Alvorio.QB.QingBiaoCommon.MyEnum;
     using Alvorio.QB.QingBiaoHelper;
     using Alvorio.QB.QingBiaoModel;
     using TalmeLia.QingBiao.Control.Template;
@@ -22,54 +22,6 @@ namespace TalmeLia.QingBiao.Control.Component
         public string treeNodeName;
 
         private System.ComponentModel.IContainer components;
-        private DSkinTabControl KZJBJRightTabCtr;
-        private DSkinTabControl BSJCLeftTabCtr;
-        private DSkinTabPage KZJBJLeftTabPage;
-        private DSkinTreeView KZJBJTreeVeiw;
-        private DSkinTabPage KZJBJRightTabPage;
-        private DSkinPictureBox XFLBackPictureBox;
-        private DSkinPictureBox KZJZJBackPictureBox;
-        private DSkinPictureBox TBBJZJBackPictureBox;
-        private DSkinPictureBox TBBJZJPictureBox;
-        private DSkinPictureBox XFLPictureBox;
-        private DSkinPictureBox KZJZJPictureBox;
-        private DSkinLabel TBBJZJLbl;
-        private DSkinLabel XFLLbl;
-        private DSkinLabel KZJZJLbl;
-        private DSkinLabel TBBJZJValueLbl;
-        private DSkinLabel XFLValueLbl;
-        private DSkinLabel KZJZJValueLbl;
-        private DSkinTabControl KZJBJAllTabCtr;
-        private DSkinTabPage KZJBJHDTabPage;
-        private DSkinTabPage KZJBJNDTabPage;
-        private DSkinPictureBox NoDatePictureBox;
-        private DSkinLabel dSkinLabel1;
-        private DSkinPictureBox ImportKzjPictureBoxBtn;
-        private DSkinTabPage KZJBJTJDJGridTabPage;
-        private DSkinGridList kzjBjTbDjGridList;
-        private DSkinLabel XFLTBJDXYLbl;
-        private DSkinTabPage KZJBJRCJGridTabPage;
-        private DSkinGridList kzjBjRcjDjGridList;
-        private DSkinButton XFLRCJDYBtn;
-        private DSkinButton XFLRCJXYBtn;
-        private DSkinTextBox XFLRCJDYTBox;
-        private DSkinLabel BFRCJHDYLbl;
-        private DSkinLabel BFHRCJXYLbl;
-        private DSkinTextBox XFLRCJXYTBox;
-        private DSkinLabel XFLRCJDYLbl;
-        private DSkinLabel XFLRCJXYLbl;
-        private DSkinLinearGradientBrush KZJBJGradientBrush;
-        private DSkinButton SearchBtn;
-        private DSkinLabel BFHTBJDDDYLbl;
-        private DSkinTextBox XFLValueBox;
-        private DSkinButton XFLRCJDDYBtn;
-        private DSkinTextBox XFLRCJDDYTBox;
-        private DSkinLabel BFHRCJDDYLbl;
-        private DSkinLabel XFLRCJDDYLbl;
-        private DSkinComboBox combCompareType;
-        private DSkinComboBox combSelectType;
-        private DSkinLabel symbolLbl;
-        private DSkinTextBox xflTextBox;
 
         private DSkinForm resultForm;
         private DSkinPictureBox resultPictureBox;
@@ -162,31 +114,30 @@ namespace TalmeLia.QingBiao.Control.Component
             #region 查看是否存在后端的数据控价标价投标总价
 
             //初始化控价报价界面，查看控价标价是否存在，如果存在就出控价标价汇总，否则出无数据页面
-            if (QingBiao_DateHelper.Polling.listKzjBj_TbZj.Count >= 1)
+            if (GlobalQingBiao.gDate.listKzjBj_TbZj.Count >= 1)
             {
-                this.TBBJZJValueLbl.Text = DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_TbZj[0],
-                    "f2");
+                this.TBBJZJValueLbl.Text = Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_TbZj[0]).ToString("f2");
 
                 // On load the second value is formatted with four decimals. SetKzjLbl formats the
                 // same value with two, so the label can change precision after the summary node is
                 // clicked.
-                this.KZJZJValueLbl.Text = DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_TbZj[1], "f4");
+                this.KZJZJValueLbl.Text = Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_TbZj[1]).ToString("f4");
 
                 //投标文件各分部分项工程费与控制价各分部分项工程费比率对比表
-                if (QingBiao_DateHelper.Polling.listKzjBj_TbZj.Count > 2)
+                if (GlobalQingBiao.gDate.listKzjBj_TbZj.Count > 2)
                 {
                     // The third entry is optional. If the list holds only two values, the ratio
                     // label keeps whatever text it already had.
-                    this.XFLValueLbl.Text = QingBiao_DateHelper.Polling.listKzjBj_TbZj[2].ToString();
+                    this.XFLValueLbl.Text = GlobalQingBiao.gDate.listKzjBj_TbZj[2].ToString();
                 }
 
                 // The summary page is selected only when the totals list holds at least one value.
                 // Otherwise the no-data page is shown instead.
-                this.formHelper.switchPage(this.KZJBJHDTabPage, KZJBJAllTabCtr.GetTabRectangle(), this.KZJBJAllTabCtr);
+                this.formHelper.InitPage(this.KZJBJHDTabPage, KZJBJAllTabCtr.TabPages, this.KZJBJAllTabCtr);
             }
             else
             {
-                formHelper.switchPage(this.KZJBJNDTabPage, KZJBJAllTabCtr.GetTabRectangle(), this.KZJBJAllTabCtr);
+                formHelper.InitPage(this.KZJBJNDTabPage, KZJBJAllTabCtr.TabPages, this.KZJBJAllTabCtr);
                 // Returning here skips the switch to the right-hand summary page below. When there
                 // is no data, only the no-data page is selected.
                 return;
@@ -195,7 +146,7 @@ namespace TalmeLia.QingBiao.Control.Component
             #endregion
 
             //右侧的界面
-            this.formHelper.switchPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.GetTabRectangle(), this.KZJBJRightTabCtr);
+            this.formHelper.InitPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.TabPages, this.KZJBJRightTabCtr);
         }
 
         /// <summary>
@@ -258,13 +209,13 @@ namespace TalmeLia.QingBiao.Control.Component
                 case "控价清单汇总":
                     SetKzjLbl(KzjType.汇总);
 
-                    this.formHelper.switchPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.GetTabRectangle(), this.KZJBJRightTabCtr);
+                    this.formHelper.InitPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.TabPages, this.KZJBJRightTabCtr);
 
                     break;
                 case "工程量清单查看":
                     SetKzjLbl(KzjType.措施费);
 
-                    this.formHelper.switchPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.GetTabRectangle(), this.KZJBJRightTabCtr);
+                    this.formHelper.InitPage(this.KZJBJRightTabPage, KZJBJRightTabCtr.TabPages, this.KZJBJRightTabCtr);
 
                     break;
                 case "控价清单分部分项费":
@@ -272,13 +223,13 @@ namespace TalmeLia.QingBiao.Control.Component
                     // Their data comes from SetKzjGrid, not SetKzjLbl.
                     SetKzjGrid(KzjType.分部分项);
 
-                    this.formHelper.switchPage(this.KZJBJRCJGridTabPage, KZJBJRightTabCtr.GetTabRectangle(), this.KZJBJRightTabCtr);
+                    this.formHelper.InitPage(this.KZJBJRCJGridTabPage, KZJBJRightTabCtr.TabPages, this.KZJBJRightTabCtr);
 
                     break;
                 case "投标清单分部分项费":
                     SetKzjGrid(KzjType.投标);
 
-                    this.formHelper.switchPage(this.KZJBJTJDJGridTabPage, KZJBJRightTabCtr.GetTabRectangle(), this.KZJBJRightTabCtr);
+                    this.formHelper.InitPage(this.KZJBJTJDJGridTabPage, KZJBJRightTabCtr.TabPages, this.KZJBJRightTabCtr);
 
                     break;
             }
@@ -296,15 +247,15 @@ namespace TalmeLia.QingBiao.Control.Component
                 case KzjType.汇总:
                     this.TBBJZJLbl.Text = "控制价总价(元)";
 
-                    this.TBBJZJValueLbl.Text = DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_TbZj[0], "f2");
+                    this.TBBJZJValueLbl.Text = Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_TbZj[0]).ToString("f2");
 
                     this.KZJZJLbl.Text = "控制价企业总数";
 
-                    this.KZJZJValueLbl.Text = DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_TbZj[1], "f2");
+                    this.KZJZJValueLbl.Text = Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_TbZj[1]).ToString("f2");
 
-                    if (QingBiao_DateHelper.Polling.listKzjBj_TbZj.Count > 2)
+                    if (GlobalQingBiao.gDate.listKzjBj_TbZj.Count > 2)
                     {
-                        this.XFLValueLbl.Text = QingBiao_DateHelper.Polling.listKzjBj_TbZj[2].ToString();
+                        this.XFLValueLbl.Text = GlobalQingBiao.gDate.listKzjBj_TbZj[2].ToString();
                     }
 
                     break;
@@ -316,19 +267,19 @@ namespace TalmeLia.QingBiao.Control.Component
 
 
                     this.TBBJZJValueLbl.Text =
-                        DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_CsfHj[0], "f2");
+                        Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_CsfHj[0]).ToString("f2");
 
 
                     this.KZJZJValueLbl.Text =
-                         DecimalFormatter.DecimalFormat(QingBiao_DateHelper.Polling.listKzjBj_CsfHj[1], "f2");
+                         Convert.ToDecimal(GlobalQingBiao.gDate.listKzjBj_CsfHj[1]).ToString("f2");
 
 
                     // The third entry of the 措施费 list is optional, as for the totals list. Without
                     // it, the ratio label keeps its previous text.
-                    if (QingBiao_DateHelper.Polling.listKzjBj_CsfHj.Count > 2)
+                    if (GlobalQingBiao.gDate.listKzjBj_CsfHj.Count > 2)
                     {
                         this.XFLValueLbl.Text =
-                            QingBiao_DateHelper.Polling.listKzjBj_CsfHj[2].ToString();
+                            GlobalQingBiao.gDate.listKzjBj_CsfHj[2].ToString();
                     }
 
                     break;
