@@ -26,9 +26,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
             returnTable.Columns.Add("verify_remoteachments_07");
             returnTable.Columns.Add("verifyBz");
 
-            // The mode flag picks the row source. Whatever IsQingDanCheck returns must be
-            // convertible by Convert.ToBoolean, or the call throws before any row is built.
-            if (Convert.ToBoolean(QingBiaoCommon.IsQingDanCheck()))
+            // The mode flag picks the row source.
+            if (IsQingDanMode())
             {
                 //列表清单错误项
                 for (int i = 0; i < QingBiao_Date.GetInstance().DicQDDataErrors["1"].Count; i++)
@@ -89,7 +88,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             returnTable.Columns.Add("measuresXmBgjl");
             returnTable.Columns.Add("measures_remoteachments_37");
 
-            if (Convert.ToBoolean(QingBiaoCommon.IsQingDanCheck()))
+            if (IsQingDanMode())
             {
                 // Every measure bill entry becomes a row here, not only failing ones, because the
                 // list is copied without filtering.

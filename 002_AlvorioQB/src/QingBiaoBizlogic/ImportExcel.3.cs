@@ -9,7 +9,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
     {
         /// <summary>
         /// Builds the fee-calculation findings table. The row source is picked once from
-        /// QingBiaoConfig.QDDataCheck: false reads listQuFeiCheck, true reads the "取费检查" entry of
+        /// IsQingDanMode(): false reads listQuFeiCheck, true reads the "取费检查" entry of
         /// DicQDDataErrors. The two sources are never merged, and an empty source yields a table
         /// with columns but no rows.
         /// </summary>
@@ -28,9 +28,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             dataTable.Columns.Add("报价", typeof(string));
             dataTable.Columns.Add("合价", typeof(string));
             dataTable.Columns.Add("备注", typeof(string));
-            // Convert.ToBoolean throws if QDDataCheck holds a value it cannot parse as a boolean,
-            // so a bad setting fails the export instead of falling back to either source.
-            if (!Convert.ToBoolean(QingBiaoConfig.QDDataCheck))
+            if (!IsQingDanMode())
             {
                 for (int i = 0; i < QingBiao_Date.Singleton.listQuFeiCheck.Count; i++)
                 {
@@ -89,7 +87,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             dataTable.Columns.Add("差额", typeof(string));
             dataTable.Columns.Add("报价", typeof(string));
             dataTable.Columns.Add("备注", typeof(string));
-            if (!Convert.ToBoolean(QingBiaoConfig.QDDataCheck))
+            if (!IsQingDanMode())
             {
                 for (int i = 0; i < QingBiao_Date.Singleton.listMathErrors.Count; i++)
                 {

@@ -72,7 +72,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception ex)
             {
                 // Message and stack trace go to the log; the user sees only the generic dialog.
-                LogHelper.WriteLog("excel导出错误" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("excel导出错误" + ex.Message + Environment.NewLine + ex.StackTrace);
                 new MessageForm("excel导出错误", 2).ShowDialog();
             }
         }

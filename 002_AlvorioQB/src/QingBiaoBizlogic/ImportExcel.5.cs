@@ -183,7 +183,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception e)
             {
-                SoftWareLog.WriteLog("表名：成本测算及限价响应表" + e.Message + Environment.NewLine + e.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("表名：成本测算及限价响应表" + e.Message + Environment.NewLine + e.StackTrace);
                 return new DataTable();
             }
         }

@@ -57,9 +57,9 @@ namespace Alvorio.QB.QingBiaoBizlogic
             row = dataTable.NewRow();
             row[0] = @"第三标段";
             // The third lot is optional, so with only two prices its cell stays DBNull. The first
-            // two prices are always read, so an array shorter than two throws
-            // IndexOutOfRangeException.
-            if (qingbiao_Date.listKzjBj_TbZj.Length > 2)
+            // two prices are always read, so a list shorter than two throws
+            // ArgumentOutOfRangeException.
+            if (qingbiao_Date.listKzjBj_TbZj.Count > 2)
             {
                 row[1] = qingbiao_Date.listKzjBj_TbZj[2];
             }

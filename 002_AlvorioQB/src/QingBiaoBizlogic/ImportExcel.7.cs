@@ -140,7 +140,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                Log.Instance.Error("GetQYXYExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("GetQYXYExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
                 new Alvorio.CommonUI.Forms.MessageForm("文件正在使用中,请关闭后重试!", Alvorio.CommonUI.Forms.MessageForm.eMessageType.Warning).ShowDialog();
             }
         }
@@ -194,7 +194,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                Log.Instance.Error("GetYJTXExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("GetYJTXExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
                 new Alvorio.CommonUI.Forms.MessageForm("文件正在使用中,请关闭后重试!", Alvorio.CommonUI.Forms.MessageForm.eMessageType.Warning).ShowDialog();
             }
         }
@@ -237,8 +237,9 @@ namespace Alvorio.QB.QingBiaoBizlogic
         {
             try
             {
-                // The summary sheet is added only when the AnBiaoHZMC path names an existing file.
-                if (!string.IsNullOrEmpty(AnBiaoHZMC) && File.Exists(AnBiaoHZMC))
+                // The summary sheet is added only when the AnBiaoHZMC path names an existing file,
+                // and only once: with the regional checks ImportAll has already added it.
+                if (!string.IsNullOrEmpty(AnBiaoHZMC) && File.Exists(AnBiaoHZMC) && !ds.Tables.Contains(dtExcel.TableName))
                 {
                     ds.Tables.Add(Sheet_qbjghz());
                 }
@@ -264,7 +265,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // Only logged, with no dialog. Tables added before the failure stay in ds, so the
                 // export may hold a partial set of anbiao sheets.
-                Log.Instance.Error("GetABYHExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("GetABYHExcel-eject:" + "导出文件执行异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
         #endregion

@@ -178,10 +178,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 {
                     DataRow dr = dt.NewRow();
                     dr["QingBiao_ProID"] = GlobalQingBiao.QingBiao_ProID;
-                    // Every row takes the unit number and name from the first item, so a list
-                    // covering several units is stored under the first one.
-                    dr["DanWeiGCNo"] = ckQD_Data_Errors[0].DanWeiGCNo;
-                    dr["DanWeiGCName"] = ckQD_Data_Errors[0].DanWeiGCName;
+                    dr["DanWeiGCNo"] = ckQD_Data_Errors[i].DanWeiGCNo;
+                    dr["DanWeiGCName"] = ckQD_Data_Errors[i].DanWeiGCName;
                     dr["Bh"] = ckQD_Data_Errors[i].Bh;
                     dr["Mc"] = ckQD_Data_Errors[i].Mc;
                     dr["Summary"] = ckQD_Data_Errors[i].Summary;
@@ -327,10 +325,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 {
                     DataRow dr = dt.NewRow();
                     dr["QingBiao_ProID"] = GlobalQingBiao.QingBiao_ProID;
-                    // Every row takes the unit number and name from the first item, so all rows in
-                    // one call share the first unit.
-                    dr["DanWeiGCNo"] = ckMeasureXMs[0].DanWeiGCNo;
-                    dr["DanWeiGCName"] = ckMeasureXMs[0].DanWeiGCName;
+                    dr["DanWeiGCNo"] = ckMeasureXMs[i].DanWeiGCNo;
+                    dr["DanWeiGCName"] = ckMeasureXMs[i].DanWeiGCName;
                     dr["lb"] = ckMeasureXMs[i].lb;
                     dr["xh"] = ckMeasureXMs[i].xh;
                     dr["mc"] = ckMeasureXMs[i].mc;
@@ -355,10 +351,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 {
                     DataRow dr = dt.NewRow();
                     dr["QingBiao_ProID"] = GlobalQingBiao.QingBiao_ProID;
-                    // Every row takes the unit number and name from the first item, so all rows in
-                    // one call share the first unit.
-                    dr["DanWeiGCNo"] = ckCsXMs[0].DanWeiGCNo;
-                    dr["DanWeiGCName"] = ckCsXMs[0].DanWeiGCName;
+                    dr["DanWeiGCNo"] = ckCsXMs[i].DanWeiGCNo;
+                    dr["DanWeiGCName"] = ckCsXMs[i].DanWeiGCName;
                     dr["lb"] = ckCsXMs[i].lb;
                     dr["xh"] = ckCsXMs[i].xh;
                     dr["mc"] = ckCsXMs[i].mc;
@@ -576,7 +570,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
 
             if (ckQD_Link_FileVersions!=null && ckQD_Link_FileVersions.Count > 0)
             {
-                DataTable dt = SQLiteHelperSon.ExcuteDataSetBySQL("SELECT * FROM QD_Link_FileVersion WHERE 1=2").Tables[0];
+                DataTable dt = SQLiteHelperSon.ExcuteDataSetBySQL("SELECT * FROM QD_Cjlj_FileVersion WHERE 1=2").Tables[0];
 
                 for (int i = 0; i < ckQD_Link_FileVersions.Count; i++)
                 {

@@ -36,7 +36,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 dtExcel.TableName = CommonData.Sheet_033;
                 dtExcel.Columns.Add("MarkTitle", typeof(string));
-                dtExcel.Columns.Add("MarkValue", typeof(int));
+                dtExcel.Columns.Add("MarkValue", typeof(string));
 
                 if (CommondHelper.XXCJ_Dqjc())
                 {
@@ -195,7 +195,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // The row count comes from the "操作类别" array. Every other array read by index must
                 // be at least that long, or the loop throws.
-                for (int i = 0; i < ((QingBiao_Date)this.AuditModel).DicQDDataErrors["操作类别"].Length; i++)
+                for (int i = 0; i < ((QingBiao_Date)this.AuditModel).DicQDDataErrors["操作类别"].Count; i++)
                 {
                     DataRow dr2 = dd.NewRow();
                     // Every cell is passed through GetDicReadable before it is stored.

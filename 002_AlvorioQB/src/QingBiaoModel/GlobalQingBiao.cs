@@ -59,6 +59,36 @@ namespace Alvorio.QB.QingBiaoModel
         public static DSkinLabel processPerLabel { get; set; }
 
         /// <summary>
+        /// 清标结果库中当前项目的编号
+        /// </summary>
+        public static int QingBiao_ProID { get; set; }
+        /// <summary>
+        /// 清标结果写入结果库失败的次数
+        /// </summary>
+        public static int ImportQingBiaoFailCnt { get; set; }
+        /// <summary>
+        /// 待写入结果库的检查结果（按分组键，如 "3-1"、"4-1"、"5-1"，各组元素类型不同）
+        /// </summary>
+        public static System.Collections.Generic.Dictionary<string, dynamic> list_QingDanItems { get; set; }
+        public static System.Collections.Generic.Dictionary<string, dynamic> list_MeasureAccords { get; set; }
+        public static System.Collections.Generic.Dictionary<string, dynamic> list_AccordChecked { get; set; }
+        public static System.Collections.Generic.Dictionary<string, dynamic> list_CjlinkEvaluations { get; set; }
+        /// <summary>
+        /// 电子标书检查结果
+        /// </summary>
+        public static System.Collections.Generic.List<QD_Errors_Finally> list_dzbss { get; set; }
+
+        /// <summary>
+        /// 把第3组（清单明细 "3-1"、清单项 "3-2"）写入结果库
+        /// </summary>
+        public static void Insert3ItemsToQingBiao_Date_QingDan()
+        {
+            Alvorio.QB.QingBiaoBizlogic.ImportExcel import = new Alvorio.QB.QingBiaoBizlogic.ImportExcel();
+            import.ExportQD_TB_QingDan();
+            import.ExportQingBiao_Date_QingDanItem();
+        }
+
+        /// <summary>
         /// 初始化清标相关信息
         /// </summary>
         public static ReturnInfo InitQingBiao()

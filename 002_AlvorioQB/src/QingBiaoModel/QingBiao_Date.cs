@@ -509,6 +509,39 @@ namespace Alvorio.QB.QingBiaoModel
 		}
 
 		/// <summary>
+		/// 投标通知书清单信息：gTbtz_Qdxx 的另一名称（导出Excel读取 TbTzQdxx，或把本对象转为 QingBiao_Data_TbTz_Qdxx）
+		/// </summary>
+		public QingBiao_Data_TbTz_Qdxx TbTzQdxx
+		{
+			get
+			{
+				return gTbtz_Qdxx2;
+			}
+		}
+
+		public static explicit operator QingBiao_Data_TbTz_Qdxx(QingBiao_Date date)
+		{
+			return date.gTbtz_Qdxx;
+		}
+
+		/// <summary>成本测算及限价响应表</summary>
+		public QingBiao_Data_ZjhsResponse ZjhsResponse { get; set; } = new QingBiao_Data_ZjhsResponse();
+
+		/// <summary>纳税人识别号（导入单位）</summary>
+		public string ImportUnit { get; set; }
+
+		/// <summary>清标次数（大于0表示已有清标结果）</summary>
+		public int QingBiaoTime { get; set; }
+
+		/// <summary>
+		/// 暗标文件（技术标Word文档）路径，逗号分隔
+		/// </summary>
+		public string GetOldAnbiaosheetName()
+		{
+			return string.Join(",", Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetTecDocFile());
+		}
+
+		/// <summary>
 		/// Fills every collection and object with a fresh, empty instance so callers can add
 		/// results without null checks. Four members are not set here: listKzjBj_TbDjSx,
 		/// listKzjBj_RcjDjSx, selFormulaInfo_JzzGs and selFormulaInfo_KfGs stay null until

@@ -129,6 +129,23 @@ namespace Alvorio.QB.QingBiaoModel
 
         #endregion
 
+        #region 清标结果库
+
+        /// <summary>清标结果库中的项目编号
+        /// </summary>
+        public int QingBiao_ProID { get; set; }
+
+        // 计算错误（按检查点列出时每条错误一行）
+        public string UnitCode { get; set; }
+        public string UnitName { get; set; }
+        public string ErrorMsg { get; set; }
+        public string ErrorDW { get; set; }
+        public string TSXX { get; set; }
+        public string ClientPcTotalMoney { get; set; }
+        public string CalTotalPrice { get; set; }
+
+        #endregion
+
         /// <summary>
         /// The constructor sets nothing. Every path and area string starts as null, and every
         /// switch starts as false, so by default no optional check runs and IsInitSuccess reads as

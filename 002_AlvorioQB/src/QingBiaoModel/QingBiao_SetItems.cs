@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Alvorio.QB.QingBiaoModel
@@ -28,6 +29,42 @@ namespace Alvorio.QB.QingBiaoModel
         public string ItemFrom { get; set; }
         public bool IsVisibility { get; set; }
         public int typePoint { get; set; }
+        /// <summary>检查项说明</summary>
+        public string Explanation { get; set; }
+        /// <summary>是否经过复核</summary>
+        public bool IsChecked { get; set; }
+        /// <summary>复核人意见</summary>
+        public string CheckUserSummary { get; set; }
+        /// <summary>平台检查项（否则为客户端检查项）</summary>
+        public bool IsPlatform { get; set; }
+
+        /// <summary>配置文件中的其余属性（Caption、FrameName 等）与运行时附加的属性（CheckType）</summary>
+        [Newtonsoft.Json.JsonExtensionData]
+        public IDictionary<string, object> ExtendData { get; set; } = new Dictionary<string, object>();
+
+        public object this[string name]
+        {
+            get { return ExtendData.ContainsKey(name) ? ExtendData[name] : null; }
+            set { ExtendData[name] = value; }
+        }
+
+        /// <summary>取扩展属性的文本值，无此属性时为空串</summary>
+        public string Extend(string name)
+        {
+            return Convert.ToString(this[name]);
+        }
+
+        /// <summary>该检查项的数据来源已取得（结果表中有以其表名为键的数据）</summary>
+        public bool DataSourceAdjust()
+        {
+            return GlobalQingBiao.gDate != null && GlobalQingBiao.gDate.DicQDDataErrors.ContainsKey(Table);
+        }
+
+        /// <summary>检查项所在框架名（Item1 至 Item7）</summary>
+        public static object GetFrameName(QingBiao_Set_DQCheckInfoMx checkinfo)
+        {
+            return checkinfo.Extend("FrameName");
+        }
     }
 
     /// <summary>级联删除的校验文件详情</summary>

@@ -11,6 +11,16 @@ namespace Alvorio.QB.ZLGLEntity
         public string cpshowcode { get; set; }
         /// <summary>检查点类别（cptype）</summary>
         public string CheckPointType { get; set; }
+        /// <summary>暗标名称</summary>
+        public string ZBMX { get; set; }
+        /// <summary>分包号</summary>
+        public string FBH { get; set; }
+        public string AnBiaoPath { get; set; }
+        public string Description { get; set; }
+        public string Requirements { get; set; }
+        public string CheckResult { get; set; }
+        public string Evidence { get; set; }
+        public string FileFormat { get; set; }
     }
 
     /// <summary>
