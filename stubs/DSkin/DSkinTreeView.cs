@@ -116,9 +116,12 @@ namespace DSkin.Controls
     }
 
     /// <summary>Scrollable list of the expanded nodes; clicks go to the items under the mouse.</summary>
-    public class DSkinTreeView : ScrollableControl
+    public class DSkinTreeView : ScrollableControl, System.ComponentModel.ISupportInitialize
     {
         private const int Indent = 16;
+
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly ToolTip tip = new ToolTip();
         private DuiBaseControl hover;
 

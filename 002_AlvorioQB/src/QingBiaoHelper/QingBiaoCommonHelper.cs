@@ -137,7 +137,7 @@ namespace Alvorio.QB.QingBiaoHelper
             GlobalQingBiao.gPro.IsNewQb = isNewQb;
             Type type = Type.GetType("TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic." + (isNewQb ? "NewQBListCheck" : "OldQBListCheck") + ", TalmeLia.QingBiao.Bizlogic", true);
             object check = isNewQb
-                ? Activator.CreateInstance(type, bar, msgLb, percentLb, showForm, zbFilePath, tbFilePath, kzjFilePath, areaCode, null, null, projectType, "1")
+                ? Activator.CreateInstance(type, bar, msgLb, percentLb, showForm, zbFilePath, tbFilePath, kzjFilePath, areaCode, "", null, projectType, "1")
                 : Activator.CreateInstance(type, bar, msgLb, percentLb, showForm, zbFilePath, tbFilePath, kzjFilePath, "", areaCode, projectType, "1");
             return (bool)type.GetMethod("StartQingBiao").Invoke(check, null);
         }

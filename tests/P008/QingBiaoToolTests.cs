@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoHelper;
+using Alvorio.QB.QingBiaoModel;
+using DSkin.Controls;
+using ICSharpCode.SharpZipLib.Zip;
+using RenveBex.AnBiaoOptimization.CheckControl;
+using TalmeLia.QingBiao.Control.App;
+using TalmeLia.QingBiao.Control.Component;
+using Xunit;
+
+namespace Tests.P008
+{
+    /// <summary>
+    /// 清标工具（008）：选择文件与清标、检查完成、结果（标书检查、控制价比较）、暗标结果
+    /// </summary>
+    [Collection("P002")]
+    public class QingBiaoToolTests
+    {
+        private const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "P008", Guid.NewGuid().ToString("N"));
+
+        public QingBiaoToolTests()
+        {
+            Directory.CreateDirectory(dir);
+            GlobalQingBiao.InitQingBiao();
+        }
+
+        /// <summary>运行 act；其间弹出的模态窗体先交给 look，再记下文字后关闭</summary>
+        private static List<string> CloseDialogs(Action act, Action<Form> look = null)
+        {
+            List<string> shown = new List<string>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    look?.Invoke(f);
+                    shown.Add(f.GetType().Name + ":" + Texts(f));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        private static string Texts(System.Windows.Forms.Control c)
+        {
+            return c.Text + "|" + string.Concat(c.Controls.Cast<System.Windows.Forms.Control>().Select(Texts));
+        }
+
+        private static List<string> Click(object target, string handler, Action<Form> look = null)
+        {
+            MethodInfo m = target.GetType().GetMethod(handler, Flags);
+            return CloseDialogs(() => m.Invoke(target, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), look);
+        }
+
+        private static string List(params string[] items)
+        {
+            return "<QingDan><DanWeiGC No=\"01\" Name=\"土建\">" + string.Concat(items) + "</DanWeiGC></QingDan>";
+        }
+
+        private static string Item(string bh, string mc, string dj)
+        {
+            return "<QingDanXiangMu Bh=\"" + bh + "\" Mc=\"" + mc + "\" Dj=\"" + dj + "\" Gcl=\"100\" JjcxId=\"0\"/>";
+        }
+
+        [Fact]
+        public void ChooseFile_WithoutTenderFile_IsRefused()
+        {
+            // 提示文字是隐藏字符串，替身给出其编号
+            List<string> shown = Click(new QingBiaoChoseFile(), "btnQB_MouseClick");
+
+            Assert.Single(shown);
+            Assert.StartsWith("MessageForm:", shown[0]);
+            Assert.Contains("{5406}", shown[0]);
+        }
+
+        [Fact]
+        public void ChooseFile_WithBothFiles_StopsAtTheDongle()
+        {
+            QingBiaoChoseFile form = new QingBiaoChoseFile();
+            form.zbFilePath = Path.Combine(dir, "zb.xml");
+            form.tbFilePath = Path.Combine(dir, "tb.xml");
+            File.WriteAllText(form.zbFilePath, List(Item("0101", "平整场地", "0")));
+            File.WriteAllText(form.tbFilePath, List(Item("0101", "平整场地", "12")));
+
+            // Sense5 替身：无加密锁，读不到单位名称，清标不开始
+            List<string> shown = Click(form, "btnQB_MouseClick");
+
+            Assert.Single(shown);
+            Assert.Contains("{6134}", shown[0]);
+        }
+
+        [Fact]
+        public void Result_FromTheCheckedDialog_ShowsTheBidDocumentCheck()
+        {
+            // QingBiaoChecked 的详情按钮以 From_Label 打开结果窗体：显示标书检查页（InitStyle 原先不处理它，面板为空）
+            QingBiaoResult form = new QingBiaoResult(MyEnum.FromPage.From_Label, null, 2);
+
+            typeof(QingBiaoResult).GetMethod("InitStyle", Flags).Invoke(form, new object[] { MyEnum.FromPage.From_Label });
+
+            DSkinPanel panel = (DSkinPanel)typeof(QingBiaoResult).GetField("QBResultUnderPel", Flags).GetValue(form);
+            Assert.IsType<QBResultBSJCNew>(Assert.Single(panel.Controls.Cast<System.Windows.Forms.Control>()));
+        }
+
+        [Fact]
+        public void KzjResult_ShowsTheTotals_AndSearchFiltersTheBidPrices()
+        {
+            GlobalQingBiao.gDate.listKzjBj_TbZj = new List<string> { "1200", "2000" };
+            GlobalQingBiao.gDate.listKzjBj_TbDj = new List<QingBiao_Data_KzjBj_TbDj>
+            {
+                new QingBiao_Data_KzjBj_TbDj { QingDanName = "平整场地", ShowUnitPercent = "0.2000" },
+                new QingBiao_Data_KzjBj_TbDj { QingDanName = "挖土方", ShowUnitPercent = "-1.0000" }
+            };
+            QingBiaoKzjResultControl control = new QingBiaoKzjResultControl { Dock = DockStyle.Fill };
+            Form host = new Form();
+            host.Controls.Add(control);
+            host.Show();
+            try
+            {
+                Assert.Equal("1200.00", ((DSkinLabel)typeof(QingBiaoKzjResultControl).GetField("TBBJZJValueLbl", Flags).GetValue(control)).Text);
+                Assert.Equal("2000.0000", ((DSkinLabel)typeof(QingBiaoKzjResultControl).GetField("KZJZJValueLbl", Flags).GetValue(control)).Text);
+
+                // 下浮率大于 0.1 的投标单价
+                control.treeNodeName = "投标报价";
+                ((DSkinTextBox)typeof(QingBiaoKzjResultControl).GetField("xflTextBox", Flags).GetValue(control)).Text = "0.1";
+                typeof(QingBiaoKzjResultControl).GetMethod("DJGridXFLCompare", Flags).Invoke(control, new object[] { "大于" });
+                DSkinGridList grid = (DSkinGridList)typeof(QingBiaoKzjResultControl).GetField("kzjBjTbDjGridList", Flags).GetValue(control);
+                Assert.Equal(new[] { "平整场地" }, ((IEnumerable<QingBiao_Data_KzjBj_TbDj>)grid.DataSource).Select(x => x.QingDanName));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void BidDocumentCheck_AnonymousBidPage_EmbedsTheCheckResult()
+        {
+            // 上下文的键是隐藏字符串，替身只给编号：按编号填入，从这一步之后开始
+            string anBiao = Path.Combine(dir, "anbiao");
+            Directory.CreateDirectory(anBiao);
+            File.WriteAllText(Path.Combine(anBiao, "{306}"), "技术标");
+            ProjectContext.Current = new ProjectContext();
+            ProjectContext.Current.BidSection.Fields["{170}"] = "BD001";
+            ProjectContext.Current.Project.CheckType = "{236}";
+            ProjectContext.Current.Paths["{244}"] = anBiao;
+            QBResultBSJCNew page = new QBResultBSJCNew();
+            // 暗标检查模块按 BaseDirectory + "AnBiao" 加载（009 的生成目录里有这份，测试目录里补上）
+            string module = AppDomain.CurrentDomain.BaseDirectory + "AnBiao";
+            if (!File.Exists(module))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AnBiao.dll"), module);
+
+            typeof(QBResultBSJCNew).GetMethod("ChangeABYHResult", Flags).Invoke(page, new object[] { null, null });
+
+            DSkinPanel panel = (DSkinPanel)typeof(QBResultBSJCNew).GetField("panelABYH", Flags).GetValue(page);
+            checkResult result = Assert.IsType<checkResult>(Assert.Single(panel.Controls.Cast<System.Windows.Forms.Control>()));
+            Assert.Single(result.anBiaoFilePath);
+        }
+    }
+}
