@@ -6,6 +6,8 @@ namespace Alvorio.ZTBIntelligentEvaluation
     using Alvorio.ZTBIntelligentEvaluation.Model;
     using Alvorio.ZTBIntelligentEvaluation.Properties;
     using System;
+    using System.Data;
+    using System.Data.Common;
     using System.IO;
     using System.Runtime.CompilerServices;
 
@@ -101,6 +103,22 @@ namespace Alvorio.ZTBIntelligentEvaluation
             }
         }
 
+        // 导入代码以 DBOperate、DBOperator、GetDBOperateBase() 称呼同一个数据库访问对象
+        public DBOperateBase DBOperate
+        {
+            get { return _dbOptBase; }
+        }
+
+        public DBOperateBase DBOperator
+        {
+            get { return _dbOptBase; }
+        }
+
+        public DBOperateBase GetDBOperateBase()
+        {
+            return _dbOptBase;
+        }
+
         public ZTBFileIntelEval ZTBFileIntelEvalModel
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,5 +138,65 @@ namespace Alvorio.ZTBIntelligentEvaluation
         }
         #endregion
 
+        #region 数据操作
+        /// <summary>
+        /// 回到评标系统数据库：确认本次评标的数据库可以打开
+        /// </summary>
+        public void StartTransaction()
+        {
+            _dbOptBase.OpenConn();
+            _dbOptBase.CloseConn();
+        }
+
+        /// <summary>
+        /// 插入一行实体数据
+        /// </summary>
+        public void InsertDataIntoTable(BaseDBEntity entity)
+        {
+            entity.Insert(_dbOptBase);
+        }
+
+        /// <summary>
+        /// 按行 ROWGUID 写入实体已记录的二进制列
+        /// </summary>
+        public void UpateBlobColumnValue(BaseDBEntity entity, string fieldName)
+        {
+            try
+            {
+                _dbOptBase.OpenConn();
+                using (DbCommand cmd = _dbOptBase.Connection.CreateCommand())
+                {
+                    cmd.CommandText = "UPDATE " + entity.TableName + " SET " + fieldName + "=@blob WHERE ROWGUID=@rowGuid";
+                    DbParameter blob = cmd.CreateParameter();
+                    blob.ParameterName = "@blob";
+                    blob.DbType = DbType.Binary;
+                    blob.Value = entity.DataCmdParameter[fieldName].Value;
+                    cmd.Parameters.Add(blob);
+                    DbParameter rowGuid = cmd.CreateParameter();
+                    rowGuid.ParameterName = "@rowGuid";
+                    rowGuid.Value = entity.RowGuid;
+                    cmd.Parameters.Add(rowGuid);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                _dbOptBase.CloseConn();
+            }
+        }
+
+        /// <summary>
+        /// 本次评标的常量：ztb_guid 即标段 GUID
+        /// </summary>
+        public ConstStruct GetConstStruct()
+        {
+            return new ConstStruct { ztb_guid = ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid };
+        }
+
+        public struct ConstStruct
+        {
+            public string ztb_guid;
+        }
+        #endregion
     }
 }

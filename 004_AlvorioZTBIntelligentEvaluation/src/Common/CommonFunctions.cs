@@ -24,6 +24,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
             return node.Attributes[AttribName].Value.Replace("\\", "\\\\");
         }
 
+        public static string ObjectToString(object obj)
+        {
+            return obj == null || obj == DBNull.Value ? "" : obj.ToString();
+        }
+
         public static string GetDataReaderValue(IDataReader dataReader, string sFieldName, string DefaultValue = "")
         {
             // A DBNull value passes this check; its ToString is empty, so the next check returns

@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace;
+using Alvorio.ZTBIntelligentEvaluation.Entity;
 
 namespace Alvorio.ZTBIntelligentEvaluation.DataBase
 {
@@ -42,6 +43,69 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
             {
                 Connection.Open();
             }
+        }
+
+        /// <summary>
+        /// 执行 SQL（无返回结果集），返回影响的行数
+        /// </summary>
+        public int ExecuteNonQuery(string sql)
+        {
+            try
+            {
+                OpenConn();
+                using (DbCommand cmd = Connection.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    return cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                CloseConn();
+            }
+        }
+
+        /// <summary>
+        /// 查询，结果放入 DataSet
+        /// </summary>
+        public DataSet ExecuteDataset(string sql, params DBCmdParameter[] parameters)
+        {
+            DataSet ds = new DataSet();
+            try
+            {
+                OpenConn();
+                using (DbCommand cmd = Connection.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    foreach (DBCmdParameter parameter in parameters)
+                    {
+                        DbParameter p = cmd.CreateParameter();
+                        p.ParameterName = "@" + parameter.FieldName;
+                        p.DbType = parameter.DbType;
+                        p.Value = parameter.Value;
+                        cmd.Parameters.Add(p);
+                    }
+                    using (DbDataReader reader = cmd.ExecuteReader())
+                    {
+                        DataTable table = new DataTable();
+                        table.Load(reader);
+                        ds.Tables.Add(table);
+                    }
+                }
+            }
+            finally
+            {
+                CloseConn();
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// 查询，返回第一个结果表的默认视图
+        /// </summary>
+        public DataView ExecuteDataView(string sql, params DBCmdParameter[] parameters)
+        {
+            return ExecuteDataset(sql, parameters).Tables[0].DefaultView;
         }
 
         public void CloseConn()

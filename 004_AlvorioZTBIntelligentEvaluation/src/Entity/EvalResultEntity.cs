@@ -47,7 +47,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         public int Xu { get; set; }
         public string ZiZhiName { get; set; }
         public string ZiZhiExpDate { get; set; }
-        public string IfOutDate { get; set; }
+        public bool IfOutDate { get; set; }
     }
 
     /// <summary>

@@ -34,6 +34,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         private ZTBIntelEvalHelper ztbHelper;
         private string ziZhiFilePath;
 
+        // 文字识别服务地址：程序配置 appSettings 的 OcrUrl（运行、测试时指向 127.0.0.1 的替身服务）
+        private static string OcrUrl
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["OcrUrl"] ?? "https://aip.baidubce.com/rest/2.0/ocr/v1/general_basic"; }
+        }
+
         public QualificationExpDate(ZTBIntelEvalHelper helper)
         {
             // The folder is resolved relative to the application startup path.
@@ -74,7 +80,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 }
                 catch (Exception ex)
                 {
-                    Log.Write2LogFiles("Execute Error! ErrorMsg:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    Common.Log.Write2LogFiles("Execute Error! ErrorMsg:" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
             }
 
@@ -151,7 +157,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                         // ImageFormat.ToString() gives the format name, so page 1 of item "A"
                         // saved as JPEG becomes "A_1.Jpeg" in the output folder.
                         string imagoutpath = imageOutputPath + @"\" + imageName + i.ToString() + "." + imageFormat;
-                        pageImage.Save(imagoutpath, imageFormat);
+                        // 经文件流保存（Mono 的 GDI+ 直接按原样使用文件名，不认反斜杠路径）
+                        using (FileStream imageStream = File.Create(imagoutpath))
+                        {
+                            pageImage.Save(imageStream, imageFormat);
+                        }
                         pageImage.Dispose();
                     }
                 }
@@ -205,7 +215,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             postData.Add("image", imgByBase64String);
             postData.Add("access_token", "YOUR_ACCESS_TOKEN");
             string jsonPostData = JsonConvert.SerializeObject(postData);
-            string resultBody = new Http().Post("https://aip.baidubce.com/rest/2.0/ocr/v1/general_basic", jsonPostData, "application/json");
+            string resultBody = new Http().Post(OcrUrl, jsonPostData, "application/json");
             // A response containing none of these keys yields null, which the caller also drops.
             if (resultBody.Contains("log_id") || resultBody.Contains("error_msg") || resultBody.Contains("result"))
             {
@@ -275,7 +285,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             postData.Add("image", imgByBase64String);
             postData.Add("access_token", "YOUR_ACCESS_TOKEN");
             string jsonPostData = JsonConvert.SerializeObject(postData);
-            string resultBody = new Http().Post("https://aip.baidubce.com/rest/2.0/ocr/v1/general_basic", jsonPostData, "application/json");
+            string resultBody = new Http().Post(OcrUrl, jsonPostData, "application/json");
             // This pattern needs a "至" before each "日", so only spans containing that character
             // are parsed as dates.
             MatchCollection mc = new Regex(@".*?至.*?日", RegexOptions.Singleline).Matches(resultBody);
@@ -311,7 +321,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         {
             // The image is re-encoded as JPEG whatever its source format, so the service always
             // receives JPEG bytes.
-            Bitmap bmp = new Bitmap(imgFilePath);
+            // 经托管文件读入（Mono 的 GDI+ 直接按原样使用文件名，不认反斜杠路径）
+            Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(imgFilePath)));
             MemoryStream ms = new MemoryStream();
             bmp.Save(ms, ImageFormat.Jpeg); //这里是把图片格式按照Jpg进行的转换
             byte[] arr = new byte[ms.Length];

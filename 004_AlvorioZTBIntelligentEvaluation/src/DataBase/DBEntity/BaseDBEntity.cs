@@ -180,6 +180,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string InitEntitySqlCmd(string sSqlWhere, params DBCmdParameter[] p_lstCmdParameter)
 		{
+			// 调用方给出完整的查询语句（如资质文件查询）时原样使用，参数由调用方在语句中写出
+			if (sSqlWhere != null && sSqlWhere.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
+			{
+				return sSqlWhere;
+			}
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append("SELECT ");
 			stringBuilder.Append(GetTableFields());

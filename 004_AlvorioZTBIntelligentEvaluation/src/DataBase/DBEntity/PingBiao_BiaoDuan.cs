@@ -12,6 +12,14 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_BiaoDuan : BaseDBEntity
     {
+        // 招标文件导入（ZTBFileImport.cs）所用的名称：WBiaoDuanMC、WXiangMuMC、WZhaoBiaoDL 即 BiaoDuanName、ProjectName、ZhaoBiaoDL
+        private string _xiangMuFZR, _xiangMuBH;
+        public string WBiaoDuanMC { get { return BiaoDuanName; } set { BiaoDuanName = value; } }
+        public string WXiangMuMC { get { return ProjectName; } set { ProjectName = value; } }
+        public string WZhaoBiaoDL { get { return ZhaoBiaoDL; } set { ZhaoBiaoDL = value; } }
+        public string WXiangMuFZR { get { return _xiangMuFZR; } set { Record("XiangMuFZR", DbType.String, value); _xiangMuFZR = value; } }
+        public string WXiangMuBH { get { return _xiangMuBH; } set { Record("XiangMuBH", DbType.String, value); _xiangMuBH = value; } }
+
         #region 私有字段
         private string _biaoDuanGuid;
         private string _biaoDuanName;
@@ -195,9 +203,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         /// </summary>
         protected override string GetTableFields()
         {
-            // This column list names only some of the properties and adds the operate user, org
-            // and time columns, which have no property on this class.
-            return "BiaoDuanGuid,BiaoDuanNo,BiaoDuanName,OperateUserGuid,OperateUserName,OperateOrgGuid,OperateOrgName,OperateTime";
+            // 含 FillEntity 读取的各列；另有操作人、机构与时间列，本类无对应属性
+            return "ROWGUID,BiaoDuanGuid,BiaoDuanNo,BiaoDuanName,KaiBiaoDate,JianSheDw,ZhaoBiaoDL,ProjectName,OperateUserGuid,OperateUserName,OperateOrgGuid,OperateOrgName,OperateTime";
         }
         #endregion
 

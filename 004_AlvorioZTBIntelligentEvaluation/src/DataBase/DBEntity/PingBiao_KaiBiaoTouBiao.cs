@@ -12,6 +12,16 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 	/// </summary>
 	public class PingBiao_KaiBiaoTouBiao : BaseDBEntity
 	{
+		// 投标文件导入（ZTBFileImport.4/.6）所用的字段
+		private string _touBiaoFanWeiCID, _undertakingFileEncode, _bidFileEncode, _softWare, _softWareVer, _softWareSign, _biaoShuPath;
+		public string TouBiaoFanWeiCID { get { return _touBiaoFanWeiCID; } set { Record("TouBiaoFanWeiCID", DbType.String, value); _touBiaoFanWeiCID = value; } }
+		public string UndertakingFileEncode { get { return _undertakingFileEncode; } set { Record("UndertakingFileEncode", DbType.String, value); _undertakingFileEncode = value; } }
+		public string BidFileEncode { get { return _bidFileEncode; } set { Record("BidFileEncode", DbType.String, value); _bidFileEncode = value; } }
+		public string SoftWare { get { return _softWare; } set { Record("SoftWare", DbType.String, value); _softWare = value; } }
+		public string SoftWareVer { get { return _softWareVer; } set { Record("SoftWareVer", DbType.String, value); _softWareVer = value; } }
+		public string SoftWareSign { get { return _softWareSign; } set { Record("SoftWareSign", DbType.String, value); _softWareSign = value; } }
+		public void SetBiaoShuPath(string value) { Record("BiaoShuPath", DbType.String, value); _biaoShuPath = value; }
+
 		#region 属性
 		private string _biaoDuanGuid;
 		public string BiaoDuanGuid

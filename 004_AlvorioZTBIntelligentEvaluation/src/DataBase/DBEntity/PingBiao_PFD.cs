@@ -14,6 +14,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_PFD : BaseDBEntity
     {
+        /// <summary>评标指标项（导入普标表时随评分点读入）</summary>
+        public List<PingBiao_Review> ReviewList { get; set; } = new List<PingBiao_Review>();
+
         #region 字段
         /// <summary>
         /// 评分点GUID

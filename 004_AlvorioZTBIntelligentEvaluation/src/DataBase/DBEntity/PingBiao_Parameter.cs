@@ -14,6 +14,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_Parameter : BaseDBEntity
     {
+        /// <summary>评分点（导入普标表时读入）</summary>
+        public List<PingBiao_PFD> PFDList { get; set; } = new List<PingBiao_PFD>();
+        private string _scrollbars;
+        public string Scrollbars { get { return _scrollbars; } set { base.Record("scrollbars", DbType.String, value); _scrollbars = value; } }
+
 
         #region Fields
         private string _biaoDuanGuid;

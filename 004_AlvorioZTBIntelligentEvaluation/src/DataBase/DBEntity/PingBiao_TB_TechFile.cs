@@ -11,6 +11,18 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_TB_TechFile : BaseDBEntity
     {
+        // 投标技术文件导入（ZTBFileImport.6）所用的字段；Guid、Org、DWGuid 即 RowGuid、DanWeiName、DanWeiGuid
+        private string _type, _tenderRoot, _code, _path, _status, _createType;
+        public string Guid { get { return RowGuid; } set { RowGuid = value; } }
+        public string Org { get { return DanWeiName; } set { DanWeiName = value; } }
+        public string DWGuid { get { return DanWeiGuid; } set { DanWeiGuid = value; } }
+        public string Type { get { return _type; } set { Record("Type", DbType.String, value); _type = value; } }
+        public string TenderRoot { get { return _tenderRoot; } set { Record("TenderRoot", DbType.String, value); _tenderRoot = value; } }
+        public string Code { get { return _code; } set { Record("Code", DbType.String, value); _code = value; } }
+        public string Path { get { return _path; } set { Record("Path", DbType.String, value); _path = value; } }
+        public string Status { get { return _status; } set { Record("Status", DbType.String, value); _status = value; } }
+        public string CreateType { get { return _createType; } set { Record("CreateType", DbType.String, value); _createType = value; } }
+
         private string _biaoDuanGuid;
         private string _danWeiGuid;
         private string _danWeiName;

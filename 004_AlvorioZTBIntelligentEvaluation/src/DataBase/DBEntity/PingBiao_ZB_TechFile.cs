@@ -12,6 +12,37 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_ZB_TechFile : BaseDBEntity
     {
+        // 招标技术文件目录导入（ZTBFileImport.2）所用的字段；Poid、BiaoDuanInfo_Guid 即 RowGuid、BiaoDuanGuid
+        public static class DBFieldName
+        {
+            public const string ZbFileZip = "ZbFileZip";
+        }
+
+        private string _firstZbCatalogName, _zbCatalogName, _zbContentName, _zbLeaf, _zbFile, _fileType;
+        private int _sortNo;
+        private long _fileSize;
+        private DateTime _pubUploadTime;
+
+        public string Poid { get { return RowGuid; } set { RowGuid = value; } }
+        public string BiaoDuanInfo_Guid { get { return BiaoDuanGuid; } set { BiaoDuanGuid = value; } }
+        public string FirstZbCatalogName { get { return _firstZbCatalogName; } set { Record("FirstZbCatalogName", DbType.String, value); _firstZbCatalogName = value; } }
+        public string ZbCatalogName { get { return _zbCatalogName; } set { Record("ZbCatalogName", DbType.String, value); _zbCatalogName = value; } }
+        public string ZbContentName { get { return _zbContentName; } set { Record("ZbContentName", DbType.String, value); _zbContentName = value; } }
+        public int SortNo { get { return _sortNo; } set { Record("SortNo", DbType.Int32, value); _sortNo = value; } }
+        public string ZbLeaf { get { return _zbLeaf; } set { Record("ZbLeaf", DbType.String, value); _zbLeaf = value; } }
+        public string ZbFile { get { return _zbFile; } set { Record("ZbFile", DbType.String, value); _zbFile = value; } }
+        public string FileType { get { return _fileType; } set { Record("FileType", DbType.String, value); _fileType = value; } }
+        public long FileSize { get { return _fileSize; } set { Record("FileSize", DbType.Int64, value); _fileSize = value; } }
+        public DateTime PubUploadTime { get { return _pubUploadTime; } set { Record("PubUploadTime", DbType.DateTime, value); _pubUploadTime = value; } }
+
+        /// <summary>
+        /// 记录二进制列的值（由 UpateBlobColumnValue 写入）
+        /// </summary>
+        public void SetBytes(string fieldName, byte[] value)
+        {
+            Record(fieldName, DbType.Binary, value);
+        }
+
         private string _biaoDuanGuid;
         private string _fileCatalog;
         private string _fileName;
@@ -138,9 +169,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 
         protected override string GetTableFields()
         {
-            // Column list used to build the select; its casing differs from the "BIAODUAN_GUID"
-            // key recorded by the setter.
-            return "BiaoDuan_GUID,FILE_CATALOG,FILE_NAME,TENDER_LX,nType,FILE_PATH";
+            // Column list used to build the select (with rowguid, which FillEntity reads); its
+            // casing differs from the "BIAODUAN_GUID" key recorded by the setter.
+            return "rowguid,BiaoDuan_GUID,FILE_CATALOG,FILE_NAME,TENDER_LX,nType,FILE_PATH";
         }
 
         /// <summary>

@@ -1,12 +1,10 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using Alvorio.ZTBIntelligentEvaluation.CommonDocReader;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 using System.Data.Common;
 using Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity;
 using System.Xml;
-using Alvorio.ZTBIntelligentEvaluation.DataBase.TableOperator;
-using Alvorio.ZTBIntelligentEvaluation.Config;
 namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 {
     /// <summary>

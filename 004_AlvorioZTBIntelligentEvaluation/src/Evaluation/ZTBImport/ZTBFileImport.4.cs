@@ -15,6 +15,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
     {
         /************************* 方法 *************************/
 
+#if ZTBIMPORT_V4
+        // 旧版本的三个方法：ZTBFileImport.8.cs 有与实体类相符的同名方法，此处不参与编译
         /// <summary>
         /// 初始化投标文件中的评分标准节点
         /// </summary>
@@ -109,6 +111,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             }
         }
 
+#endif
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void ImportTBFile(string p_sTBFilePath)
         {
@@ -133,7 +137,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             SeparateTBFile(p_sTBFilePath, destPath, out tbecoGuidXmlPath, out tbtechGuidXmlPath, out biaoshuFilePath);
 
             // 导入techecozb.xml的内容
-            ImportTBContent_Tech(tbtechGuidXmlPath, biaoshuFilePath);
+            ImportTechFile(tbtechGuidXmlPath, biaoshuFilePath);
 
             // 作用：取得TBR_GUID
             if (FunctionsAboutFileSystem.IsFileExist(tbtechGuidXmlPath))

@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Alvorio.PingBiao.QingBiao;
+using Alvorio.ZTBIntelligentEvaluation.DataBase;
 #endregion
 
 namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport

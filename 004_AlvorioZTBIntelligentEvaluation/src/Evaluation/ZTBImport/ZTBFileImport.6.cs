@@ -17,9 +17,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
         {
             // If no bid-opening row matches this section and unit, kbtbinfo is null and the first
             // assignment to it throws.
-            PingBiao_KaiBiaoTouBiao kbtbinfo = PingBiao_KaiBiaoTouBiao.QueryOne(ziEvalHelper.DBOperator, "BiaoDuan_Guid=@BiaoDuan_Guid and DanWei_Guid=@DanWei_Guid",
-                new DBCmdParameter() { Name = "BiaoDuan_Guid", DataType = DbType.String, Value = m_sBiaoDuanGuid },
-                new DBCmdParameter() { Name = "DanWei_Guid", DataType = DbType.String, Value = m_sDanWeiGuid });
+            PingBiao_KaiBiaoTouBiao kbtbinfo = PingBiao_KaiBiaoTouBiao.QueryOne(ziEvalHelper.DBOperator, "",
+                new DBCmdParameter() { Name = "BiaoDuanGuid", DataType = DbType.String, Value = m_sBiaoDuanGuid },
+                new DBCmdParameter() { Name = "DanWeiGuid", DataType = DbType.String, Value = m_sDanWeiGuid });
             XmlReaderSettings m_xrs = new XmlReaderSettings();
             m_xrs.IgnoreWhitespace = true;
             m_xrs.ConformanceLevel = ConformanceLevel.Fragment;
@@ -38,10 +38,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 }
                 NameValueCollection CIDInfo = new NameValueCollection();
                 reader.MoveToContent();
-                // This loop reads every remaining node into CIDInfo by name, so it can finish at
-                // the end of the stream. The Item search below then finds nothing in that case.
+                // 文件头各项读到第一个 Item 为止（其后是各文件）
                 while (reader.Read())
                 {
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "Item")
+                        break;
                     CIDInfo.Add(reader.Name.ToString(), reader.ReadString());
                 }
                 // If AuthorFileID is missing or empty, the empty string is passed to Decrypt
@@ -60,7 +61,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 // The bid-opening record is updated before any document is processed. A failure on
                 // a later Item leaves the header fields saved.
                 kbtbinfo.Update(ziEvalHelper.DBOperator);
-                while (reader.ReadToFollowing("Item"))
+                while ((reader.NodeType == XmlNodeType.Element && reader.Name == "Item") || reader.ReadToFollowing("Item"))
                 {
                     Dictionary<string, string> dictItem = new Dictionary<string, string>();
                     // Each child of an Item becomes one dictionary entry, using the element name
@@ -198,9 +199,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                     tbTechFile.Path = dictItem["Path"];
                     if (dictItem.ContainsKey("Status"))
                     {
-                        // The key is checked as "Status" but read as "status". Dictionary keys are
-                        // case-sensitive here.
-                        tbTechFile.Status = dictItem["status"];
+                        tbTechFile.Status = dictItem["Status"];
                     }
                     if (dictItem.ContainsKey("ChuangJianBiaoShi"))
                     {

@@ -20,10 +20,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport {
         /// </summary>
         public ZTBFileImport(ZTBIntelEvalHelper p_ztbIntelEvalHelper) {
             ziEvalHelper = p_ztbIntelEvalHelper;
-            m_sBiaoDuanGuid = ConfigHelper.Instance.UserID;
-            m_sDanWeiGuid = ConfigHelper.Instance.UserUnitGuid;
-            this.m_sDanWeiName = ConfigHelper.Instance.UserUnitName;
-            m_sRootDirPath = ConfigHelper.Instance.APP_PATH + "\\Files\\" + ConfigHelper.Instance.UserUnitGuid + "\\Biao\\" + m_sBiaoDuanGuid;
+            m_sBiaoDuanGuid = ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid;
+            m_sDanWeiGuid = ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid;
+            this.m_sDanWeiName = ZTBIntelligentEvaluationGlobalCache.Instance.UserName;
+            m_sRootDirPath = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + "\\Files\\" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid + "\\Biao\\" + m_sBiaoDuanGuid;
         }
 
         public virtual void ImportZBFile(string p_sZBFilePath) {
@@ -48,7 +48,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport {
             this.SeparateZBFile(sZbFilePath, tempTargetPath, out sEco_ZbFilePath, out sTech_ZbFilePath);
             // The data import runs before the existence check below, so it is called even when no
             // economic file was produced.
-            this.ImportZBFileData(sEco_ZbFilePath, sTech_ZbFilePath);
+            this.BeginImportZB(sEco_ZbFilePath, sTech_ZbFilePath);
             if (!File.Exists(sEco_ZbFilePath)) {
                 return;
             }
@@ -59,9 +59,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport {
             doc.Load(sEco_ZbFilePath);
             try {
                 XmlNode zbgijs = doc.SelectNodes("ZbSection/BidSectionBaseInfo")[0];
-                // The bid section is looked up by the configured user ID, the same value used as
-                // m_sBiaoDuanGuid.
-                PingBiao_BiaoDuan wherecount = PingBiao_BiaoDuan.QueryOne(ziEvalHelper.DBOperate, "", new DBCmdParameter { ParameterName = "WBiaoDuanGUID", DbType = DbType.String, Value = ConfigHelper.Instance.UserID });
+                // 按本次评标的标段 GUID（即 m_sBiaoDuanGuid）查找标段
+                PingBiao_BiaoDuan wherecount = PingBiao_BiaoDuan.QueryOne(ziEvalHelper.DBOperate, "", new DBCmdParameter { ParameterName = "BiaoDuanGuid", DbType = DbType.String, Value = ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid });
                 // Each attribute is read with .Value, so a missing attribute or an absent
                 // BidSectionBaseInfo node throws and the empty catch skips the whole update.
                 wherecount.WBiaoDuanMC = zbgijs.Attributes["BidSectionName"].Value;
