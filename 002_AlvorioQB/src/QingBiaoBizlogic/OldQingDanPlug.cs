@@ -106,6 +106,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             _assWrite = Assembly.LoadFile(_fileWrite);//报表DLL
             formControlShow = new FormControlShow();
             splitZTB = new SplitZTBFileUtil();
+            mQDImport = new MultiQDImport(_zbQDFile, _tbQDFile, db, conn, _fileWrite, _areaCode, _xsdCheckPath, _processBar, _processMsgLabel, _processPerLabel);
 
             // The same plugin assembly is handed to QingBiaoFactory so that code outside this
             // class works against the same area plugin.
