@@ -88,7 +88,25 @@ namespace DSkin.Controls
 
     public class DSkinLabel : Label
     {
+        /// <summary>
+        /// Sizes itself to its text by default, like DSkin's label (designer code sets AutoSize = false
+        /// where it must not); a label with no text keeps its size (separator lines).
+        /// </summary>
+        private bool fitText = true;
+
         public Borders Borders { get; } = new Borders();
+
+        public new bool AutoSize { get => fitText; set { fitText = value; Fit(); } }
+
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Fit(); }
+
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Fit(); }
+
+        private void Fit()
+        {
+            if (fitText && Text.Length > 0)
+                Size = base.GetPreferredSize(Size.Empty);
+        }
     }
 
     /// <summary>Shows its HTML text as plain text (tags removed, entities decoded).</summary>
@@ -221,6 +239,24 @@ namespace DSkin.Controls
 
         /// <summary>The area the pages are shown in.</summary>
         public Rectangle GetTabRectangle() => DisplayRectangle;
+
+        /// <summary>
+        /// TabPages enumerate a copy, as on .NET: callers remove pages inside foreach (Mono's live
+        /// enumerator would skip every other page).
+        /// </summary>
+        protected override Control.ControlCollection CreateControlsInstance() => new PageCollection(this);
+
+        private class PageCollection : TabControl.ControlCollection
+        {
+            public PageCollection(TabControl owner) : base(owner) { }
+
+            public override System.Collections.IEnumerator GetEnumerator()
+            {
+                Control[] copy = new Control[Count];
+                CopyTo(copy, 0);
+                return copy.GetEnumerator();
+            }
+        }
     }
 
     public class DSkinTabPage : TabPage

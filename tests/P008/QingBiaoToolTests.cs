@@ -10,8 +10,11 @@ using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using DSkin.Controls;
 using ICSharpCode.SharpZipLib.Zip;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using RenveBex.AnBiaoOptimization.CheckControl;
 using TalmeLia.QingBiao.Control.App;
+using TalmeLia.QingBiao.Control.Common;
 using TalmeLia.QingBiao.Control.Component;
 using Xunit;
 
@@ -100,6 +103,65 @@ namespace Tests.P008
             Assert.Contains("{6134}", shown[0]);
         }
 
+        /// <summary>单位名称之后的清标：MyThread 下载组件后由 QBPrepare 按地区设置选清单检查；挖土方未报价</summary>
+        private void RunCheck()
+        {
+            string zb = Path.Combine(dir, "zb.xml");
+            string tb = Path.Combine(dir, "tb.xml");
+            File.WriteAllText(zb, List(Item("0101", "平整场地", "0"), Item("0102", "挖土方", "0")));
+            File.WriteAllText(tb, List(Item("0101", "平整场地", "12"), Item("0102", "挖土方", "0")));
+
+            Assert.True(new MyThread(tb, zb, "450100", null, null, null, null, null, null, "", "1").ThreadMain());
+        }
+
+        [Fact]
+        public void Check_BehindTheDongle_RunsTheNewListCheck_AndReportsTheProblemCount()
+        {
+            RunCheck();
+
+            // 随附设置中默认地区有新库检查项：用新版清单检查
+            Assert.True(GlobalQingBiao.gPro.IsNewQb);
+            QingBiaoProcess process = new QingBiaoProcess();
+            process.GetQBResult();
+            int errCnt = (int)typeof(QingBiaoProcess).GetField("errCnt", Flags).GetValue(process);
+            Assert.Equal(1, errCnt);
+            QingBiaoChecked done = new QingBiaoChecked(2, errCnt, null);
+            typeof(QingBiaoChecked).GetMethod("QingBiaoChecked_Load", Flags).Invoke(done, new object[] { null, null });
+            Assert.Equal("校验完成!1个问题需要关注!", ((DSkinLabel)typeof(QingBiaoChecked).GetField("QBCheckedMsg", Flags).GetValue(done)).Text);
+        }
+
+        [Fact]
+        public void Export_WritesTheCheckResultThroughImportExcel()
+        {
+            // 地区列出“清单单价未录一览表”（qddjwlylb）时，导出按钮把未报价清单写入该表
+            GlobalQingBiao.gSet.listDQCheckInfo.Single(c => c.AreaCode == "450100").listDQCheckInfoMx.Add(
+                new QingBiao_Set_DQCheckInfoMx { Mc = "清单单价未录一览表", Table = "qddjwlylb", IsVisibility = true, typePoint = 2 });
+            RunCheck();
+            string file = Path.Combine(dir, "result.xlsx");
+            QBResultBSJCNew page = new QBResultBSJCNew();
+
+            // Mono 的保存对话框：在文件名框填入路径后保存
+            List<string> shown = CloseDialogs(() => typeof(QBResultBSJCNew).GetMethod("picImport_MouseClick", Flags | BindingFlags.DeclaredOnly)
+                .Invoke(page, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), f =>
+            {
+                if (f is Alvorio.CommonUI.Forms.MessageForm) return;
+                Find<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                Find<Button>(f).First(b => b.Text == "Save").PerformClick();
+            });
+
+            Assert.Contains(shown, s => s.StartsWith("MessageForm:") && s.Contains("导出成功"));
+            using (FileStream fs = File.OpenRead(file))
+            {
+                ISheet sheet = new XSSFWorkbook(fs).GetSheet("Date");
+                Assert.Equal(1, sheet.LastRowNum);
+            }
+        }
+
+        private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c) where T : System.Windows.Forms.Control
+        {
+            return c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(k => (k is T ? new[] { (T)k } : new T[0]).Concat(Find<T>(k)));
+        }
+
         [Fact]
         public void Result_FromTheCheckedDialog_ShowsTheBidDocumentCheck()
         {
@@ -129,6 +191,9 @@ namespace Tests.P008
             {
                 Assert.Equal("1200.00", ((DSkinLabel)typeof(QingBiaoKzjResultControl).GetField("TBBJZJValueLbl", Flags).GetValue(control)).Text);
                 Assert.Equal("2000.0000", ((DSkinLabel)typeof(QingBiaoKzjResultControl).GetField("KZJZJValueLbl", Flags).GetValue(control)).Text);
+                // 有数据时只留汇总页（InitPage 在 foreach 中移除各页）
+                DSkinTabControl tabs = (DSkinTabControl)typeof(QingBiaoKzjResultControl).GetField("KZJBJAllTabCtr", Flags).GetValue(control);
+                Assert.Same(typeof(QingBiaoKzjResultControl).GetField("KZJBJHDTabPage", Flags).GetValue(control), Assert.Single(tabs.TabPages.Cast<TabPage>()));
 
                 // 下浮率大于 0.1 的投标单价
                 control.treeNodeName = "投标报价";

@@ -573,7 +573,8 @@ namespace Alvorio.QB.QingBiaoModel
 			// Each key maps to its own list instance, so errors added under one key never appear
 			// under another.
 			DicQDDataErrors2 = new Dictionary<string, List<QD_Data_Errors>>();
-			// Only these five keys exist after construction. Reading DicQDDataErrors with any
+			// Only these keys exist after construction (the old-format checks read the first five, the
+			// new-format count in 008's QingBiaoProcess the other five). Reading DicQDDataErrors with any
 			// other key throws KeyNotFoundException, and calling Add with one of these keys again
 			// throws ArgumentException, so code that appends errors should index an existing key.
 			DicQDDataErrors2.Add("PingBiao_Eval_MeasureAccordCheck", new List<QD_Data_Errors>());
@@ -581,6 +582,11 @@ namespace Alvorio.QB.QingBiaoModel
 			DicQDDataErrors2.Add("PingBiao_Eval_QingDanAccordCheck", new List<QD_Data_Errors>());
 			DicQDDataErrors2.Add("PingBiao_Eval_QuFeiCheck", new List<QD_Data_Errors>());
 			DicQDDataErrors2.Add("PingBiao_Eval_MathErrors", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("TB_QingDan", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("EE_QB_CsXm", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("EE_QB_Measures", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("EE_QB_XintiaodanItem", new List<QD_Data_Errors>());
+			DicQDDataErrors2.Add("EE_QB_XiangMu", new List<QD_Data_Errors>());
 			listQDTBQingDan2 = new List<QD_TB_QingDan>();
 			listQDCsXmQingDan2 = new List<QD_CsXm_QingDan>();
 			BphBjInfo2 = new BphInfo();
