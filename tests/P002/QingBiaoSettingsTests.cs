@@ -17,7 +17,7 @@ namespace Tests.P002
             Assert.True(info.isSuccess);
             Assert.Equal("450100", GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode);
             Assert.Equal(".zbid", GlobalQingBiao.gSet.Instance.CurAreaInfo.FileFilter);
-            Assert.Contains(GlobalQingBiao.gSet.listDQCheckInfo, c => c.AreaCode == "450100" && c.listDQCheckInfoMx.Count == 2);
+            Assert.Contains(GlobalQingBiao.gSet.listDQCheckInfo, c => c.AreaCode == "450100" && c.listDQCheckInfoMx.Count == 3);
             Assert.Contains(GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlBsjc, s => s.Table == "ztbqb_bsjc");
             Assert.Contains(GlobalQingBiao.gSql.oldCheckSql.listNewCheckSqlTbtz, s => s.Type == "projectType");
         }

@@ -133,9 +133,7 @@ namespace Tests.P008
         [Fact]
         public void Export_WritesTheCheckResultThroughImportExcel()
         {
-            // 地区列出“清单单价未录一览表”（qddjwlylb）时，导出按钮把未报价清单写入该表
-            GlobalQingBiao.gSet.listDQCheckInfo.Single(c => c.AreaCode == "450100").listDQCheckInfoMx.Add(
-                new QingBiao_Set_DQCheckInfoMx { Mc = "清单单价未录一览表", Table = "qddjwlylb", IsVisibility = true, typePoint = 2 });
+            // 默认地区列出“清单单价未录一览表”（qddjwlylb）：导出按钮把未报价清单写入该表
             RunCheck();
             string file = Path.Combine(dir, "result.xlsx");
             QBResultBSJCNew page = new QBResultBSJCNew();
