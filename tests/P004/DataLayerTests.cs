@@ -47,6 +47,20 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void Scoring_settings_and_points_read_back()
+        {
+            File.WriteAllBytes(_dbFile, Resources.db2);
+            DBOperateBase db = new DBOperateBase("Data Source=" + _dbFile + ";Version=3;", ProviderType.Sqlite);
+            new PingBiao_Parameter { RowGuid = "p1", BiaoDuanGuid = "bd1", ChuBuPWS = 5 }.Insert(db);
+            Assert.Equal(5, PingBiao_Parameter.QueryOne(db, "", new DBCmdParameter("biaoDuanGuid", "bd1")).ChuBuPWS);
+
+            new PingBiao_PFD { RowGuid = "f1", BiaoDuanGuid = "bd1", PFDName = "报价", PFDType = 1, IsZJF = 0, AutoCalc = 1, D1Min = 0, D1Max = 100, IsMustPass = 0, PWS = 3 }.Insert(db);
+            PingBiao_PFD pfd = PingBiao_PFD.QueryOne(db, "", new DBCmdParameter("BiaoDuanGuid", "bd1"));
+            Assert.Equal("f1", pfd.RowGuid);
+            Assert.Equal(3, pfd.PWS);
+        }
+
+        [Fact]
         public void Update_before_load_is_refused()
         {
             File.WriteAllBytes(_dbFile, Resources.db2);

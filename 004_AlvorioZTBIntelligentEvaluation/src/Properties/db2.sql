@@ -27,7 +27,7 @@ CREATE TABLE PingBiao_Parameter (
   techPWS TEXT, economicPWS TEXT, zhPWS TEXT, qTPWS TEXT, tech_PassPoint NUMERIC, tech_LastPassPoint NUMERIC,
   isDaFenPanDingPass TEXT, pBJCalcType TEXT, techDFType TEXT, economicDFType TEXT, zhDFType TEXT, qTDFType TEXT,
   zgj NUMERIC, zlje NUMERIC, tBRCalcJZZType TEXT, eco_PassPoint NUMERIC, eco_LastPassPoint NUMERIC,
-  zh_PassPoint NUMERIC, zh_LastPassPoint NUMERIC, qT_PassPoint NUMERIC, qT_LastPassPoint NUMERIC, chuBuPWS INTEGER,
+  zh_PassPoint NUMERIC, zh_LastPassPoint NUMERIC, qT_PassPoint NUMERIC, qT_LastPassPoint NUMERIC, chuBuPWS INT,
   eco_Heavyweights NUMERIC, tech_Heavyweights NUMERIC, zhongHe_Heavyweights NUMERIC, qiTa_Heavyweights NUMERIC,
   scrollbars TEXT
 );

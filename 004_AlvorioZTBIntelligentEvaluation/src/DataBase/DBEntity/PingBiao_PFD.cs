@@ -414,8 +414,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         /// <param name="dataReader">数据读取器</param>
         public override IBaseDBEntity FillEntity(IDataReader dataReader)
         {
-            // RowGuid is read before the other columns and is not listed in GetTableFields, so it
-            // comes from the base row key rather than from this entity's own field list.
+            // RowGuid is read before the other columns; GetTableFields lists it first, as the other
+            // entities do.
             _rowGuid = dataReader["RowGuid"].ToString();
 
             // Each field is assigned straight to its backing variable, not through its property,
@@ -528,7 +528,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             // These names must match the column names used in FillEntity and the keys passed to
             // Record in each setter. Adding a column means updating all three places.
-            return "PFDGuid,PFDType,BiaoDuanGuid,XH,PFDName,IsZJF,AutoCalc,D1Min,D1Max,BidFormula,BidFormulaParams,FormulaKouFen,FormulaKouFenParams,ZongHeUnitPriceFormula,ZongHeUnitPrice_Params,IsMustPass,PFDReMark,EconomicPWS,PWS,PingFenMethod,PFDMapUrl,PFDDangCi";
+            return "RowGuid,PFDGuid,PFDType,BiaoDuanGuid,XH,PFDName,IsZJF,AutoCalc,D1Min,D1Max,BidFormula,BidFormulaParams,FormulaKouFen,FormulaKouFenParams,ZongHeUnitPriceFormula,ZongHeUnitPrice_Params,IsMustPass,PFDReMark,EconomicPWS,PWS,PingFenMethod,PFDMapUrl,PFDDangCi";
         }
 
         /// <summary>

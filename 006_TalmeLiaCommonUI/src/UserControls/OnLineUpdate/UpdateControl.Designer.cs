@@ -155,7 +155,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
 
         private void lbllateversion_Click(object sender, EventArgs e)
         {
-            //只有点击鼠标左键的时候才执行
+            //只有点击鼠标左键（或一键升级的 PerformClick）的时候才执行
             if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == System.Windows.Forms.MouseButtons.Left)
             {
                 //读取政务网客户端配置文件
