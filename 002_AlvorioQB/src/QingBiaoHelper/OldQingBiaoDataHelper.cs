@@ -170,20 +170,11 @@ namespace Alvorio.QB.QingBiaoHelper
         }
 
         /// <summary>
-        /// 按列名与属性名对应，把表转为对象列表（与 NewQingBiaoDataHelper.DatabTableToList 相同）
+        /// 按列名与属性名对应，把表转为对象列表（即 NewQingBiaoDataHelper.DatabTableToList）
         /// </summary>
         public static List<TResult> DatabTableToList<TResult>(DataTable dt) where TResult : class, new()
         {
-            var tList = new List<TResult>();
-            var prlist = new List<PropertyInfo>();
-            Array.ForEach(typeof(TResult).GetProperties(), p => { if (dt.Columns.IndexOf(p.Name) != -1) prlist.Add(p); });
-            foreach (DataRow row in dt.Rows)
-            {
-                var ob = new TResult();
-                prlist.ForEach(p => { if (row[p.Name] != DBNull.Value) p.SetValue(ob, row[p.Name], null); });
-                tList.Add(ob);
-            }
-            return tList;
+            return NewQingBiaoDataHelper.DatabTableToList<TResult>(dt);
         }
     }
 }
