@@ -1,7 +1,8 @@
 // Shared by the engine stand-ins (QdHandle, Alvorio.PingBiao.QingBiao, the area report plug-in): imports
 // the bill items of a list file into the table QD_TB_QingDan that the project's own check SQL reads.
-// List file (plain XML): <QingDan><DanWeiGC No=".." Name=".."><QingDanXiangMu Bh=".." Mc=".." Xmtz=".."
-// Dj=".." Rgf=".." Clf=".." Jxf=".." Glf=".." Gcl=".." JjcxId=".."/></DanWeiGC></QingDan>
+// List file (plain XML): <QingDan><DanWeiGC No=".." Name=".." SuoHao=".." JiQiMa=".."><QingDanXiangMu Bh=".." Mc=".."
+// Xmtz=".." Dw=".." Dj=".." Rgf=".." Clf=".." Jxf=".." Glf=".." Gcl=".." JjcxId=".."/></DanWeiGC></QingDan>
+// (SuoHao, JiQiMa: the lock number and machine code of the tool that made the unit project's list)
 using System;
 using System.Data.Common;
 using System.Globalization;
@@ -11,7 +12,7 @@ namespace Alvorio.PingBiao.QingBiao.Import
 {
     internal static class QDXmlImport
     {
-        public const string CreateTableSql = "CREATE TABLE IF NOT EXISTS QD_TB_QingDan (JJCX_ID TEXT, Mc TEXT, BiaoDuanGuid TEXT, Bh TEXT, DanWeiGuid TEXT, DanWeiGCName TEXT, DanWeiGCNo TEXT, Xmtz TEXT, Rgf DECIMAL, Jxf DECIMAL, Clf DECIMAL, Glf DECIMAL, Dj DECIMAL, Gcl DECIMAL)";
+        public const string CreateTableSql = "CREATE TABLE IF NOT EXISTS QD_TB_QingDan (JJCX_ID TEXT, Mc TEXT, BiaoDuanGuid TEXT, Bh TEXT, DanWeiGuid TEXT, DanWeiGCName TEXT, DanWeiGCNo TEXT, Xmtz TEXT, Rgf DECIMAL, Jxf DECIMAL, Clf DECIMAL, Glf DECIMAL, Dj DECIMAL, Gcl DECIMAL, Dw TEXT, SuoHao TEXT, JiQiMa TEXT)";
 
         /// <summary>
         /// 导入清单项；danWeiGuid 区分来源（""：投标人，"BD001"：控制价，"ZB"：招标）。返回导入的条数
@@ -42,7 +43,7 @@ namespace Alvorio.PingBiao.QingBiao.Import
             {
                 XmlElement dwgc = item.ParentNode as XmlElement;
                 DbCommand cmd = conn.CreateCommand();
-                cmd.CommandText = "INSERT INTO QD_TB_QingDan (JJCX_ID, Mc, BiaoDuanGuid, Bh, DanWeiGuid, DanWeiGCName, DanWeiGCNo, Xmtz, Rgf, Jxf, Clf, Glf, Dj, Gcl) VALUES (@jjcx, @mc, '', @bh, @dw, @gcName, @gcNo, @xmtz, @rgf, @jxf, @clf, @glf, @dj, @gcl)";
+                cmd.CommandText = "INSERT INTO QD_TB_QingDan (JJCX_ID, Mc, BiaoDuanGuid, Bh, DanWeiGuid, DanWeiGCName, DanWeiGCNo, Xmtz, Rgf, Jxf, Clf, Glf, Dj, Gcl, Dw, SuoHao, JiQiMa) VALUES (@jjcx, @mc, '', @bh, @dw, @gcName, @gcNo, @xmtz, @rgf, @jxf, @clf, @glf, @dj, @gcl, @unit, @suoHao, @jiQiMa)";
                 AddParameter(cmd, "@jjcx", item.GetAttribute("JjcxId"));
                 AddParameter(cmd, "@mc", item.GetAttribute("Mc"));
                 AddParameter(cmd, "@bh", item.GetAttribute("Bh"));
@@ -56,6 +57,9 @@ namespace Alvorio.PingBiao.QingBiao.Import
                 AddParameter(cmd, "@glf", Number(item, "Glf"));
                 AddParameter(cmd, "@dj", Number(item, "Dj"));
                 AddParameter(cmd, "@gcl", Number(item, "Gcl"));
+                AddParameter(cmd, "@unit", item.GetAttribute("Dw"));
+                AddParameter(cmd, "@suoHao", dwgc == null ? "" : dwgc.GetAttribute("SuoHao"));
+                AddParameter(cmd, "@jiQiMa", dwgc == null ? "" : dwgc.GetAttribute("JiQiMa"));
                 cmd.ExecuteNonQuery();
                 count++;
             }

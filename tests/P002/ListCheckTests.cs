@@ -30,7 +30,7 @@ namespace Tests.P002
         [Fact]
         public void NewQingDanPlug_ImportsTheFilesAndReadsTheResultsIntoGDate()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             string dir = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -54,7 +54,7 @@ namespace Tests.P002
         [Fact]
         public void CheckFormHelper_BindsLockAndMachinePairsAndCopiesThem()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage = new List<QingBiao_Data_TbTz_QingDanMessage>()
             {
                 new QingBiao_Data_TbTz_QingDanMessage { Qdjmssh = "LOCK-1", MachineMac = "MAC-1" },

@@ -30,7 +30,7 @@ namespace Tests.P002
         public void OldQingDanPlug_ImportsThroughThePluginAndChecksBidItemsAgainstTheTender()
         {
             InstallPlugin();
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             string dir = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

@@ -1,4 +1,5 @@
 using System.Linq;
+using Alvorio.QB.QingBiaoCommon;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.ZLGLSenDog5;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
@@ -14,9 +15,16 @@ namespace Tests.P002
         {
             ReturnInfo info = GlobalQingBiao.InitQingBiao();
 
-            Assert.True(info.isSuccess);
             Assert.Equal("450100", GlobalQingBiao.gSet.Instance.CurAreaInfo.QBAreaCode);
             Assert.Equal(".zbid", GlobalQingBiao.gSet.Instance.CurAreaInfo.FileFilter);
+            if (SysManage.NetWorkStatus())
+            {
+                // 能 ping 通外网时停在 IP 查询（地址是隐藏字符串）：检查项与 Sql 不再加载
+                Assert.False(info.isSuccess);
+                Assert.Null(GlobalQingBiao.gSql.newCheckSql);
+                return;
+            }
+            Assert.True(info.isSuccess);
             Assert.Contains(GlobalQingBiao.gSet.listDQCheckInfo, c => c.AreaCode == "450100" && c.listDQCheckInfoMx.Count == 3);
             Assert.Contains(GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlBsjc, s => s.Table == "ztbqb_bsjc");
             Assert.Contains(GlobalQingBiao.gSql.oldCheckSql.listNewCheckSqlTbtz, s => s.Type == "projectType");

@@ -18,7 +18,7 @@ namespace Tests.P002
         [Fact]
         public void NewQingBiaoDataHelper_ReadsUnpricedItemsTotalsAndUnits()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             QingBiaoCommonHelper.GetShowQBCheckPoint("450100");
             string db = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N") + ".db3");
@@ -27,10 +27,10 @@ namespace Tests.P002
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE TABLE QD_TB_QingDan (JJCX_ID TEXT, Mc TEXT, BiaoDuanGuid TEXT, Bh TEXT, DanWeiGuid TEXT, DanWeiGCName TEXT, DanWeiGCNo TEXT, Xmtz TEXT, Rgf DECIMAL, Jxf DECIMAL, Clf DECIMAL, Glf DECIMAL, Dj DECIMAL, Gcl DECIMAL);" +
-                    "INSERT INTO QD_TB_QingDan VALUES ('0','平整场地','','0101','','土建','01','',1,1,1,1,10,100);" +
-                    "INSERT INTO QD_TB_QingDan VALUES ('0','挖土方','','0102','','土建','01','',0,0,0,0,0,50);" +
-                    "INSERT INTO QD_TB_QingDan VALUES ('0','平整场地','','0101','BD001','土建','01','',1,1,1,1,8,100);";
+                cmd.CommandText = "CREATE TABLE QD_TB_QingDan (JJCX_ID TEXT, Mc TEXT, BiaoDuanGuid TEXT, Bh TEXT, DanWeiGuid TEXT, DanWeiGCName TEXT, DanWeiGCNo TEXT, Xmtz TEXT, Rgf DECIMAL, Jxf DECIMAL, Clf DECIMAL, Glf DECIMAL, Dj DECIMAL, Gcl DECIMAL, Dw TEXT, SuoHao TEXT, JiQiMa TEXT);" +
+                    "INSERT INTO QD_TB_QingDan VALUES ('0','平整场地','','0101','','土建','01','',1,1,1,1,10,100,'m2','S-01','M-01');" +
+                    "INSERT INTO QD_TB_QingDan VALUES ('0','挖土方','','0102','','土建','01','',0,0,0,0,0,50,'m3','S-01','M-01');" +
+                    "INSERT INTO QD_TB_QingDan VALUES ('0','平整场地','','0101','BD001','土建','01','',1,1,1,1,8,100,'m2','','');";
                 cmd.ExecuteNonQuery();
             }
             DBOperateBase dbo = new DBOperateBase("Data Source=" + db, ProviderType.Sqlite);

@@ -48,7 +48,7 @@ namespace Tests.P007
         [Fact]
         public void ResultColumns_BindTheNewAndOldResultListsOfGDate()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             DSkinGridList grid = new DSkinGridList();
             grid.Width = 1000;
 

@@ -49,7 +49,7 @@ namespace Tests.P007
         [Fact]
         public void NewQBListCheck_DecodesTheFiles_ImportsThem_AndFillsGDateWithControlPrice()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             string dir = NewDir();
             // 招标：zlib 压缩（DotZLib 解压）
@@ -89,7 +89,7 @@ namespace Tests.P007
         [Fact]
         public void NewQBListCheck_FailsWhenTheBidCannotBeImported()
         {
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             string dir = NewDir();
             string zb = Path.Combine(dir, "zb.xml");
@@ -113,7 +113,7 @@ namespace Tests.P007
             }
             Directory.CreateDirectory(Path.GetDirectoryName(plugin));
             File.Copy(Path.Combine(root.FullName, "stubs", "Alvorio.CloudQB.QDReportPlugin", "bin", "Debug", "Alvorio.CloudQB.QDReportPlugin.dll"), plugin, true);
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             GlobalQingBiao.gPro.AreaCode = "450100";
             string dir = NewDir();
             string zb = Path.Combine(dir, "zb.xml");

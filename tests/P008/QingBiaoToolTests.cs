@@ -32,7 +32,7 @@ namespace Tests.P008
         public QingBiaoToolTests()
         {
             Directory.CreateDirectory(dir);
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
         }
 
         /// <summary>运行 act；其间弹出的模态窗体先交给 look，再记下文字后关闭</summary>
@@ -68,12 +68,12 @@ namespace Tests.P008
 
         private static string List(params string[] items)
         {
-            return "<QingDan><DanWeiGC No=\"01\" Name=\"土建\">" + string.Concat(items) + "</DanWeiGC></QingDan>";
+            return "<QingDan><DanWeiGC No=\"01\" Name=\"土建\" SuoHao=\"S-0001\" JiQiMa=\"M-AB12\">" + string.Concat(items) + "</DanWeiGC></QingDan>";
         }
 
         private static string Item(string bh, string mc, string dj)
         {
-            return "<QingDanXiangMu Bh=\"" + bh + "\" Mc=\"" + mc + "\" Dj=\"" + dj + "\" Gcl=\"100\" JjcxId=\"0\"/>";
+            return "<QingDanXiangMu Bh=\"" + bh + "\" Mc=\"" + mc + "\" Dj=\"" + dj + "\" Gcl=\"100\" Dw=\"m3\" JjcxId=\"0\"/>";
         }
 
         [Fact]
@@ -115,7 +115,7 @@ namespace Tests.P008
         }
 
         [Fact]
-        public void Check_BehindTheDongle_RunsTheNewListCheck_AndReportsTheProblemCount()
+        public void Check_BehindTheDongle_RunsTheNewListCheck_AndReportsTheProblems()
         {
             RunCheck();
 
@@ -128,6 +128,15 @@ namespace Tests.P008
             QingBiaoChecked done = new QingBiaoChecked(2, errCnt, null);
             typeof(QingBiaoChecked).GetMethod("QingBiaoChecked_Load", Flags).Invoke(done, new object[] { null, null });
             Assert.Equal("校验完成!1个问题需要关注!", ((DSkinLabel)typeof(QingBiaoChecked).GetField("QBCheckedMsg", Flags).GetValue(done)).Text);
+            // 复制的锁号与机器码取自投标清单
+            Assert.Equal("S-0001", ((System.Windows.Forms.Control)typeof(QingBiaoChecked).GetField("QBJMSNOLblText1", Flags).GetValue(done)).Text);
+            Assert.Equal("M-AB12", ((System.Windows.Forms.Control)typeof(QingBiaoChecked).GetField("QBMACLblText1", Flags).GetValue(done)).Text);
+
+            // 结果窗体的标书检查页：检查项与同一问题数
+            QBResultBSJCNew page = new QBResultBSJCNew();
+            typeof(QBResultBSJCNew).GetMethod("QBResultBSJCNew_Load", Flags).Invoke(page, new object[] { null, null });
+            DSkinTreeView tree = (DSkinTreeView)typeof(QBResultBSJC).GetField("BSJCTreeVeiw", Flags).GetValue(page);
+            Assert.Contains(tree.Nodes[0].Nodes.Cast<DSkinTreeViewNode>(), n => n.Text == "清单项目未报价(问题数量：1)");
         }
 
         [Fact]
@@ -152,6 +161,8 @@ namespace Tests.P008
             {
                 ISheet sheet = new XSSFWorkbook(fs).GetSheet("Date");
                 Assert.Equal(1, sheet.LastRowNum);
+                // 编码、名称、工程量、计量单位、合价
+                Assert.Equal(new[] { "0102", "挖土方", "0", "01", "100", "m3", "0" }, sheet.GetRow(1).Cells.Select(c => c.ToString()));
             }
         }
 

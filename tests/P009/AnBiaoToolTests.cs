@@ -32,7 +32,7 @@ namespace Tests.P009
         public AnBiaoToolTests()
         {
             Directory.CreateDirectory(dir);
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
             // 暗标检查模块按 BaseDirectory + "AnBiao" 加载（009 的生成目录里有这份，测试目录里补上）
             string module = AppDomain.CurrentDomain.BaseDirectory + "AnBiao";
             if (!File.Exists(module))
@@ -215,15 +215,17 @@ namespace Tests.P009
         }
 
         [Fact]
-        public void SoftUpdate_Offline_StartsNothing()
+        public void SoftUpdate_WithoutTheUpdater_StartsNothing()
         {
             Form main = new Form();
 
-            // 网络不通（本机无法 ping 通外网）时直接返回，不提示、不启动 UpData.exe
+            // 网络不通时直接返回，不提示；能 ping 通外网时程序目录里没有 UpData.exe，提示一次（“程序升级组件不存在”）；都不启动升级程序
             List<string> shown = CloseDialogs(() => new UpdateThread().SoftUpdate(true, main));
 
-            Assert.False(SysManage.NetWorkStatus());
-            Assert.Empty(shown);
+            if (SysManage.NetWorkStatus())
+                Assert.StartsWith("MessageBoxForm:", Assert.Single(shown));
+            else
+                Assert.Empty(shown);
         }
 
         [Fact]

@@ -21,6 +21,12 @@ namespace Tests.P011
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QBData", "data.json"), Path.Combine(dataDir, "data.json"));
             MakeZip(Path.Combine(dataDir, "packages", "Alvorio.ZTB.Core.zip"), "P011_ZTBCore/core.txt");
             MakeZip(Path.Combine(dataDir, "packages", "Alvorio.XSDCheckCore.zip"), "P011_XSDCheck/xsd.txt");
+            // 服务替身生成时打成的默认地区包
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+                root = root.Parent;
+            Directory.CreateDirectory(Path.Combine(dataDir, "packages", "area"));
+            File.Copy(Path.Combine(root.FullName, "stubs", "QingBiaoServer", "bin", "Debug", "QBData", "packages", "area", "450100.zip"), Path.Combine(dataDir, "packages", "area", "450100.zip"));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;

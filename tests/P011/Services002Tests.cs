@@ -6,6 +6,7 @@ using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.QingBiaoService;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
+using TalmeLia.QingBiao.Control.Common;
 using Xunit;
 
 namespace Tests.P011
@@ -19,7 +20,7 @@ namespace Tests.P011
         public Services002Tests(QBServerFixture fx)
         {
             this.fx = fx;
-            GlobalQingBiao.InitQingBiao();
+            QingBiaoSettings.Init();
         }
 
         [Fact]
@@ -109,6 +110,22 @@ namespace Tests.P011
             DownDllHelper.DownZTBCore();
 
             Assert.Equal("package P011_ZTBCore/core.txt", File.ReadAllText(unpacked));
+        }
+
+        [Fact]
+        public void CheckThread_DownloadsThePackageOfItsAreaBeforeTheCheck()
+        {
+            // 地区列表：InitQingBiao 只在联网时取，且停在其前的 IP 查询（地址是隐藏字符串）：从取列表这一步开始
+            Service_InitInfo init = new Service_InitInfo();
+            Assert.True(init.GetTask().Result, init.ExceptionInfo);
+            GlobalQingBiao.gInfo.listQingBiaoInfo = init.QingBiaoInfos;
+            string plugin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QDDLL", "450100", "Alvorio.CloudQB.QDReportPlugin.dll");
+            if (File.Exists(plugin)) File.Delete(plugin);
+
+            // 没有清单文件：下载之后的清标不开始
+            Assert.False(new MyThread("", "", "450100", null, null, null, null, null, null, "", "1").ThreadMain());
+
+            Assert.True(File.Exists(plugin));
         }
     }
 }

@@ -79,6 +79,7 @@ namespace Alvorio.QB.QingBiaoHelper
                         {
                             var file = Convert.FromBase64String(item.Base64);
                             string zipPath = AppDomain.CurrentDomain.BaseDirectory + $@"\{infoPro.AreaCode}\内置DLL.zip";
+                            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + $@"\{infoPro.AreaCode}");
                             File.WriteAllBytes(zipPath, file);
                             ZipFile.UnZipFile(zipPath, AppDomain.CurrentDomain.BaseDirectory + "\\", "");
                             File.Delete(zipPath);

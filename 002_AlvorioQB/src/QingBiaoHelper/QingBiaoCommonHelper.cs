@@ -133,8 +133,6 @@ namespace Alvorio.QB.QingBiaoHelper
             DSkin.Controls.DSkinProgressBar bar, DSkin.Controls.DSkinLabel msgLb, DSkin.Controls.DSkinLabel percentLb, string projectType)
         {
             GetShowQBCheckPoint(areaCode);
-            // 清标结果按 gPro.AreaCode 取该地区的检查项（NewQingDanPlug.GetNewQBResult）：记下本次清标的地区
-            GlobalQingBiao.gPro.AreaCode = areaCode;
             bool isNewQb = GlobalQingBiao.gSet.listNewDBCheckInfo.Any(s => s.AreaCode == areaCode);
             GlobalQingBiao.gPro.IsNewQb = isNewQb;
             Type type = Type.GetType("TalmeLia.QingBiao.Bizlogic.QingBiaoBizlogic." + (isNewQb ? "NewQBListCheck" : "OldQBListCheck") + ", TalmeLia.QingBiao.Bizlogic", true);

@@ -29,6 +29,8 @@ namespace Alvorio.QB.QingBiaoModel
         public string ItemFrom { get; set; }
         public bool IsVisibility { get; set; }
         public int typePoint { get; set; }
+        /// <summary>检查项所在的结果页（titleCheck：标书检查页的文件校验）</summary>
+        public string name { get; set; }
         /// <summary>检查项说明</summary>
         public string Explanation { get; set; }
         /// <summary>是否经过复核</summary>

@@ -65,9 +65,12 @@ namespace TalmeLia.QingBiao.Control.Common
             try
             {
                 // The shared global state is set before the download and prepare steps, so both
-                // see this run's tender and bid paths.
+                // see this run's tender and bid paths and its area (the area package is
+                // downloaded by it).
                 GlobalQingBiao.gPro.TBFilePath = _tbFilePath;
                 GlobalQingBiao.gPro.ZBFilePath = _zbFilePath;
+                GlobalQingBiao.gPro.IsNewQb = false;
+                GlobalQingBiao.gPro.AreaCode = _areaCode;
 
                 // Components must be downloaded before QBPrepare runs; a download failure throws
                 // and skips preparation.

@@ -45,6 +45,11 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 get
                 {
+                    // 新版检查的“清单项目未报价”把问题清单存于 listQDTBQingDan（NewQingBiaoDataHelper.GetQingBiaoDate）
+                    if (tableName == "ztbqb_bsjc")
+                    {
+                        return GlobalQingBiao.gDate.listQDTBQingDan.Count;
+                    }
                     List<QD_Data_Errors> list;
                     return tableName != null && GlobalQingBiao.gDate.DicQDDataErrors.TryGetValue(tableName, out list) && list != null ? list.Count : 0;
                 }

@@ -287,12 +287,10 @@ namespace TalmeLia.QingBiao.Control.Component
 			for (int index = 0; index < list.Count; index++)
 			{
 				QingBiao_Set_DQCheckInfoMx checkInfo = list[index];
-				// A null or empty checkCount becomes "". Convert.ToInt32 turns null into 0 but
-				// throws FormatException on "", so an empty count reaches the conversions below as
-				// an exception.
+				// The count is the number of problems that this run found for the item's table.
 				string count = DictHelper.DictWJJY[checkInfo.Table].ToString();
 				string description = checkInfo.Mc;
-				if (!checkInfo.IsVisibility || checkInfo.Table != "titleCheck")
+				if (!checkInfo.IsVisibility || checkInfo.name != "titleCheck")
 				{
 					continue;
 				}
