@@ -220,6 +220,7 @@ namespace RenveBex.AnBiaoOptimization
                 {
                     return;
                 }
+                GlobalQingBiao.gPro.DWName = dwName;
 
                 dynamic tbInfo = new QBFileDecompressHelper().SeparateTB(txtTechFilePath.Text, AppDomain.CurrentDomain.BaseDirectory + "TempTB");
 

@@ -26,7 +26,7 @@ namespace Tests.P009
     [Collection("P002")]
     public class AnBiaoToolTests
     {
-        private const string Format = "DWXX|单位信息|技术标中不得出现投标单位名称|甲建设公司\nRYXX|人员信息|技术标中不得出现人员姓名|张三";
+        private const string Format = "DWXX|单位信息|技术标中不得出现投标单位名称|{单位名称}\nRYXX|人员信息|技术标中不得出现人员姓名|张三";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "P009", Guid.NewGuid().ToString("N"));
 
         public AnBiaoToolTests()
@@ -140,6 +140,8 @@ namespace Tests.P009
         {
             string tech = Path.Combine(dir, "技术标.txt");
             File.WriteAllText(tech, "本工程由甲建设公司负责施工组织设计。");
+            // 加密锁之后：读出的单位名称交给 gPro.DWName（格式化文件里的 {单位名称}）
+            GlobalQingBiao.gPro.DWName = "甲建设公司";
 
             List<string> shown = ClickCheck(new frmChooseFile(), TenderFile(), new[] { tech });
 
