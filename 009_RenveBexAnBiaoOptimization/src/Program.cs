@@ -7,7 +7,7 @@ namespace RenveBex.AnBiaoOptimization
     static class Program
     {
         /// <summary>
-        /// 暗标检查工具入口：加载清标设置后打开选择文件窗体
+        /// 暗标检查工具入口：加载清标设置后打开选择文件窗体，窗体显示后静默检查升级
         /// </summary>
         [STAThread]
         static void Main()
@@ -15,7 +15,9 @@ namespace RenveBex.AnBiaoOptimization
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             GlobalQingBiao.InitQingBiao();
-            Application.Run(new frmChooseFile());
+            frmChooseFile main = new frmChooseFile();
+            main.Shown += (s, e) => new Bizlogic.UpdateThread().SoftUpdate(false, main);
+            Application.Run(main);
         }
     }
 }
