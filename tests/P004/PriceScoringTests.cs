@@ -51,6 +51,14 @@ namespace Tests.P004
 
             BiaoJiaCalcHelper harsh = new BiaoJiaCalcHelper(2m, basis, koufen);
             Assert.Equal(0m, harsh.CalcEconMark(950m, 950m, Args()));
+
+            // 名称带 '-' 的 A-、B-、C- 函数：A-5(0.98) 不足 5 家取平均 987.5×0.98 = 967.75，
+            // B-2() 不高于平均价的报价平均 925，基准价 946.375；C-11(0.5)：偏差 4% × 0.5 = 2
+            BiaoJiaCalcHelper abc = new BiaoJiaCalcHelper(30m,
+                new FormulaInfo { FormulaName = "(A-5(0.98)+B-2())/2", ParamValues = "", DQInfo = "340000000000" },
+                new FormulaInfo { FormulaName = "C-11(0.5)", ParamValues = "", DQInfo = "340000000000" });
+            Assert.Equal(946.375m, abc.CalcBasePrice(Bids("dTouBiaoBaoJia", 900m, 950m, 1000m, 1100m), Args()));
+            Assert.Equal(28m, abc.CalcEconMark(984.23m, 946.375m, Args()));
         }
 
         [Fact]

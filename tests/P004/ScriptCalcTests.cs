@@ -25,11 +25,15 @@ namespace Tests.P004
                 if (name == "A") { value = 5; accept = 1; }
                 if (name == "Rate") { value = 0.5m; accept = 1; }
                 if (name == "MAX(2,3)") { value = 3; accept = 1; }
+                if (name == "A-5(0.98)") { value = 2; accept = 1; }
+                if (name == "P%(1)") { value = 3; accept = 1; }
             };
 
             Assert.Equal(6m, ScriptCalc.CalcStr("A+1", handler));
             Assert.Equal(4.5m, ScriptCalc.CalcStr("Rate*6+MAX(2,3)/2", handler));
-            Assert.Equal("A;Rate;MAX(2,3);", seen);
+            // 名称里的 '-'、'%' 连到 '(' 时属于函数名；"A-1" 仍是减法
+            Assert.Equal(10m, ScriptCalc.CalcStr("A-5(0.98)*P%(1)+A-1", handler));
+            Assert.Equal("A;Rate;MAX(2,3);A-5(0.98);P%(1);A;", seen);
         }
 
         [Fact]

@@ -131,8 +131,10 @@ remove { VariableEventHandler Variable_EventHandler = this.Variable_EventHandler
                 else
                 {
                     // Reads a run of word characters starting at pos as a variable or function
-                    // name; a following '(' marks a function call.
-                    m_Variable = new Regex(@"\G(?=\w+\.)?\w+\(?").Match(Expression, pos).Value;
+                    // name; a following '(' marks a function call. A name whose run of '-', '%'
+                    // and word characters reaches '(' is one function name (A-5(, 平均值%(),
+                    // while "X-1" stays a subtraction.
+                    m_Variable = new Regex(@"\G(?=\w+\.)?\w+(?:[\w%-]*\()?").Match(Expression, pos).Value;
                     if (string.IsNullOrEmpty(m_Variable))
                     {
                         m_Variable = Expression + "";
