@@ -34,6 +34,8 @@ namespace Alvorio.ZTBIntelligentEvaluation
             ZTBIntelligentEvaluationGlobalCache.Instance.Mac = mac;
             ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = areaCode;
             ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath = appStartupPath;
+            // The user's cache folder, whose old subfolders ExecValuation clears.
+            Directory.CreateDirectory(ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + @"\cachefiles\" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid);
 
             // Up to three fresh GUIDs are tried for an unused folder; on the last try the folder
             // is created even if it exists, so construction never fails for lack of a free name.

@@ -27,7 +27,6 @@ namespace Tests.P004
         public ZTBEvaluationTests()
         {
             Directory.CreateDirectory(work);
-            Directory.CreateDirectory(Path.Combine(app, "cachefiles", user));
         }
 
         public void Dispose()

@@ -88,9 +88,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Model
             //删除7天前
             try
             {
-                // Only subfolders of this user's cache folder are examined, and files lying
-                // directly in it are left alone. GetDirectories throws if the folder does not
-                // exist, and that exception is caught and rethrown below, which ends the call.
+                // Only subfolders of this user's cache folder (created with the session) are
+                // examined, and files lying directly in it are left alone.
                 DirectoryInfo[] files = new DirectoryInfo(ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + @"\cachefiles\" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid).GetDirectories();
                 for (int i = 0; i < files.Length; i++)
                 {
