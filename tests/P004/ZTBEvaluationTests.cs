@@ -119,15 +119,19 @@ namespace Tests.P004
             tb.XiangMuJL = "李四";
             tb.Update(helper.DBOptBase);
             helper.DBOptBase.ExecuteNonQuery("INSERT INTO Credit_BadBehavior (CompanyName, Behavior, Result, PubDate) VALUES ('甲建设公司', '串通投标', '通报批评', '2024-05-01'), ('乙公司', '转包', '罚款', '2024-06-01')");
-            foreach (string guid in new[] { bdGuid, bdGuid, "other" })
-                new PingBiao_PFD { RowGuid = Guid.NewGuid().ToString(), BiaoDuanGuid = guid, XH = "1" }.Insert(helper.DBOptBase);
+            new PingBiao_PFD { RowGuid = "f2", BiaoDuanGuid = bdGuid, XH = "2", PFDName = "施工方案", PFDType = 2, D1Min = 1, D1Max = 10 }.Insert(helper.DBOptBase);
+            new PingBiao_PFD { RowGuid = "f1", BiaoDuanGuid = bdGuid, XH = "1", PFDName = "投标报价" }.Insert(helper.DBOptBase);
+            new PingBiao_PFD { RowGuid = "f3", BiaoDuanGuid = "other", XH = "1", PFDName = "他段" }.Insert(helper.DBOptBase);
 
             PMProjectEntity pm = Assert.Single(helper.ZTBFileIntelEvalModel.GetPMProjects());
             Assert.Equal("李四", pm.Name);
             Assert.Equal("测试道路工程", pm.ProjectName);
             BadBehaviorEntity bad = Assert.Single(helper.ZTBFileIntelEvalModel.GetCompanyBadBehavior());
             Assert.Equal("串通投标", bad.Behavior);
-            Assert.Equal(2, helper.ZTBFileIntelEvalModel.GetScoreAndBidInfo().Count);
+            List<PFDEntity> pfds = helper.ZTBFileIntelEvalModel.GetScoreAndBidInfo();
+            Assert.Equal(2, pfds.Count);
+            Assert.Equal("投标报价", pfds[0].PFDName);
+            Assert.Equal(new object[] { "施工方案", 2, 1m, 10m }, new object[] { pfds[1].PFDName, pfds[1].PFDType, pfds[1].D1Min, pfds[1].D1Max });
         }
 
         /// <summary>

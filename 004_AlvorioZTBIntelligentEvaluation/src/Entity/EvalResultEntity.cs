@@ -106,5 +106,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
     /// </summary>
     public class PFDEntity
     {
+        public string PFDName { get; set; }
+        /// <summary>标书类型：1 清标，2 技术标文件，3 履约风险</summary>
+        public int PFDType { get; set; }
+        public decimal D1Min { get; set; }
+        public decimal D1Max { get; set; }
     }
 }

@@ -127,12 +127,19 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
 
         public List<PFDEntity> GetScoreAndBidInfo()
         {
-            string sqlCmd = "SELECT RowGuid FROM PingBiao_PFD WHERE BiaoDuanGuid = @BiaoDuanGuid ORDER BY XH";
+            string sqlCmd = "SELECT PFDName, IFNULL(PFDType, 0) PFDType, IFNULL(D1Min, 0) D1Min, IFNULL(D1Max, 0) D1Max FROM PingBiao_PFD"
+                + " WHERE BiaoDuanGuid = @BiaoDuanGuid ORDER BY XH";
             DataView view = ztbHelper.DBOptBase.ExecuteDataView(sqlCmd, new DBCmdParameter("BiaoDuanGuid", ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid));
             List<PFDEntity> list = new List<PFDEntity>();
-            for (int i = 0; i < view.Count; i++)
+            foreach (DataRowView row in view)
             {
-                list.Add(new PFDEntity());
+                list.Add(new PFDEntity
+                {
+                    PFDName = row["PFDName"].ToString(),
+                    PFDType = System.Convert.ToInt32(row["PFDType"]),
+                    D1Min = System.Convert.ToDecimal(row["D1Min"]),
+                    D1Max = System.Convert.ToDecimal(row["D1Max"])
+                });
             }
             return list;
         }
