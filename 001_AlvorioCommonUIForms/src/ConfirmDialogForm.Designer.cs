@@ -45,14 +45,14 @@ namespace Alvorio.CommonUI.Forms
             this.btnConfirm.ButtonBorderWidth = 1;
             this.btnConfirm.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnConfirm.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.btnConfirm.Font = new System.Drawing.Font("微软雅黑", 11F);
+            this.btnConfirm.Font = new System.Drawing.Font("", 11F);
             this.btnConfirm.ForeColor = System.Drawing.Color.White;
             this.btnConfirm.HoverColor = System.Drawing.Color.Empty;
             this.btnConfirm.HoverImage = null;
             this.btnConfirm.IsPureColor = true;
             this.btnConfirm.Location = new System.Drawing.Point(170, 220);
             this.btnConfirm.Margin = new System.Windows.Forms.Padding(0);
-            this.btnConfirm.Name = "btnConfirm";
+            this.btnConfirm.Name = "";
             this.btnConfirm.NormalImage = null;
             this.btnConfirm.PressColor = System.Drawing.Color.Empty;
             this.btnConfirm.PressedImage = null;
@@ -60,7 +60,7 @@ namespace Alvorio.CommonUI.Forms
             this.btnConfirm.ShowButtonBorder = false;
             this.btnConfirm.Size = new System.Drawing.Size(95, 34);
             this.btnConfirm.TabIndex = 5;
-            this.btnConfirm.Text = "确认";
+            this.btnConfirm.Text = "";
             this.btnConfirm.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnConfirm.TextPadding = 0;
             this.btnConfirm.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btnConfirm_MouseClick);
@@ -78,14 +78,14 @@ namespace Alvorio.CommonUI.Forms
             this.btnCancel.ButtonBorderWidth = 1;
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.btnCancel.Font = new System.Drawing.Font("微软雅黑", 11F);
+            this.btnCancel.Font = new System.Drawing.Font("", 11F);
             this.btnCancel.ForeColor = System.Drawing.Color.FromArgb(128, 141, 179);
             this.btnCancel.HoverColor = System.Drawing.Color.Empty;
             this.btnCancel.HoverImage = null;
             this.btnCancel.IsPureColor = true;
             this.btnCancel.Location = new System.Drawing.Point(285, 220);
             this.btnCancel.Margin = new System.Windows.Forms.Padding(0);
-            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Name = "";
             this.btnCancel.NormalImage = null;
             this.btnCancel.PressColor = System.Drawing.Color.Empty;
             this.btnCancel.PressedImage = null;
@@ -93,7 +93,7 @@ namespace Alvorio.CommonUI.Forms
             this.btnCancel.ShowButtonBorder = false;
             this.btnCancel.Size = new System.Drawing.Size(95, 34);
             this.btnCancel.TabIndex = 56;
-            this.btnCancel.Text = "取消";
+            this.btnCancel.Text = "";
             this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCancel.TextPadding = 0;
             this.btnCancel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btnCancel_MouseClick);
@@ -105,7 +105,7 @@ namespace Alvorio.CommonUI.Forms
             this.picWenHao.Images = null;
             this.picWenHao.Location = new System.Drawing.Point(243, 45);
             this.picWenHao.Margin = new System.Windows.Forms.Padding(0);
-            this.picWenHao.Name = "picWenHao";
+            this.picWenHao.Name = "";
             this.picWenHao.Size = new System.Drawing.Size(67, 66);
             this.picWenHao.TabIndex = 57;
             // 
@@ -113,11 +113,11 @@ namespace Alvorio.CommonUI.Forms
             // 
             this.lblInfo.AutoEllipsis = true;
             this.lblInfo.AutoSize = false;
-            this.lblInfo.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.lblInfo.Font = new System.Drawing.Font("", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.lblInfo.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
             this.lblInfo.Location = new System.Drawing.Point(83, 71);
             this.lblInfo.Margin = new System.Windows.Forms.Padding(0);
-            this.lblInfo.Name = "lblInfo";
+            this.lblInfo.Name = "";
             this.lblInfo.Size = new System.Drawing.Size(400, 145);
             this.lblInfo.TabIndex = 59;
             this.lblInfo.Text = "";
@@ -125,11 +125,11 @@ namespace Alvorio.CommonUI.Forms
             // 
             // lblClose
             // 
-            this.lblClose.BackgroundImage = (System.Drawing.Image)resources.GetObject("lblClose.BackgroundImage");
+            this.lblClose.BackgroundImage = (System.Drawing.Image)resources.GetObject("");
             this.lblClose.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblClose.Location = new System.Drawing.Point(510, 23);
             this.lblClose.Margin = new System.Windows.Forms.Padding(0);
-            this.lblClose.Name = "lblClose";
+            this.lblClose.Name = "";
             this.lblClose.Size = new System.Drawing.Size(14, 14);
             this.lblClose.TabIndex = 60;
             this.lblClose.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lblClose_MouseClick);
@@ -138,12 +138,12 @@ namespace Alvorio.CommonUI.Forms
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Transparent;
-            this.BackgroundImage = (System.Drawing.Image)resources.GetObject("$this.BackgroundImage");
+            this.BackgroundImage = (System.Drawing.Image)resources.GetObject("");
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.BorderColor = System.Drawing.Color.Empty;
             this.CanResize = false;
             this.CaptionColor = System.Drawing.Color.FromArgb(61, 146, 245);
-            this.CaptionFont = new System.Drawing.Font("微软雅黑", 13.5F, System.Drawing.FontStyle.Bold);
+            this.CaptionFont = new System.Drawing.Font("", 13.5F, System.Drawing.FontStyle.Bold);
             this.CaptionHeight = 64;
             this.CaptionOffset = new System.Drawing.Point(15, 13);
             this.CaptionShowMode = default(DSkin.TextShowModes);
@@ -160,7 +160,7 @@ namespace Alvorio.CommonUI.Forms
             this.InnerBorderColor = System.Drawing.Color.Empty;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "ConfirmDialogForm";
+            this.Name = "";
             this.Padding = new System.Windows.Forms.Padding(0);
             this.Radius = 2;
             this.ShadowColor = System.Drawing.Color.FromArgb(226, 231, 238);

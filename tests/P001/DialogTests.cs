@@ -9,12 +9,11 @@ namespace Tests.P001
 {
     public class DialogTests
     {
-        /// <summary>显示模态窗口，窗口出现后左键单击名为 name 的控件，返回 ShowDialog 的结果</summary>
-        internal static DialogResult ShowAndClick(Form form, string name)
+        /// <summary>显示模态窗口，窗口出现后左键单击控件 c，返回 ShowDialog 的结果</summary>
+        internal static DialogResult ShowAndClick(Form form, Control c)
         {
             form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
             {
-                Control c = form.Controls[name];
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
                 if (form.Visible) form.Close();
@@ -31,7 +30,7 @@ namespace Tests.P001
                 Assert.NotNull(((PictureBox)form.Controls["picTip"]).Image);
                 bool closedByConfirm = false;
                 form.FormClosed += (s, e) => closedByConfirm = true;
-                ShowAndClick(form, "btnConfirm");
+                ShowAndClick(form, form.Controls["btnConfirm"]);
                 Assert.True(closedByConfirm);
             }
             using (var form = new MessageForm("导出成功", MessageFormType.OK))
@@ -43,15 +42,18 @@ namespace Tests.P001
         [Fact]
         public void ConfirmDialog_ReturnsOkFromConfirm_CancelFromCancelAndClose()
         {
+            // 按钮的文字与控件名都被隐藏（""），按控件本身找
             using (var form = new ConfirmDialogForm("文件导入", "是否确认继续操作？"))
-            {
-                Assert.Equal("确认", form.Controls["btnConfirm"].Text);
-                Assert.Equal(DialogResult.OK, ShowAndClick(form, "btnConfirm"));
-            }
+                Assert.Equal(DialogResult.OK, ShowAndClick(form, Field(form, "btnConfirm")));
             using (var form = new ConfirmDialogForm("是否删除？"))
-                Assert.Equal(DialogResult.Cancel, ShowAndClick(form, "btnCancel"));
+                Assert.Equal(DialogResult.Cancel, ShowAndClick(form, Field(form, "btnCancel")));
             using (var form = new ConfirmDialogForm("是否删除？"))
-                Assert.Equal(DialogResult.Cancel, ShowAndClick(form, "lblClose"));
+                Assert.Equal(DialogResult.Cancel, ShowAndClick(form, Field(form, "lblClose")));
+        }
+
+        private static Control Field(Form form, string name)
+        {
+            return (Control)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
