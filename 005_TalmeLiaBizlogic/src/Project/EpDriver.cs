@@ -35,7 +35,7 @@ namespace TalmeLia.Bizlogic.Project
             //如果只存在一个驱动，且为正确的驱动，则跳过所有
             for (int i = 0; i < driverPaths.Count; i++)
             {
-                if (driverPaths[i].driverName == softOnlyCode)
+                if (driverPaths[i].driverName.Equals(softOnlyCode, StringComparison.OrdinalIgnoreCase))
                 {
                     Yes = true;
                     driverPaths.RemoveAt(i);
@@ -74,7 +74,7 @@ namespace TalmeLia.Bizlogic.Project
                 string installLocation = "\\Drivers\\Install.exe";
                 for (int i = 0; i < driverPaths.Count; i++)
                 {
-                    if (driverPaths[i].driverName == softOnlyCode)
+                    if (driverPaths[i].driverName.Equals(softOnlyCode, StringComparison.OrdinalIgnoreCase))
                     {
                         //如果该电脑上已经装了Key驱动，则重新安装下，以免后续会被别的驱动覆盖，导致无注册表，也无法找到驱动文件路径
                         installExe = string.Format("{0}{1}", driverPaths[i].driverInstallLocation, installLocation);
@@ -143,7 +143,7 @@ namespace TalmeLia.Bizlogic.Project
                 }
                 //最终判断，确认驱动是否安装成功
                 List<DriverPath> driverResult = FindExistDriver();
-                if (driverResult.Count == 1 && driverResult[0].driverName == softOnlyCode)
+                if (driverResult.Count == 1 && driverResult[0].driverName.Equals(softOnlyCode, StringComparison.OrdinalIgnoreCase))
                 {
                     GlobalCache.Instance.CurDriverPath = driverResult[0].driverInstallLocation;
                     return true;
@@ -216,9 +216,9 @@ namespace TalmeLia.Bizlogic.Project
             RegistryKey subKey = currentKey.OpenSubKey(strkey, true);
             foreach (String keyName in subKey.GetSubKeyNames())
             {
-                if (keyName.Contains("DetectionTool2") || keyName.Equals("Alvorio driver For XY") ||
-                    keyName.Equals("Alvorio driver For XX") || keyName.Equals("Alvorio driver For GS") ||
-                    keyName.Equals("Alvorio driver For DF") || keyName.Equals("Alvorio driver For ZK"))
+                if (keyName.IndexOf("DetectionTool2", StringComparison.OrdinalIgnoreCase) >= 0 || keyName.Equals("Alvorio driver For XY", StringComparison.OrdinalIgnoreCase) ||
+                    keyName.Equals("Alvorio driver For XX", StringComparison.OrdinalIgnoreCase) || keyName.Equals("Alvorio driver For GS", StringComparison.OrdinalIgnoreCase) ||
+                    keyName.Equals("Alvorio driver For DF", StringComparison.OrdinalIgnoreCase) || keyName.Equals("Alvorio driver For ZK", StringComparison.OrdinalIgnoreCase))
                 { 
                     RegistryKey keyname = subKey.OpenSubKey(keyName);
                     //获取卸载程序的路径
