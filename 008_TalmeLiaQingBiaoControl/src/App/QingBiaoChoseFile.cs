@@ -181,6 +181,7 @@ namespace TalmeLia.QingBiao.Control.App
                     {
                         return;
                     }
+                    GlobalQingBiao.gPro.DWName = dwname;
 
                     Common peComm = new Common();
                     string qdDanWei = "";
