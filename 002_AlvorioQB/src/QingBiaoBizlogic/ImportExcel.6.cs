@@ -111,8 +111,6 @@ namespace Alvorio.QB.QingBiaoBizlogic
 
                     row_汇总[4] = Convert.ToString(qingbiao_Date.listKzjBj_TbDjSx[i].Dw);
 
-                    row_汇总[6] = Convert.ToString(qingbiao_Date.listKzjBj_TbDjSx[i].Dj);
-
                     // Quantity and unit price go into double columns, and the DataRow converts the
                     // string on assignment. An empty string cannot convert, so it is replaced with
                     // "0". Any other non-numeric text still throws.
