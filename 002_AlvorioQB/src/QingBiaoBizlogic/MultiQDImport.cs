@@ -202,13 +202,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                             obj.ImportNXTBWLDXXSKB("", "", "", tfo.FileToStream(tbDic["TBWLDXXSKB"]), _db, _conn);
                         }
                     }
-                    // Content and Result are added only when neither key is present, because Add
-                    // throws on an existing key.
-                    if (!msgDic.ContainsKey("Result") && !msgDic.ContainsKey("Exception"))
-                    {
-                        msgDic.Add("Content", "");
-                        msgDic.Add("Result", "1");
-                    }
+                    // The indexer is used rather than Add because msgDic may already hold keys
+                    // copied in by ChecXSD, and Add would throw on a duplicate.
+                    msgDic["Content"] = "";
+                    msgDic["Result"] = "1";
                 }
                 else
                 {
