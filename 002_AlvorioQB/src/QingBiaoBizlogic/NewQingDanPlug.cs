@@ -84,12 +84,12 @@ namespace Alvorio.QB.QingBiaoBizlogic
             // Logging is turned on with test as the callback, and test discards every message.
             funs.SetLogMode(true, test);
 
-            // A failed Initial only logs and returns. The object is still constructed, and later
-            // calls go to an uninitialised funs.
+            // A failed Initial is logged and then thrown, so the object is not constructed
+            // around an uninitialised funs.
             if (!funs.Initial())
             {
                 Log.Write2LogFiles("清单插件功能调用失败！");
-                return;
+                throw new InvalidOperationException("清单插件功能调用失败！");
             }
         }
 
@@ -114,12 +114,20 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     ImportProgressBar("正在制作招标清标库文件……", 30, "");
                     b = ImportZB(_zbQDFile);//导入招标清单文件
                     Log.Write2LogFiles("开始导入招标文件");
+                    if (!b)
+                    {
+                        return false;
+                    }
                     #endregion
 
                     #region 投标文件导入
                     ImportProgressBar("正在制作投标清标库文件……", 40, "");
                     b = ImportTB(_tbQDFile);
                     Log.Write2LogFiles("开始导入投标文件");
+                    if (!b)
+                    {
+                        return false;
+                    }
                     #endregion
 
                     #region 控制价导入
@@ -135,9 +143,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     }
                     #endregion
 
-                    // Only the result of the last import reaches this check. A failed tender or
-                    // bid import is overwritten when a later import runs, so it does not stop the
-                    // run here.
+                    // A failed tender or bid import has already stopped the run above; this check
+                    // covers the control-price import.
                     if (!b)
                     {
                         return false;
@@ -173,9 +180,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception ex)
             {
                 Log.Write2LogFiles("清标错误信息：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                return false;
             }
 
-            // The error count is reset even when the ecological branch threw or was skipped. This
+            // The error count is reset even when the ecological branch was skipped. This
             // keeps the technical check from starting on a count left over from an earlier run.
             GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt = 0;
 
