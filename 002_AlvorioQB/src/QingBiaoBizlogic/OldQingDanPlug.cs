@@ -212,9 +212,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception e)
             {
-                // An exception anywhere in the import block is only logged. Execution then
-                // continues to the steps below.
+                // An exception anywhere in the import block is logged and the run stops with
+                // false.
                 Log.Write2LogFiles("文件导入时失败！" + e.Message + Environment.NewLine + e.StackTrace);
+                return false;
             }
             // The hidden-bid error count is reset to zero first, so it stays zero when the
             // technical check is disabled or the count lookup throws.
