@@ -33,6 +33,7 @@ namespace Alvorio.QB.QingBiaoCommon
             HSSFCellStyle style1 = (HSSFCellStyle)book.CreateCellStyle();
             HSSFCellStyle style = (HSSFCellStyle)book.CreateCellStyle();
             HSSFCellStyle style2 = (HSSFCellStyle)book.CreateCellStyle();
+            HSSFCellStyle style3 = (HSSFCellStyle)book.CreateCellStyle();
             DocumentSummaryInformation information = PropertySetFactory.CreateDocumentSummaryInformation();
             information.Company = "by www.company.example 示例公司";
             book.DocumentSummaryInformation = information;
@@ -105,14 +106,16 @@ namespace Alvorio.QB.QingBiaoCommon
                 foreach (DataRow dataRow in table.Rows)
                 {
                     // Data rows start at row 2, below the title and header rows. When the counter
-                    // reaches 65535 (the .xls row limit), writing moves to a new sheet with the
-                    // same name. That sheet gets no title or header, and its data again starts at
+                    // reaches 65535 (the .xls row limit), writing moves to a new sheet named after
+                    // the table plus the sheet count. That sheet gets no title or header, and its data again starts at
                     // row 2.
                     if ((num3 == 65535) || (num3 == 0))
                     {
                         if (num3 != 0)
                         {
-                            sheet = (HSSFSheet)book.CreateSheet(table.TableName);
+                            // Sheet names are cut at 31 characters, so the table name is shortened to keep the suffix.
+                            string suffix = "_" + book.NumberOfSheets;
+                            sheet = (HSSFSheet)book.CreateSheet(table.TableName.Substring(0, Math.Min(table.TableName.Length, 31 - suffix.Length)) + suffix);
                         }
                         num3 = 2;
                     }
@@ -137,10 +140,9 @@ namespace Alvorio.QB.QingBiaoCommon
                                     // Boolean and numeric cases likewise fall back to false and 0.
                                     DateTime.TryParse(str, out dateValue);
                                     cell2.SetCellValue(dateValue);
-                                    // style2 is shared by every data cell in the workbook. Once
-                                    // any DateTime column is met, the yyyy-mm-dd format applies to
-                                    // all data cells styled with it.
-                                    style2.DataFormat = format.GetFormat("yyyy-mm-dd");
+                                    // style3 is shared by the DateTime data cells only, and
+                                    // carries the yyyy-mm-dd format.
+                                    style3.DataFormat = format.GetFormat("yyyy-mm-dd");
                                 }
                                 break;
 
@@ -153,14 +155,13 @@ namespace Alvorio.QB.QingBiaoCommon
                                 break;
 
                             case "System.Int16":
-                            // All integer types are parsed as int, so Int64 values outside the
-                            // Int32 range become 0.
+                            // All integer types are parsed as long.
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
                                 {
-                                    int intValue = 0;
-                                    int.TryParse(str, out intValue);
+                                    long intValue = 0;
+                                    long.TryParse(str, out intValue);
                                     cell2.SetCellValue(intValue);
                                 }
                                 break;
@@ -182,7 +183,7 @@ namespace Alvorio.QB.QingBiaoCommon
                                 cell2.SetCellValue("");
                                 break;
                         }
-                        cell2.CellStyle = style2;
+                        cell2.CellStyle = (str3 == "System.DateTime") ? style3 : style2;
                     }
                     num3++;
                 }
@@ -195,12 +196,13 @@ namespace Alvorio.QB.QingBiaoCommon
                 stream.Flush();
                 stream.Position = 0L;
             }
-            finally
+            catch
             {
                 if (stream != null)
                 {
                     stream.Dispose();
                 }
+                throw;
             }
             return stream;
         }
@@ -235,7 +237,9 @@ namespace Alvorio.QB.QingBiaoCommon
                 table = new DataTable(sheet.SheetName);
                 for (int j = firstCellNum; j < cellCount; j++)
                 {
-                    table.Columns.Add();
+                    // A repeated header, or one named RowGuid, keeps a default column name.
+                    string name = Convert.ToString(row2.GetCell(j));
+                    table.Columns.Add((name == "RowGuid" || table.Columns.Contains(name)) ? null : name);
                 }
                 for (int j = firstCellNum; j < cellCount; j++)
                 {
@@ -248,6 +252,10 @@ namespace Alvorio.QB.QingBiaoCommon
                 table.Columns.Add("RowGuid");
                 for (int num2 = 2; num2 <= sheet.LastRowNum; num2++)
                 {
+                    if (sheet.GetRow(num2) == null)
+                    {
+                        continue;
+                    }
                     DataRow row = table.Rows.Add(new object[0]);
                     // The loop runs one past the last sheet column so it can fill the RowGuid
                     // column.
@@ -255,6 +263,10 @@ namespace Alvorio.QB.QingBiaoCommon
                     {
                         // Column 0 is read as text. The other sheet columns are forced to string
                         // cells and then converted to double, so a non-numeric value there throws.
+                        if ((lastRowNum != cellCount) && (sheet.GetRow(num2).GetCell(lastRowNum) == null))
+                        {
+                            continue;
+                        }
                         if (lastRowNum == 0)
                         {
                             row[lastRowNum] = sheet.GetRow(num2).GetCell(lastRowNum).StringCellValue;
