@@ -151,8 +151,8 @@ namespace Alvorio.QB.QingBiaoCommon
                 }
                 byte[] buffer = row["blob"] as byte[];
                 // An asterisk in the attachment name stands for a path separator here, so the zip
-                // may be written into a subfolder under Files; the returned path still uses the
-                // unreplaced name.
+                // may be written into a subfolder under Files; the returned path points to that
+                // file.
                 attStr = row["name"].ToString().Replace(@"*", @"\");
                 string filePathStr = tempPath + @"Files\" + attStr;
                 if (!IsInsideFolder(tempPath + @"Files\", filePathStr))
@@ -164,8 +164,8 @@ namespace Alvorio.QB.QingBiaoCommon
                 // sit beside kzjurl.xml.
                 ZipFile.UnZipFile(filePathStr, tempPath, "");
 
-                // The returned path is built from the raw name, not from filePathStr.
-                FilesPath = tempPath + @"Files\" + row["name"].ToString();
+                // The returned path is the one the zip was written to.
+                FilesPath = filePathStr;
                 return FilesPath;
             }
 
