@@ -64,8 +64,8 @@ namespace Alvorio.QB.QingBiaoFormHelper
             List<QingBiao_Data_TbTz_QingDanMessage> TbTz_QingDanMessage = GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage;
             //分组，根据识别号和制作用签章机器哭识别码
             TbTz_QingDanMessage = TbTz_QingDanMessage.GroupBy(p => new { p.Qdjmssh, p.MachineMac }).Select(g => g.First()).ToList();
-            // Only counts from 1 to 3 fill labels one by one; any count of 4 or more shows just
-            // the first four.
+            // Only counts from 1 to 3 fill labels one by one; any count of 4 or more shows at most
+            // the first five.
             int tzCount = TbTz_QingDanMessage.Count;
             if (tzCount > 0)
             {
@@ -100,8 +100,8 @@ namespace Alvorio.QB.QingBiaoFormHelper
                 }
                 else
                 {
-                    // With 5 or more distinct pairs, only entries 0 to 3 are shown, e.g. 6 pairs
-                    // leave two unlisted.
+                    // With 6 or more distinct pairs, only entries 0 to 4 are shown, e.g. 6 pairs
+                    // leave one unlisted.
                     _QBJMSNOLblText1.Text = TbTz_QingDanMessage[0].Qdjmssh;
                     _QBMACLblText1.Text = TbTz_QingDanMessage[0].MachineMac;
                     _QBJMSNOLblText2.Text = TbTz_QingDanMessage[1].Qdjmssh;
@@ -110,10 +110,9 @@ namespace Alvorio.QB.QingBiaoFormHelper
                     _QBMACLblText3.Text = TbTz_QingDanMessage[2].MachineMac;
                     _QBJMSNOLblText4.Text = TbTz_QingDanMessage[3].Qdjmssh;
                     _QBMACLblText4.Text = TbTz_QingDanMessage[3].MachineMac;
-                    // The fifth slot always gets "/" once there are four or more pairs, even when
-                    // a fifth pair exists.
-                    _QBJMSNOLblText5.Text = "/";
-                    _QBMACLblText5.Text = "/";
+                    // The fifth slot gets "/" when there are exactly four pairs.
+                    _QBJMSNOLblText5.Text = tzCount > 4 ? TbTz_QingDanMessage[4].Qdjmssh : "/";
+                    _QBMACLblText5.Text = tzCount > 4 ? TbTz_QingDanMessage[4].MachineMac : "/";
                 }
 
             }

@@ -141,8 +141,8 @@ namespace TalmeLia.QingBiao.Control.App
                 return;
             }
 
-            // Only four rows are filled, so a fifth or later distinct pair is never shown. The
-            // fifth label pair is blanked here and left untouched by the shorter branches.
+            // Five rows are filled at most, so a sixth or later distinct pair is never shown. The
+            // fifth label pair is blank with four pairs and left untouched by the shorter branches.
             if (message.Count >= 4)
             {
                 QBJMSNOLblText1.Text = message[0].Qdjmssh;
@@ -157,8 +157,8 @@ namespace TalmeLia.QingBiao.Control.App
                 QBJMSNOLblText4.Text = message[3].Qdjmssh;
                 QBMACLblText4.Text = message[3].MachineMac;
 
-                QBJMSNOLblText5.Text = "";
-                QBMACLblText5.Text = "";
+                QBJMSNOLblText5.Text = message.Count > 4 ? message[4].Qdjmssh : "";
+                QBMACLblText5.Text = message.Count > 4 ? message[4].MachineMac : "";
             }
             else if (message.Count == 3)
             {
