@@ -263,7 +263,7 @@ namespace Alvorio.QB.QingBiaoHelper
                     // Tag acts as a one-shot flag: only a label tagged "searching" gets the repair
                     // count written, and it is moved to "searched" so a later error call on the
                     // same label does not overwrite the message again.
-                    if ((lbl as Label).Tag.Equals("searching"))
+                    if ("searching".Equals((lbl as Label).Tag))
                     {
                         lbl.Tag = "searched";
                         lblCheckInfo.Text = "原标题查重共修复研究内容" + errorCount.ToString() + "处";

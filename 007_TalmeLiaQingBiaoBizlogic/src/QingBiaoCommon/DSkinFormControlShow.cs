@@ -236,9 +236,9 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                 {
                     lbl.Image = Properties.Resources.error;
                     // Tag acts as a once-only flag: the summary text is written the first time an
-                    // item fails, after which Tag becomes "NO". Tag must be set beforehand, or
-                    // Equals throws.
-                    if (lbl.Tag.Equals("OK"))
+                    // item fails, after which Tag becomes "NO". A label whose Tag was never set
+                    // gets no summary.
+                    if ("OK".Equals(lbl.Tag))
                     {
                         lbl.Tag = "NO";
                         // The total of 11 checks is fixed in the message text.
