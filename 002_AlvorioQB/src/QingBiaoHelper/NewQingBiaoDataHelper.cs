@@ -168,13 +168,13 @@ namespace Alvorio.QB.QingBiaoHelper
                         case "kzj_bj_tjgsjsb_iscontainscbs":
                             // Here ErrorCode is treated as a set of codes, and only rows with IsOK
                             // equal to 0 are kept.
-                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => bsjcSqlInfo.ErrorCode.Contains(x.ErrorCode) && x.IsOK == 0).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode != null && bsjcSqlInfo.ErrorCode.Contains(x.ErrorCode) && x.IsOK == 0).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         case "bidding_008_v15":
                             // A prefix match, so every error code that starts with the configured
                             // code is included.
-                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode.StartsWith(bsjcSqlInfo.ErrorCode)).ToList();
+                            GlobalQingBiao.gDate.DicQDDataErrors[s.Table] = lstErrors.Where(x => x.ErrorCode != null && x.ErrorCode.StartsWith(bsjcSqlInfo.ErrorCode)).ToList();
                             Log.Write2LogFiles("检查项错误数据获取完成");
                             break;
                         default:
