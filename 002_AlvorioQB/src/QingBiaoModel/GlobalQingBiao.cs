@@ -219,7 +219,7 @@ namespace Alvorio.QB.QingBiaoModel
             // Both flags must be present before either is applied. If one is null, both stay
             // false. Each value goes through Convert.ToInt32, so any nonzero number means allowed:
             // "1" gives true and "0" gives false. A non-numeric value throws.
-            if (qbInfo.IsAnBiao != null && qbInfo.IsBPHBJ != null)
+            if (qbInfo != null && qbInfo.IsAnBiao != null && qbInfo.IsBPHBJ != null)
             {
                 //是否允许按标功能
                 ((QingBiao_Pro)gPro).IsAllowAnBiao = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsAnBiao));
@@ -227,11 +227,11 @@ namespace Alvorio.QB.QingBiaoModel
                 ((QingBiao_Pro)gPro).IsAllowBPHBj = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsBPHBJ));
             }
             //地区编码
-            ((QingBiao_Pro)gPro).AreaCode = !string.IsNullOrEmpty(qbInfo.AreaCode) ? qbInfo.AreaCode : "";
+            ((QingBiao_Pro)gPro).AreaCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.AreaCode) ? qbInfo.AreaCode : "";
             //城市编码
-            ((QingBiao_Pro)gPro).CityCode = !string.IsNullOrEmpty(qbInfo.CityCode) ? qbInfo.CityCode : "";
+            ((QingBiao_Pro)gPro).CityCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.CityCode) ? qbInfo.CityCode : "";
             //电子标的代码
-            ((QingBiao_Pro)gPro).CheckXsdCode = !string.IsNullOrEmpty(qbInfo.XsdCode) ? qbInfo.XsdCode : "";
+            ((QingBiao_Pro)gPro).CheckXsdCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.XsdCode) ? qbInfo.XsdCode : "";
             //清标项目信息
             ((QingBiao_Info)gInfo).CurQBInfo = qbInfo;
         }
@@ -248,7 +248,7 @@ namespace Alvorio.QB.QingBiaoModel
 
             // InitQB has just replaced gPro with a fresh object, and InitQBProInfo fills it again
             // from the chosen region.
-            QingBiaoInfo qbinfo;
+            QingBiaoInfo qbinfo = null;
             // A region already chosen in gInfo takes priority. Otherwise the first service entry
             // whose AreaCode matches the first configured area is used. FirstOrDefault yields null
             // when no entry matches.
@@ -257,7 +257,7 @@ namespace Alvorio.QB.QingBiaoModel
                 //当前清标项目信息
                 qbinfo = ((QingBiao_Info)gInfo).CurQBInfo;
             }
-            else
+            else if (((QingBiao_Info)gInfo).listQingBiaoInfo != null)
             {
                 //获取该清标的信息
                 qbinfo = (QingBiaoInfo)((QingBiao_Info)gInfo).listQingBiaoInfo
