@@ -88,8 +88,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 message = message + error + StringResources.QdResourceStrings.ZZjUuhaX4(2764);
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            message = message + ex.Message + System.Environment.NewLine;
                         }
                         finally
                         {
@@ -117,8 +118,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 message = message + error + StringResources.QdResourceStrings.ZZjUuhaX4(2864);
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            message = message + ex.Message + System.Environment.NewLine;
                         }
                         finally
                         {
@@ -158,8 +160,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 message = message + error + StringResources.QdResourceStrings.ZZjUuhaX4(3064);
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            message = message + ex.Message + System.Environment.NewLine;
                         }
                         finally
                         {
@@ -187,8 +190,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 message = message + error + StringResources.QdResourceStrings.ZZjUuhaX4(3208);
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            message = message + ex.Message + System.Environment.NewLine;
                         }
                         finally
                         {
