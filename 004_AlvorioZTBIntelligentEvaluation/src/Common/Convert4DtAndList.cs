@@ -11,11 +11,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
     {
         public static DataTable ListToDt<T>(IEnumerable<T> collection)
         {
-            // Columns follow the public property order and types of T; a null value is stored as
-            // DBNull.
+            // Columns follow the public property order and types of T, a nullable type giving its
+            // underlying type; a null value is stored as DBNull.
             PropertyInfo[] propertys = typeof(T).GetProperties();
             DataTable dt = new DataTable();
-            dt.Columns.AddRange(propertys.Select<PropertyInfo, DataColumn>(p => new DataColumn(p.Name, p.PropertyType)).ToArray<DataColumn>());
+            dt.Columns.AddRange(propertys.Select<PropertyInfo, DataColumn>(p => new DataColumn(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)).ToArray<DataColumn>());
             int i = 0;
             if (collection.Count<T>() > 0)
             {
