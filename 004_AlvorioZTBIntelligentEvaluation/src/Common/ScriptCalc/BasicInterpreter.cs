@@ -169,6 +169,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             set
             {
                 prog = value;
+                if (prog != null && !prog.EndsWith("\r\n"))
+                    prog = prog + "\r\n";
             }
         }
 
@@ -583,6 +585,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
 
                 return;
             }
+
+            tokenVal = prog.Substring(curPos, 1);
+            curPos++;
+            token_type = Token_Type.DELIMITER;
+            serror(0);
         }
 
 
@@ -1038,6 +1045,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                     get_token();
                     level2(ref first);
                     parlist.Add(first);
+                    if ((tokenVal != null) && (tokenVal.ToString()[0] == ')'))
+                    {
+                        get_token();
+                        break;
+                    }
                 }
 
                 //如果有外部的函数解析事件
@@ -1344,6 +1356,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 else
                 {
                     putback();
+                    result = null;
                     get_exp(ref result);
                     get_token();
                     outPut = outPut + result.ToString();
@@ -1460,6 +1473,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             }
 
             get_exp(ref result);
+            if (result == null || result.GetType() != typeof(bool))
+            {
+                serror(14);
+                return;
+            }
             ifstack.Push(result);
             find_eol();
 
