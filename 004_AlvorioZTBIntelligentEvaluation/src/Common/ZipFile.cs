@@ -285,6 +285,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                                 Directory.CreateDirectory(System.IO.Path.GetDirectoryName(saveFileName));
                             }
 
+                            if (zipEntry.IsDirectory)
+                            {
+                                continue;
+                            }
+
                             FileStream fileStream = File.Create(saveFileName);
 
                             try
