@@ -194,7 +194,6 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 			{
 				stringBuilder.Append(" WHERE ");
 				stringBuilder.Append(sSqlWhere);
-				stringBuilder.Append(" AND ");
 			}
 			Dictionary<string, DBCmdParameter> dicWhereCmdParameter = new Dictionary<string, DBCmdParameter>();
 			// Dictionary.Add throws ArgumentException if two parameters share a FieldName.
@@ -208,6 +207,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 				if (string.IsNullOrEmpty(sSqlWhere))
 				{
 					stringBuilder.Append(" WHERE ");
+				}
+				else
+				{
+					stringBuilder.Append(" AND ");
 				}
 				stringBuilder.Append(text);
 			}
