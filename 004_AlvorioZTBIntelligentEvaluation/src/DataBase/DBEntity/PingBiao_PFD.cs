@@ -424,7 +424,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             {
                 _pFDGuid = dataReader["PFDGuid"].ToString();
             }
-            if (dataReader["PFDType"] != null)
+            if (dataReader["PFDType"] != DBNull.Value)
             {
                 // Integer and decimal columns go through CommonFunctions.GetDataReaderValue and
                 // then a parse of its text, so the stored value must read back as a plain number
@@ -443,21 +443,21 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             {
                 _pFDName = dataReader["PFDName"].ToString();
             }
-            if (dataReader["IsZJF"] != null)
+            if (dataReader["IsZJF"] != DBNull.Value)
             {
                 _isZJF = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "IsZJF", "").ToString());
             }
-            if (dataReader["AutoCalc"] != null)
+            if (dataReader["AutoCalc"] != DBNull.Value)
             {
                 _autoCalc = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "AutoCalc", "").ToString());
             }
-            if (dataReader["D1Min"] != null)
+            if (dataReader["D1Min"] != DBNull.Value)
             {
                 // D1Min and D1Max are parsed as decimal to match the DbType.Decimal that their
                 // setters record.
                 _d1Min = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "D1Min", "").ToString());
             }
-            if (dataReader["D1Max"] != null)
+            if (dataReader["D1Max"] != DBNull.Value)
             {
                 _d1Max = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "D1Max", "").ToString());
             }
@@ -485,7 +485,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             {
                 _zongHeUnitPrice_Params = dataReader["ZongHeUnitPrice_Params"].ToString();
             }
-            if (dataReader["IsMustPass"] != null)
+            if (dataReader["IsMustPass"] != DBNull.Value)
             {
                 _isMustPass = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "IsMustPass", "").ToString());
             }
@@ -497,7 +497,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             {
                 _economicPWS = dataReader["EconomicPWS"].ToString();
             }
-            if (dataReader["PWS"] != null)
+            if (dataReader["PWS"] != DBNull.Value)
             {
                 _pWS = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "PWS", "").ToString());
             }

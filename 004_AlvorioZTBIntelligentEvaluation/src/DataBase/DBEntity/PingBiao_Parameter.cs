@@ -322,7 +322,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             if (dataReader["qT_LastPassPoint"] !=  null) _qT_LastPassPoint = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "qT_LastPassPoint", "0"));
             // The cast unboxes, so the column value must arrive as a boxed Int32; a value of any
             // other numeric type throws InvalidCastException rather than converting.
-            if (dataReader["chuBuPWS"] !=  null) _chuBuPWS = (int)dataReader["chuBuPWS"];
+            if (dataReader["chuBuPWS"] != DBNull.Value) _chuBuPWS = (int)dataReader["chuBuPWS"];
             if (dataReader["eco_Heavyweights"] !=  null) _eco_Heavyweights = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "eco_Heavyweights", "0"));
             if (dataReader["tech_Heavyweights"] !=  null) _tech_Heavyweights = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "tech_Heavyweights", "0"));
             if (dataReader["zhongHe_Heavyweights"] !=  null) _zhongHe_Heavyweights = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "zhongHe_Heavyweights", "0"));
