@@ -137,9 +137,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 {
                     bdjj = bdjj + temp[i];
                 }
-                // If no bid lies in [k2, k3], temp is empty and the division throws
-                // DivideByZeroException.
-                bdjj = bdjj / (temp.Count);
+                // If no bid lies in [k2, k3], temp is empty and the band average counts as 0.
+                bdjj = (temp.Count > 0) ? bdjj / (temp.Count) : 0;
                 if (k2 > bdjj)
                 {
                     // With up 100, k2 90 and k3 110, the result is (100*10 + 90*110)/100 = 109.
@@ -305,7 +304,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             #endregion
             #region //函数名:去掉最高和最低各k1个及最高高或低于区段均值k2个百分点之外的各单位报价的去头去尾算术平均值
             // This mirrors getdamaaverage% step for step, so the same preconditions and
-            // divide-by-zero case apply.
+            // empty-band case apply.
             if (fname.ToLower() == "getdamaaverage")//函数名:大招标最高最低价函数
             {
                 if (parlist.Count != 3) throw new Exception(@"xx");
@@ -380,7 +379,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 {
                     bdjj = bdjj + temp[i];
                 }
-                bdjj = bdjj / (temp.Count);
+                bdjj = (temp.Count > 0) ? bdjj / (temp.Count) : 0;
                 if (k2 > bdjj)
                 { dValue = ((up * (100 - k2)) + (k2 * k3)) / 100; }
                 else if (k3 < bdjj)
