@@ -203,7 +203,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                     // before averaging.
                     if (iCount < 5)
                     {
-                        dValue = (dBiaoDi * dRate + dSum / iCount * (1 - dRate)) * dXiShu;
+                        dValue = (dBiaoDi * dRate + (iCount == 0 ? 0 : dSum / iCount) * (1 - dRate)) * dXiShu;
                     }
                     else
                     {
@@ -664,7 +664,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                     {
                         dSum += listBaoJia[i];
                     }
-                    dSum = dSum / (listBaoJia.Count - iTrimLow - iTrimHigh);
+                    dSum = (listBaoJia.Count - iTrimLow - iTrimHigh) == 0 ? 0 : dSum / (listBaoJia.Count - iTrimLow - iTrimHigh);
 
                     // Both coefficients multiply the trimmed mean. For example, 100 * 0.95 * 1.02
                     // = 96.9.
