@@ -203,7 +203,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                             }
                         }
                     }
-                    else if (item.SelectSingleNode("src_cpList_Compute") != null)   // 计算条款配置
+                    else if (item.SelectSingleNode("src_cpList_Compute") != null && item.SelectSingleNode("*/src_clsMetaObj_Line") != null)   // 计算条款配置
                     {
                         foreach (XmlNode nodes in item.ChildNodes)
                         {
