@@ -39,7 +39,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             }
 
             string sBDFilePath = m_sRootDirPath + "ZBFile.dat";
-            using (XmlTextReader xtr = new XmlTextReader(p_sTBFilePath))
+            using (XmlTextReader xtr = new XmlTextReader(sZBFile))
             {
                 // No resolver is set, so external DTDs or entities are never fetched while
                 // reading.
@@ -205,14 +205,14 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                             xtwETb.WriteStartElement("文件说明");
                             xtwTTb.WriteStartElement("文件说明");
                             // The element name itself is written as text content of 文件说明 in both
-                            // parts, followed by the original attributes.
-                            xtwETb.WriteString(fileName);
-                            xtwTTb.WriteString(fileName);
+                            // parts, after the original attributes.
                             foreach (string key in dicFile)
                             {
                                 xtwETb.WriteAttributeString(key, dicFile[key]);
                                 xtwTTb.WriteAttributeString(key, dicFile[key]);
                             }
+                            xtwETb.WriteString(fileName);
+                            xtwTTb.WriteString(fileName);
                         }
                         else if (xrBD.Name == "文件二进制")
                         {
