@@ -115,6 +115,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                     foreach (PingBiao_ReviewScore prs in pr.ReviewScoreList)            //评标指标等级表
                     {
                         prs.RowGuid = Guid.NewGuid().ToString();
+                        prs.ReviewGuid = pr.RowGuid;
                         prs.Insert(sysDatabase);
                     }
                     #endregion
