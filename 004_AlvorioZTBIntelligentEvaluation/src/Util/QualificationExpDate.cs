@@ -240,11 +240,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                     qualificationInfoEntity.IfOutDate = false;
                     return qualificationInfoEntity;
                 }
-                // The lazy pattern cuts the response into pieces, each running from the start or
-                // the previous "日" up to the next "日". Every piece goes to Convert.ToDateTime, and
-                // a piece it cannot parse throws out of this method. GetQualificationInfo catches
-                // that and skips the image.
-                MatchCollection mc = new Regex(@".*?日", RegexOptions.Singleline).Matches(resultBody);
+                // The pattern picks out each "年月日" date in the response, and the year, month and
+                // day digits build the date. A date that is not valid throws out of this method.
+                // GetQualificationInfo catches that and skips the image.
+                MatchCollection mc = new Regex(@"(\d{4})\s*年\s*(\d{1,2})\s*月\s*(\d{1,2})\s*日", RegexOptions.Singleline).Matches(resultBody);
                 // With no matches, maxDate stays DateTime.MinValue and is written as "0001-01-01".
                 // That is earlier than now, so the entity is flagged as expired.
                 DateTime maxDate = new DateTime();
@@ -253,11 +252,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                     //取出所有时间格式的单元格，找出最大的时间
                     if (i == 0)
                     {
-                        maxDate = Convert.ToDateTime(mc[i].Groups[0].Value);
+                        maxDate = new DateTime(int.Parse(mc[i].Groups[1].Value), int.Parse(mc[i].Groups[2].Value), int.Parse(mc[i].Groups[3].Value));
                     }
                     else
                     {
-                        DateTime curDate = Convert.ToDateTime(mc[i].Groups[0].Value);
+                        DateTime curDate = new DateTime(int.Parse(mc[i].Groups[1].Value), int.Parse(mc[i].Groups[2].Value), int.Parse(mc[i].Groups[3].Value));
                         if (DateTime.Compare(curDate, maxDate) > 0)
                         {
                             maxDate = curDate;
@@ -286,20 +285,20 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             postData.Add("access_token", "YOUR_ACCESS_TOKEN");
             string jsonPostData = JsonConvert.SerializeObject(postData);
             string resultBody = new Http().Post(OcrUrl, jsonPostData, "application/json");
-            // This pattern needs a "至" before each "日", so only spans containing that character
-            // are parsed as dates.
-            MatchCollection mc = new Regex(@".*?至.*?日", RegexOptions.Singleline).Matches(resultBody);
+            // Only a "年月日" date after "至" is picked out, and its year, month and day digits
+            // build the date.
+            MatchCollection mc = new Regex(@"至\s*(\d{4})\s*年\s*(\d{1,2})\s*月\s*(\d{1,2})\s*日", RegexOptions.Singleline).Matches(resultBody);
             DateTime maxDate = new DateTime();
             for (int i = 0; i < mc.Count; i++)
             {
                 //取出所有时间格式的单元格，找出最大的时间
                 if (i == 0)
                 {
-                    maxDate = Convert.ToDateTime(mc[i].Groups[0].Value);
+                    maxDate = new DateTime(int.Parse(mc[i].Groups[1].Value), int.Parse(mc[i].Groups[2].Value), int.Parse(mc[i].Groups[3].Value));
                 }
                 else
                 {
-                    DateTime curDate = Convert.ToDateTime(mc[i].Groups[0].Value);
+                    DateTime curDate = new DateTime(int.Parse(mc[i].Groups[1].Value), int.Parse(mc[i].Groups[2].Value), int.Parse(mc[i].Groups[3].Value));
                     if (DateTime.Compare(curDate, maxDate) > 0)
                     {
                         maxDate = curDate;
