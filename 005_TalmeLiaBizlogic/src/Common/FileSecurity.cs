@@ -16,7 +16,7 @@ namespace TalmeLia.Bizlogic.Common
 			System.Diagnostics.Process prs = new Process();
 			prs.StartInfo.FileName = "WinRAR.exe";
 			prs.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-			string arguments = " a " + QuoteArgument("-p" + passWord) + " " + QuoteArgument(dirPath);
+			string arguments = " a " + QuoteArgument("-p" + passWord) + " " + QuoteArgument(dirPath.TrimEnd('\\', '/') + ".rar") + " " + QuoteArgument(dirPath);
 			prs.StartInfo.Arguments = arguments;
 			prs.Start();
 		}
