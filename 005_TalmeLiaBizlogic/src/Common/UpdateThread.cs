@@ -50,11 +50,11 @@ namespace TalmeLia.Bizlogic.Common
             Process pSoftUpdate = null;
             if (ShowDialog)
             {
-                pSoftUpdate = Process.Start(strFileName, "-normal -close:" + mainfrm.Handle.ToString() + ",16,0 -version:" + GetVersion() + " -name:" + GetName() + " " + cfgFileName);
+                pSoftUpdate = Process.Start(strFileName, "-normal -close:" + mainfrm.Handle.ToString() + ",16,0 -version:" + GetVersion() + " -name:" + GetName() + " \"" + cfgFileName + "\"");
             }
             else
             {
-                pSoftUpdate = Process.Start(strFileName, " -automation -close:" + mainfrm.Handle.ToString() + ",16,0 -version:" + GetVersion() + " -name:" + GetName() + " " + cfgFileName);
+                pSoftUpdate = Process.Start(strFileName, " -automation -close:" + mainfrm.Handle.ToString() + ",16,0 -version:" + GetVersion() + " -name:" + GetName() + " \"" + cfgFileName + "\"");
             }
 
             if (pSoftUpdate != null)
