@@ -34,6 +34,7 @@ namespace TalmeLia.Bizlogic.DB
             {
                 System.Xml.XmlDocument doc = new XmlDocument();
                 doc.LoadXml(global::TalmeLia.Bizlogic.Properties.Resources.SqlUpdate);
+                bool failed = false;
                 foreach (XmlNode node in doc.SelectNodes("/sqls/item"))
                 {
                     string itemVersion = node.Attributes["version"].InnerText;
@@ -55,13 +56,17 @@ namespace TalmeLia.Bizlogic.DB
                                 // re-running a script does not log. Every other error is logged
                                 // and the loop goes on.
                                 if (!ex.Message.Contains("已经存在") && !ex.Message.Contains("already exists") && !ex.Message.Contains("已存在"))
+                                {
+                                    failed = true;
                                     Log.Write2LogFiles("升级脚本执行出错:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                                }
                             }
                         }
                     }
                 }
-                // The stored version moves to currentVersion even when some statements failed.
-                connection.Execute("update SqlVersion set version = @version", new { version = currentVersion });
+                // The stored version moves to currentVersion only when no statement failed.
+                if (!failed)
+                    connection.Execute("update SqlVersion set version = @version", new { version = currentVersion });
             }
         }
 
