@@ -190,14 +190,21 @@ namespace TalmeLia.Bizlogic.Project
         /// <param name="obj"></param>
         private static void DownloadDriverFormUrl(object obj)
         {
-            string areaCode = obj.ToString();
-            SoftWare info_dr = SoftWareBiz.GetSoftInfoByCondition(areaCode, "DR");
-            string downloadUrl = info_dr.DownloadUrl;
-            string fileName = downloadUrl.Substring(downloadUrl.LastIndexOf("/") + 1);
+            try
+            {
+                string areaCode = obj.ToString();
+                SoftWare info_dr = SoftWareBiz.GetSoftInfoByCondition(areaCode, "DR");
+                string downloadUrl = info_dr.DownloadUrl;
+                string fileName = downloadUrl.Substring(downloadUrl.LastIndexOf("/") + 1);
 
-            string localPath = Application.StartupPath + "\\Drivers\\" + areaCode + "\\" + fileName;
-            System.Net.WebClient _WebClient = new System.Net.WebClient();
-            _WebClient.DownloadFile(downloadUrl, localPath);
+                string localPath = Application.StartupPath + "\\Drivers\\" + areaCode + "\\" + fileName;
+                System.Net.WebClient _WebClient = new System.Net.WebClient();
+                _WebClient.DownloadFile(downloadUrl, localPath);
+            }
+            catch (Exception e)
+            {
+                Log.Write2LogFiles("下载驱动失败！" + e.Message + Environment.NewLine + e.StackTrace);
+            }
         }
 
         /// <summary>
