@@ -41,8 +41,8 @@ namespace TalmeLia.CommonUI.Forms
         private void btnConfirm_Click(object sender, EventArgs e)
         {
             // The buttons' own DialogResult is None, so the result comes only from here, and only
-            // for a left mouse click.
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            // for a left mouse click or a non-mouse activation such as the keyboard.
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 this.DialogResult = DialogResult.OK;
             }
@@ -50,7 +50,7 @@ namespace TalmeLia.CommonUI.Forms
         //取消
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 this.DialogResult = DialogResult.Cancel;
             }
