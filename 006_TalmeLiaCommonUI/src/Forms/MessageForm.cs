@@ -41,7 +41,7 @@ namespace TalmeLia.CommonUI.Forms
         /// </summary>
         protected virtual void btnConfirm_Click(object sender, EventArgs e)
         {
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 this.Close();
             }

@@ -30,7 +30,7 @@ namespace TalmeLia.CommonUI.Forms.Project
         }
         private void btnPrintHZ_Click(object sender, EventArgs e)
         {
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 // Prints the loaded page without a print dialog.
                 this.webBrowser1.Print();

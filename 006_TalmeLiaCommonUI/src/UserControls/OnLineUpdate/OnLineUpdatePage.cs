@@ -171,7 +171,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
         private void lblOpen_Click(object sender, EventArgs e)
         {
             // Only left-button mouse clicks act.
-            if ((e as MouseEventArgs).Button == MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 lblUpdating.Visible = true;
                 lblAllUpdate.Visible = false;
@@ -196,7 +196,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
         /// <param name="e"></param>
         private void lblCheckUpdate_Click(object sender, System.EventArgs e)
         {
-            if ((e as MouseEventArgs).Button == MouseButtons.Left)
+            if (!(e is MouseEventArgs) || ((MouseEventArgs)e).Button == MouseButtons.Left)
             {
                 //进度界面
                 UserControl control = null;
