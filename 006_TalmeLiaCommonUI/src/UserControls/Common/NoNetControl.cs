@@ -14,8 +14,8 @@ namespace TalmeLia.CommonUI.UserControls.Common
         /// </summary>
         private int pHeight;
         /// <summary>
-        /// With this constructor pWidth and pHeight stay 0, so centring puts the panel at minus
-        /// half its size.
+        /// With this constructor pWidth and pHeight stay 0, so centring uses the control's
+        /// current size.
         /// </summary>
         public NoNetControl()
         {
@@ -37,9 +37,11 @@ namespace TalmeLia.CommonUI.UserControls.Common
         /// </summary>
         private void SetLoctaion()
         {
-            // Uses the size given at construction, not the current one; e.g. 778x512 with the
+            // Uses the size given at construction, or the current one when none was given; e.g. 778x512 with the
             // 583x396 panel gives (98, 58).
-            this.panelMiddle.Location = new System.Drawing.Point(pWidth/2-this.panelMiddle.Width/2, pHeight/2-this.panelMiddle.Height/2);
+            int w = pWidth > 0 ? pWidth : this.Width;
+            int h = pHeight > 0 ? pHeight : this.Height;
+            this.panelMiddle.Location = new System.Drawing.Point(w/2-this.panelMiddle.Width/2, h/2-this.panelMiddle.Height/2);
         }
         private void NoResultControl_Load(object sender, EventArgs e)
         {
