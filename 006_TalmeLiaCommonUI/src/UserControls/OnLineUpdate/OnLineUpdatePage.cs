@@ -93,7 +93,7 @@ namespace TalmeLia.CommonUI.UserControls.OnLineUpdate
                         FileInfo file = new FileInfo(@path); //基准文件
                         dr_version = ini.ProfileReadValue("AppConfig", "Version", filepath);
                         var vSions = ini.ProfileReadValue("AppConfig", "Version", filepath).Replace("0.0.", "").Split('.');
-                        version = vSions[0] + "." + Convert.ToInt16(vSions[1]).ToString();
+                        version = vSions.Length > 1 ? vSions[0] + "." + Convert.ToInt16(vSions[1]).ToString() : ".";
                         my.SoftVersion = "当前版本：" + version;
                         my.SoftDate = "发行日期：" + file.CreationTime.ToShortDateString();
 
