@@ -124,7 +124,9 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                     {
                         if (rowIndex != 0)
                         {
-                            sheet = book.CreateSheet(dt.TableName);
+                            // Sheet names are cut at 31 characters, so the table name is shortened to keep the suffix.
+                            string suffix = "_" + book.NumberOfSheets;
+                            sheet = book.CreateSheet(dt.TableName.Substring(0, Math.Min(dt.TableName.Length, 31 - suffix.Length)) + suffix);
                         }
                         rowIndex = 2;
                     }
@@ -148,9 +150,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                                 DateTime.TryParse(drValue, out dateV);
                                 newCell.SetCellValue(dateV);
 
-                                // The date format goes on the shared dateStyle, which line 420
-                                // assigns to every data cell, so after any date column all cells
-                                // carry "yyyy-mm-dd".
+                                // The date format goes on the shared dateStyle, which is assigned
+                                // only to date cells.
                                 dateStyle.DataFormat = format.GetFormat("yyyy-mm-dd");
                                 break;
                             case "System.Boolean"://布尔型
@@ -162,10 +163,9 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                // Int64 values outside the int range fail to parse and are written
-                                // as 0.
-                                int intV = 0;
-                                int.TryParse(drValue, out intV);
+                                // Parsed as long so Int64 values keep their full range.
+                                long intV = 0;
+                                long.TryParse(drValue, out intV);
                                 newCell.SetCellValue(intV);
                                 break;
                             case "System.Decimal"://浮点型
@@ -183,7 +183,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                                 newCell.SetCellValue("");
                                 break;
                         }
-                        newCell.CellStyle = dateStyle;
+                        if (column.DataType == typeof(DateTime))
+                            newCell.CellStyle = dateStyle;
                     }
                     rowIndex++;
                 }
@@ -253,6 +254,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                 // Data rows start at 2, after the title and header rows.
                 for (int i = 2; i <= sheet.LastRowNum; i++)
                 {
+                    if (sheet.GetRow(i) == null)
+                        continue;
                     DataRow dr = dt.Rows.Add();
                     // The loop runs to endIdx inclusive. Index endIdx is LastCellNum, one past the
                     // last cell, so it is the added Guid column rather than sheet data.
@@ -260,6 +263,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                     {
                         // Column 0 is read as text; any other cell is converted to text and parsed
                         // as a double, so a blank or non-numeric cell throws.
+                        if (j != endIdx && sheet.GetRow(i).GetCell(j) == null)
+                            continue;
                         if (j == 0)
                             dr[j] = sheet.GetRow(i).GetCell(j).StringCellValue;
                         else if (j == endIdx)
