@@ -48,8 +48,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
             if (buffer[0] == 'P'&& buffer[1] == 'K')
             {
                 // No password is passed, so this only works for unencrypted packages. On failure
-                // UnZipFile logs the error and returns, so the paths below may point at files that
-                // were never written.
+                // UnZipFile logs the error and rethrows it, so no paths are returned.
                 UnZipFile(tbFile, tempPath, "");
 
                 pipingTechPath = System.IO.Path.Combine(tempPath, "TB.xml");
@@ -316,9 +315,10 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed, so the caller gets no exception and may be left
+                // Errors are logged and rethrown, so the caller gets the exception and may be left
                 // with a partly extracted folder.
                 Log.Write2LogFiles("初始化清标失败--解压文件失败：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                throw;
             }
         }
 
