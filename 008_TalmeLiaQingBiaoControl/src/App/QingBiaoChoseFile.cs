@@ -326,9 +326,14 @@ namespace TalmeLia.QingBiao.Control.App
                 }
                 catch (Exception ex)
                 {
-                    // Every failure in the steps above ends here and is only logged, without a
-                    // message to the user.
+                    // Every failure in the steps above ends here. It is logged, the dialog is shown
+                    // again if it was hidden, and the user is told.
                     Log.Write2LogFiles(String.Concat(StringTable.ZZjUuhaX4(6068), ex.Message, Environment.NewLine, ex.StackTrace));
+                    if (!this.IsDisposed && !this.Visible)
+                    {
+                        this.Show();
+                    }
+                    new MessageForm(ex.Message, 2).ShowDialog(this.IsDisposed ? null : this);
                 }
             }
         }
