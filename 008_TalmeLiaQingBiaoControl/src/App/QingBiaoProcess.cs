@@ -112,6 +112,10 @@ namespace TalmeLia.QingBiao.Control.App
 				// The worker has already stopped here, so these calls act on a finished thread.
 				thread.Interrupt();
 				thread.Abort();
+				if (IsDisposed || !Visible || DialogResult != DialogResult.None)
+				{
+					return;
+				}
 				bool result = myThread.result;
 				// A false result shows a message and closes the dialog without counting errors or
 				// opening any result window.
