@@ -267,6 +267,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 catch (Exception ex)
                 {
                     MessageForm message = new MessageForm("导出失败", MessageFormEnum.Error);
+                    message.ShowDialog();
 
                     Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("MenuTopContainerCtr 导出保存文件 报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
                 }
