@@ -421,9 +421,17 @@ namespace TalmeLia.QingBiao.Control.Component
             string strSaveFile = strTBSaveFolder + @"\执行修正表.doc";
             if (File.Exists(strSaveFile))
             {
-                // If the old report is open in another program, File.Delete throws an IOException,
-                // and nothing in this handler catches it.
-                File.Delete(strSaveFile);
+                // If the old report is open in another program, File.Delete throws an IOException;
+                // the user is told and the export stops.
+                try
+                {
+                    File.Delete(strSaveFile);
+                }
+                catch (IOException ex)
+                {
+                    MessageBox.Show("执行修正表文件正在被占用，请关闭后重试:" + ex.Message, "提示");
+                    return;
+                }
             }
             ExcelToWordHelper excel = new ExcelToWordHelper();
             excel.getFileByQmCode(strBiaoShuPath, strSaveFile);    
