@@ -144,6 +144,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 // panel, so it is shown already filled.
                 result.getABResult(bidCode);
                 panelABYH.Controls.Add(result);
+                result.Show();
 
                 formHelper.InitPage(ABYHTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
             }
