@@ -158,7 +158,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 List<string> listKzjFilePathShow = listKzjFilePath.Union(qingBiaoJson[0].pdffile.Split(',').ToList()).ToList();
                 if (listKzjFilePathShow.Count > 0)
                 {
-                    str1 = string.Join(",", listKzjFilePathShow.Select(ListItem => ListItem).ToArray());
+                    str1 = string.Join(";", listKzjFilePathShow.Select(ListItem => ListItem).ToArray());
                 }
             }
             // WinForms 对话框（Mono 无 WPF）：取消或关闭都不导入
