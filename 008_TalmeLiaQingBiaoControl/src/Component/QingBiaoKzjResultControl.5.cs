@@ -26,7 +26,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
         private bool IsTbBelowFilter(QingBiao_Data_KzjBj_TbDj x)
         {
-            return Convert.ToDouble(x.YinHanSuiMun.Replace("%", "")) < Convert.ToDouble("1.01" + xflTextBox.Text);
+            return Convert.ToDouble(x.YinHanSuiMun.Replace("%", "")) < Convert.ToDouble("-" + xflTextBox.Text);
         }
 
         private bool IsTbAboveFilter(QingBiao_Data_KzjBj_TbDj x)
@@ -43,7 +43,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
         private bool IsCsfBelowFilter(QingBiao_Data_KzjBj_CsfDj x)
         {
-            return Convert.ToDouble(x.YinHanSuiMun.Replace("%", "")) < Convert.ToDouble("1.01" + xflTextBox.Text);
+            return Convert.ToDouble(x.YinHanSuiMun.Replace("%", "")) < Convert.ToDouble("-" + xflTextBox.Text);
         }
 
         private bool IsCsfAboveFilter(QingBiao_Data_KzjBj_CsfDj x)
@@ -58,7 +58,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
         private bool IsTbDifferenceBelowFilter(QingBiao_Data_KzjBj_TbDj x)
         {
-            return Math.Round(Convert.ToDouble(x.ZhuZhanFei) - Convert.ToDouble(x.BuZhuZhanFei)) < Convert.ToDouble("1.01" + xflTextBox.Text);
+            return Math.Round(Convert.ToDouble(x.ZhuZhanFei) - Convert.ToDouble(x.BuZhuZhanFei)) < Convert.ToDouble("-" + xflTextBox.Text);
         }
 
         private bool IsTbDifferenceAboveFilter(QingBiao_Data_KzjBj_TbDj x)
@@ -77,7 +77,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
         private bool IsCsfDifferenceBelowFilter(QingBiao_Data_KzjBj_CsfDj x)
         {
-            return Math.Round(Convert.ToDouble(x.ZhuZhanFei) - Convert.ToDouble(x.BuZhuZhanFei)) < Convert.ToDouble("1.01" + xflTextBox.Text);
+            return Math.Round(Convert.ToDouble(x.ZhuZhanFei) - Convert.ToDouble(x.BuZhuZhanFei)) < Convert.ToDouble("-" + xflTextBox.Text);
         }
 
         private bool IsCsfDifferenceAboveFilter(QingBiao_Data_KzjBj_CsfDj x)
