@@ -70,9 +70,9 @@ namespace TalmeLia.QingBiao.Control.Template
                             continue;
                         }
                         string m = item.Name;
-                        // Load renames the label to the node's Name, so this name test only
-                        // matches labels that Load has not renamed.
-                        if (m != "BSJCRightLbl")
+                        // Load renames only the caption label BSJCRightLbl to the node's Name;
+                        // the border label keeps its designer name "BordenLbl".
+                        if (m != "BordenLbl")
                         {
                             continue;
                         }

@@ -136,9 +136,9 @@ namespace TalmeLia.QingBiao.Control.Template
                     foreach (var itemus in d.Controls)
                     {
                         DuiLabel ForeChoose = itemus as DuiLabel;
-                        // Only labels named "SDY" are hidden; the null-conditional skips children
-                        // that are not DuiLabel.
-                        if (ForeChoose?.Name == "SDY")
+                        // Only the border label "BordenLbl" is hidden; the null-conditional skips
+                        // children that are not DuiLabel.
+                        if (ForeChoose?.Name == "BordenLbl")
                         {
                             ForeChoose.Visible = false;
                         }
