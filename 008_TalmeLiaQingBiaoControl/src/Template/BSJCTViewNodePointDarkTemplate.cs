@@ -159,13 +159,13 @@ namespace TalmeLia.QingBiao.Control.Template
                     {
                         ((DuiBaseControl)treeNodeTwo.Item).Controls[0].BackColor = Color.White;
                         // Relies on the template being the first child control of each node's
-                        // item; the label is then found by its designer name "NormalLbl".
+                        // item; the label is then found by its designer name "BordenLbl".
                         var templateOnCurretnTreeItem = (DSkinTreeViewNodeTemplate)((DuiBaseControl)treeNodeTwo.Item).Controls[0];
                         foreach (var ctrlOne in templateOnCurretnTreeItem.Controls)
                         {
                             var ctrlInc = ctrlOne as DuiLabel;
 
-                            if (ctrlInc != null && ctrlInc.Name == "NormalLbl")
+                            if (ctrlInc != null && ctrlInc.Name == "BordenLbl")
                             {
                                 ctrlInc.Visible = false;
                             }
