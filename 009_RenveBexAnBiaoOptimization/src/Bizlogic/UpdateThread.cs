@@ -54,11 +54,11 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
             {
                 // The main form handle, the version from configuration and the package path are
                 // passed to the updater.
-                IMIDM = Process.Start(PIPM, (string.Format("DialogShow {0} {1} clientlistver={2} Update_URL={3}", mainfrm.Handle, "", GetVersion(), PIIMO)));
+                IMIDM = Process.Start(PIPM, (string.Format("DialogShow {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), PIIMO)));
             }
             else
             {
-                IMIDM = Process.Start(PIPM, (string.Format("SilenceA {0} {1} clientlistver={2} Update_URL={3}", mainfrm.Handle, "", GetVersion(), PIIMO)));
+                IMIDM = Process.Start(PIPM, (string.Format("SilenceA {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), PIIMO)));
             }
 
             if (IMIDM != null)
