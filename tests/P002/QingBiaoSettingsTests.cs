@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Alvorio.QB.QingBiaoCommon;
 using Alvorio.QB.QingBiaoModel;
@@ -47,6 +48,22 @@ namespace Tests.P002
             // 切换地区：检测状态回到初始，检查项重新读取
             Assert.False(GlobalQingBiao.gPro.IsTecCheck);
             Assert.Single(GlobalQingBiao.gSet.listDQCheckInfo);
+        }
+
+        [Fact]
+        public void InitQB_WithNoAreaChosenOrListed_LeavesTheAreaCodeEmpty()
+        {
+            // 离线时没有地区信息：三个窗口的关闭按钮都先调 InitQB
+            foreach (List<QingBiaoInfo> listed in new[] { new List<QingBiaoInfo>(), null })
+            {
+                QingBiaoSettings.Init();
+                GlobalQingBiao.gInfo.CurQBInfo = null;
+                GlobalQingBiao.gInfo.listQingBiaoInfo = listed;
+
+                GlobalQingBiao.InitQB();
+
+                Assert.Equal("", GlobalQingBiao.gPro.AreaCode);
+            }
         }
 
         [Fact]
