@@ -52,5 +52,23 @@ namespace Tests.P002
             Assert.Single(GlobalQingBiao.gDate.DicQDDataErrors["PingBiao_Eval_QingDanAccordCheck"]);
             Assert.Equal(2, GlobalQingBiao.gDate.listQDTBQingDan.Count);
         }
+
+        [Fact]
+        public void OldQingDanPlug_StartQingBiao_FailsWhenTheImportStepThrows()
+        {
+            InstallPlugin();
+            QingBiaoSettings.Init();
+            GlobalQingBiao.gPro.AreaCode = "450100";
+            // 没选地区时没有城市编码：清单版本查询抛出异常
+            GlobalQingBiao.gPro.CityCode = null;
+            string dir = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string zb = ListCheckTests.WriteList(dir, "zb.xml", ListCheckTests.Item("0101", "平整场地", "0", "100"));
+            string tb = ListCheckTests.WriteList(dir, "tb.xml", ListCheckTests.Item("0101", "平整场地", "12", "100"));
+
+            OldQingDanPlug plug = new OldQingDanPlug(null, null, null, null, Path.Combine(dir, "qb.db2"), "450100", zb, tb, "", "1", dir);
+
+            Assert.False(plug.StartQingBiao());
+        }
     }
 }
