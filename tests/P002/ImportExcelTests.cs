@@ -96,6 +96,27 @@ namespace Tests.P002
         }
 
         [Fact]
+        public void ImportAll_WritesZeroForAnUnpricedItemOfTheFilteredUnitPrices()
+        {
+            GlobalQingBiao.gPro.IsKzj = true;
+            GlobalQingBiao.gSet.showDQCheckInfo = new List<QingBiao_Set_DQCheckInfoMx> { Item("ztbqb_bsjc", "清单项目未报价", true, "评分检查") };
+            QingBiao_Date date = GlobalQingBiao.gDate;
+            date.listKzjBj_TbZj = new List<string> { "1000", "900" };
+            date.listKzjBj_CsfHj = new List<string> { "50", "45" };
+            // 按条件筛选后的投标单价：未报价的一项单价为空
+            date.listKzjBj_TbDjSx = new List<QingBiao_Data_KzjBj_TbDj> { new QingBiao_Data_KzjBj_TbDj { Gcmc = "1", Xh = "1", Zmh = "0102", Mc = "挖土方", Dw = "m3", Sl = "50", Dj = "", Dxje = "0" } };
+            string file = Path.Combine(dir, "filtered.xls");
+
+            List<string> shown = CloseDialogs(() => new ImportExcel().ImportAll(file, 1));
+
+            Assert.Empty(shown);
+            using (FileStream fs = File.OpenRead(file))
+            {
+                Assert.Equal("0", Cell(new HSSFWorkbook(fs).GetSheet("投标单价"), 2, 6));
+            }
+        }
+
+        [Fact]
         public void OutputExcelByFilter_WritesOnlyVisibleCheckItemsToXlsx()
         {
             GlobalQingBiao.gSet.showDQCheckInfo = new List<QingBiao_Set_DQCheckInfoMx>
