@@ -71,5 +71,33 @@ namespace Tests.P002
                 Assert.Equal(10.5, sheet.GetRow(2).GetCell(1).NumericCellValue);
             }
         }
+
+        [Fact]
+        public void ExportToExcel_StreamReadsBack_AndExcelToDataTableMapsHeadersAndSkipsBlanks()
+        {
+            DataSet ds = new DataSet();
+            DataTable t = ds.Tables.Add("联系人");
+            t.Columns.Add("姓名");
+            t.Columns.Add("单位邮编");
+            t.Rows.Add("张三", "530000");
+
+            HSSFWorkbook book = new HSSFWorkbook(ExportToExcel.Export(ds));
+            // 第3行空着，第4行只填了姓名
+            book.GetSheet("联系人").CreateRow(4).CreateCell(0).SetCellValue("李四");
+            string file = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N") + ".xls");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (FileStream fs = File.Create(file))
+            {
+                book.Write(fs);
+            }
+
+            DataTable read = ExportToExcel.ExcelToDataTable(file);
+
+            Assert.Equal(2, read.Rows.Count);
+            Assert.Equal("张三", read.Rows[0]["FullName"]);
+            Assert.Equal("530000", read.Rows[0]["Zip"]);
+            Assert.Equal("李四", read.Rows[1]["FullName"]);
+            Assert.Equal(DBNull.Value, read.Rows[1]["Zip"]);
+        }
     }
 }
