@@ -61,6 +61,21 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void Rows_with_unset_numbers_read_back_and_a_where_text_alone_filters()
+        {
+            File.WriteAllBytes(_dbFile, Resources.db2);
+            DBOperateBase db = new DBOperateBase("Data Source=" + _dbFile + ";Version=3;", ProviderType.Sqlite);
+            // 只填了名称的评分点、没填初步评委数的参数：其数值列为 NULL
+            new PingBiao_PFD { RowGuid = "f1", BiaoDuanGuid = "bd1", PFDName = "报价" }.Insert(db);
+            new PingBiao_Parameter { RowGuid = "p1", BiaoDuanGuid = "bd1" }.Insert(db);
+
+            PingBiao_PFD pfd = PingBiao_PFD.QueryOne(db, "BiaoDuanGuid='bd1'");
+            Assert.Equal("报价", pfd.PFDName);
+            Assert.Equal(0, pfd.PWS);
+            Assert.Equal(0, PingBiao_Parameter.QueryOne(db, "", new DBCmdParameter("biaoDuanGuid", "bd1")).ChuBuPWS);
+        }
+
+        [Fact]
         public void Update_before_load_is_refused()
         {
             File.WriteAllBytes(_dbFile, Resources.db2);
