@@ -62,6 +62,19 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void AnHui_functions_with_no_quote_in_their_band()
+        {
+            ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "340000000000";
+            // B-3(标底,比例,系数)：没有报价不低于 90% 标底，只余 1000×50% = 500
+            FormulaInfo b3 = new FormulaInfo { FormulaName = "B-3(1000,50,1)", ParamValues = "", DQInfo = "340000000000" };
+            Assert.Equal(500m, new BiaoJiaCalcHelper(30m, b3, b3).CalcBasePrice(Bids("dTouBiaoBaoJia", 800m, 850m), Args()));
+
+            // C-6：平均 100，两家偏离都超过 10%，没有报价可平均
+            FormulaInfo c6 = new FormulaInfo { FormulaName = "C-6(2,10,1,0,0,1,1)", ParamValues = "", DQInfo = "340000000000" };
+            Assert.Equal(0m, new BiaoJiaCalcHelper(30m, c6, c6).CalcBasePrice(Bids("dTouBiaoBaoJia", 50m, 150m), Args()));
+        }
+
+        [Fact]
         public void Default_area_uses_the_standard_functions()
         {
             ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "320000000000";
