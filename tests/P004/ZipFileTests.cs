@@ -53,6 +53,24 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void UnZip_extracts_an_archive_with_a_folder_entry()
+        {
+            string zip = Path.Combine(_dir, "pkg.zip");
+            using (ZipOutputStream zos = new ZipOutputStream(File.Create(zip)))
+            {
+                zos.PutNextEntry(new ZipEntry("sub/"));
+                zos.PutNextEntry(new ZipEntry("sub/b.txt"));
+                byte[] data = File.ReadAllBytes(Path.Combine(_dir, "src", "sub", "b.txt"));
+                zos.Write(data, 0, data.Length);
+            }
+
+            // 解压到与压缩包同名的目录
+            new EvalZip().UnZip(zip);
+
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(_dir, "pkg", "sub", "b.txt")));
+        }
+
+        [Fact]
         public void UnZipFile_with_password_and_extension_filter()
         {
             string zip = MakeEncryptedZip("pw1");
