@@ -147,6 +147,24 @@ namespace Tests.P006
         }
 
         [Fact]
+        public void MessageAndConfirmButtons_WorkFromTheKeyboard()
+        {
+            // 键盘（回车、空格）按下按钮时 Click 带的是普通 EventArgs，与 PerformClick 相同
+            using (MessageForm msg = new MessageForm("上传成功!", 1))
+            {
+                msg.Show();
+                P006Env.Field<Button>(msg, "btnConfirm").PerformClick();
+                Assert.False(msg.Visible);
+            }
+            using (ConfirmDialogForm confirm = new ConfirmDialogForm("删除项目", "是否删除？"))
+            {
+                confirm.Show();
+                P006Env.Field<Button>(confirm, "btnConfirm").PerformClick();
+                Assert.Equal(DialogResult.OK, confirm.DialogResult);
+            }
+        }
+
+        [Fact]
         public void MessagesConfirmDialogAndPanels_Show()
         {
             using (MessageForm msg = new MessageForm("上传成功!", 1))
