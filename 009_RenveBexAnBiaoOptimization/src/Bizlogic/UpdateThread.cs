@@ -16,23 +16,23 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
         public static int ReceiveParm = 0;
         public void SoftUpdate(bool ShowDialog, Form mainfrm)
         {
-            string PIPM;
-            string PIIMO;
+            string updaterPath;
+            string packagePath;
 
             // Without a network connection the update is skipped silently, even when ShowDialog is
             // true.
             if (SysManage.NetWorkStatus())
             {
-                PIPM = (string)(Application.StartupPath + "\\UpData.exe");
+                updaterPath = Application.StartupPath + "\\UpData.exe";
             }
             else
             {
                 return;
             }
 
-            if (File.Exists(PIPM))
+            if (File.Exists(updaterPath))
             {
-                PIIMO = (string)(Application.StartupPath + "\\20170108AnBIaoOptimizitonForDesign.rar");
+                packagePath = Application.StartupPath + "\\20170108AnBIaoOptimizitonForDesign.rar";
             }
             else
             {
@@ -41,31 +41,31 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
                 return;
             }
 
-            if (!File.Exists(PIIMO))
+            if (!File.Exists(packagePath))
             {
                 if (ShowDialog)
                     MessageBox.Show("升级包不存在");
                 return;
             }
 
-            Process IMIDM;
+            Process updaterProcess;
 
             if (ShowDialog == true)
             {
                 // The main form handle, the version from configuration and the package path are
                 // passed to the updater.
-                IMIDM = Process.Start(PIPM, (string.Format("DialogShow {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), PIIMO)));
+                updaterProcess = Process.Start(updaterPath, (string.Format("DialogShow {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), packagePath)));
             }
             else
             {
-                IMIDM = Process.Start(PIPM, (string.Format("SilenceA {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), PIIMO)));
+                updaterProcess = Process.Start(updaterPath, (string.Format("SilenceA {0} {1} clientlistver={2} Update_URL=\"{3}\"", mainfrm.Handle, "", GetVersion(), packagePath)));
             }
 
-            if (IMIDM != null)
+            if (updaterProcess != null)
             {
                 // Polling every 10 ms while pumping messages keeps the form responsive until the
                 // updater exits or the form is disposed.
-                while (IMIDM.HasExited == false)//监听进程直到结束
+                while (updaterProcess.HasExited == false)//监听进程直到结束
                 {
                     if (mainfrm.IsDisposed)
                         return;
