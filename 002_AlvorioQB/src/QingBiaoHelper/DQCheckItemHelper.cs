@@ -87,11 +87,11 @@ namespace Alvorio.QB.QingBiaoHelper
     /// </summary>
     public class ReflectionFunction
     {
-        public string GetInvokeMethod(string dllName, string NameSpace, string jsonObject)
+        public string GetInvokeMethod(string dllName, string typeName, string jsonObject)
         {
             try
             {
-                return (string)Invoke(dllName, NameSpace, "getDataSet_Json", jsonObject);
+                return (string)Invoke(dllName, typeName, "getDataSet_Json", jsonObject);
             }
             catch
             {
@@ -99,15 +99,15 @@ namespace Alvorio.QB.QingBiaoHelper
             }
         }
 
-        public Dictionary<string, string> GetInvokeMethod_List(string dllName, string NameSpace, string jsonObject)
+        public Dictionary<string, string> GetInvokeMethod_List(string dllName, string typeName, string jsonObject)
         {
-            return (Dictionary<string, string>)Invoke(dllName, NameSpace, "getDataSet_Json_List", jsonObject);
+            return (Dictionary<string, string>)Invoke(dllName, typeName, "getDataSet_Json_List", jsonObject);
         }
 
-        private static object Invoke(string dllName, string NameSpace, string methodName, string jsonObject)
+        private static object Invoke(string dllName, string typeName, string methodName, string jsonObject)
         {
             System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);
-            Type type = assembly.GetType(NameSpace);
+            Type type = assembly.GetType(typeName);
             object obj = Activator.CreateInstance(type);
             return type.GetMethod(methodName, new Type[] { typeof(string) }).Invoke(obj, new object[] { jsonObject });
         }

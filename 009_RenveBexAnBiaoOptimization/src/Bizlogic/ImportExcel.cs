@@ -16,13 +16,13 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
             try
             {
                 ExportToExcel.Export(ds,FilePath);
-                Process PS;
-                PS=new Process();
-                PS.StartInfo.FileName = "explorer.exe";
+                Process explorerProcess;
+                explorerProcess=new Process();
+                explorerProcess.StartInfo.FileName = "explorer.exe";
                 // FilePath is appended without quotes, so a path containing spaces or commas may
                 // not be selected.
-                PS.StartInfo.Arguments = @"/e,/select," + FilePath;
-                PS.Start();
+                explorerProcess.StartInfo.Arguments = @"/e,/select," + FilePath;
+                explorerProcess.Start();
             }
             catch(Exception e)
             {

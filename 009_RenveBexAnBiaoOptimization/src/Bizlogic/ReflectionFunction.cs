@@ -11,20 +11,20 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
     /// </summary>
     public class ReflectionFunction
     {
-        public string GetInvokeMethod(string dllName, string NameSpace, string jsonObject)
+        public string GetInvokeMethod(string dllName, string typeName, string jsonObject)
         {
             try
             {
                 // dllName is joined to BaseDirectory with no separator, so it must be a bare file
                 // name or a relative path.
                 Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
-                Type type = assembly.GetType(NameSpace);//获取类名
+                Type type = assembly.GetType(typeName);//获取类名
                 MethodInfo methodInfo = type.GetMethod("getDataSet_Json", new Type[] { typeof(string) });
                 // The type needs a public parameterless constructor, and a new instance is created
                 // on every call.
                 object obj = Activator.CreateInstance(type);
-                object[] PIIM = { jsonObject };
-                string strd = (string)methodInfo.Invoke(obj, PIIM);
+                object[] invokeArgs = { jsonObject };
+                string strd = (string)methodInfo.Invoke(obj, invokeArgs);
                 return strd;
             }
             catch
@@ -40,25 +40,25 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
         /// Unlike GetInvokeMethod, this and GetInvokeMethod_List let load and invoke exceptions
         /// reach the caller.
         /// </summary>
-        public DataView GetInvokeMethod_DV(string dllName, string NameSpace, string jsonObject)
+        public DataView GetInvokeMethod_DV(string dllName, string typeName, string jsonObject)
         {
             Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
-            Type type = assembly.GetType(NameSpace);//获取类名
+            Type type = assembly.GetType(typeName);//获取类名
             MethodInfo methodInfo = type.GetMethod("getDataSet_Json_DV", new Type[] { typeof(string) });
             object obj = Activator.CreateInstance(type);
-            object[] PIIM = { jsonObject };
-            DataView dv = (DataView)methodInfo.Invoke(obj, PIIM);
+            object[] invokeArgs = { jsonObject };
+            DataView dv = (DataView)methodInfo.Invoke(obj, invokeArgs);
             return dv;
         }
 
-        public Dictionary<string, string> GetInvokeMethod_List(string dllName, string NameSpace, string jsonObject)
+        public Dictionary<string, string> GetInvokeMethod_List(string dllName, string typeName, string jsonObject)
         {
             Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + dllName);//加载程序集
-            Type type = assembly.GetType(NameSpace);//获取类名
+            Type type = assembly.GetType(typeName);//获取类名
             MethodInfo methodInfo = type.GetMethod("getDataSet_Json_List", new Type[] { typeof(string) });
             object obj = Activator.CreateInstance(type);
-            object[] PIIM = { jsonObject };
-            Dictionary<string, string> dict = (Dictionary<string, string>)methodInfo.Invoke(obj, PIIM);
+            object[] invokeArgs = { jsonObject };
+            Dictionary<string, string> dict = (Dictionary<string, string>)methodInfo.Invoke(obj, invokeArgs);
             return dict;
         }
     }
