@@ -12,7 +12,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 	/// </summary>
 	public class PingBiao_KaiBiaoTouBiao : BaseDBEntity
 	{
-		// 投标文件导入（ZTBFileImport.4/.6）所用的字段
+		// 投标文件导入（ZTBFileImport.BidFile/.TechFile）所用的字段
 		private string _touBiaoFanWeiCID, _undertakingFileEncode, _bidFileEncode, _softWare, _softWareVer, _softWareSign, _biaoShuPath;
 		public string TouBiaoFanWeiCID { get { return _touBiaoFanWeiCID; } set { Record("TouBiaoFanWeiCID", DbType.String, value); _touBiaoFanWeiCID = value; } }
 		public string UndertakingFileEncode { get { return _undertakingFileEncode; } set { Record("UndertakingFileEncode", DbType.String, value); _undertakingFileEncode = value; } }

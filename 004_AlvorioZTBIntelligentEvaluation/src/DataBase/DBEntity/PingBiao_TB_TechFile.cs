@@ -11,7 +11,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_TB_TechFile : BaseDBEntity
     {
-        // 投标技术文件导入（ZTBFileImport.6）所用的字段；Guid、Org、DWGuid 即 RowGuid、DanWeiName、DanWeiGuid
+        // 投标技术文件导入（ZTBFileImport.TechFile）所用的字段；Guid、Org、DWGuid 即 RowGuid、DanWeiName、DanWeiGuid
         private string _type, _tenderRoot, _code, _path, _status, _createType;
         public string Guid { get { return RowGuid; } set { RowGuid = value; } }
         public string Org { get { return DanWeiName; } set { DanWeiName = value; } }

@@ -12,7 +12,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// </summary>
     public class PingBiao_ZB_TechFile : BaseDBEntity
     {
-        // 招标技术文件目录导入（ZTBFileImport.2）所用的字段；Poid、BiaoDuanInfo_Guid 即 RowGuid、BiaoDuanGuid
+        // 招标技术文件目录导入（ZTBFileImport.BeginImportZB）所用的字段；Poid、BiaoDuanInfo_Guid 即 RowGuid、BiaoDuanGuid
         public static class DBFieldName
         {
             public const string ZbFileZip = "ZbFileZip";

@@ -15,8 +15,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
     {
         /************************* 方法 *************************/
 
-#if ZTBIMPORT_V4
-        // 旧版本的三个方法：ZTBFileImport.8.cs 有与实体类相符的同名方法，此处不参与编译
+#if ZTBIMPORT_OLD
+        // 旧版本的三个方法：ZTBFileImport.TenderXml.cs 有与实体类相符的同名方法，此处不参与编译
         /// <summary>
         /// 初始化投标文件中的评分标准节点
         /// </summary>
