@@ -73,7 +73,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // Message and stack trace go to the log; the user sees only the generic dialog.
                 Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("excel导出错误" + ex.Message + Environment.NewLine + ex.StackTrace);
-                new MessageForm("excel导出错误", 2).ShowDialog();
+                new MessageForm("excel导出错误", MessageForm.eMessageType.Warning).ShowDialog();
             }
         }
         /// <summary>

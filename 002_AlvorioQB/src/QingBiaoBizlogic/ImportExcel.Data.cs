@@ -94,7 +94,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             ExcelHelper.DataSetToExcel(ds, filePath);
             if (type == 0)
             {
-                new MessageForm("导出成功！", 1).ShowDialog();
+                new MessageForm("导出成功！", MessageFormEnum.Suc).ShowDialog();
             }
         }
 

@@ -664,7 +664,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoHelperr
                     }
                     catch
                     {
-                        MessageForm messageForm = new MessageForm("您的浏览器出现故障，请联系客服进行修复或重新安装！", 2);
+                        MessageForm messageForm = new MessageForm("您的浏览器出现故障，请联系客服进行修复或重新安装！", MessageForm.eMessageType.Warning);
                         messageForm.ShowDialog();
                         return;
                     }

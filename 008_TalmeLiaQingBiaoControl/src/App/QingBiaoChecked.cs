@@ -247,12 +247,12 @@ namespace TalmeLia.QingBiao.Control.App
                 // A success or failure notice is shown depending on what the helper reports back.
                 if (qbCheckFomrHelper.CopyDZBSTZInfo())
                 {
-                    var msgOk = new MessageForm("复制成功.", 1);
+                    var msgOk = new MessageForm("复制成功.", MessageFormEnum.Suc);
                     msgOk.ShowDialog();
                 }
                 else
                 {
-                    var msgFail = new MessageForm("复制失败.", 2);
+                    var msgFail = new MessageForm("复制失败.", MessageForm.eMessageType.Warning);
                     msgFail.ShowDialog();
                 }
             }

@@ -152,22 +152,22 @@ namespace TalmeLia.QingBiao.Control.App
                     // gets its own message.
                     if (String.IsNullOrEmpty(this.zbFilePath))
                     {
-                        new MessageForm(StringTable.ZZjUuhaX4(5406), 2).ShowDialog();
+                        new MessageForm(StringTable.ZZjUuhaX4(5406), MessageForm.eMessageType.Warning).ShowDialog();
                         return;
                     }
                     if (String.IsNullOrEmpty(this.tbFilePath))
                     {
-                        new MessageForm(StringTable.ZZjUuhaX4(5448), 2).ShowDialog();
+                        new MessageForm(StringTable.ZZjUuhaX4(5448), MessageForm.eMessageType.Warning).ShowDialog();
                         return;
                     }
                     if (!File.Exists(this.zbFilePath))
                     {
-                        new MessageForm(StringTable.ZZjUuhaX4(5490), 2).ShowDialog();
+                        new MessageForm(StringTable.ZZjUuhaX4(5490), MessageForm.eMessageType.Warning).ShowDialog();
                         return;
                     }
                     if (String.IsNullOrEmpty(this.tbFilePath) || !File.Exists(this.tbFilePath))
                     {
-                        new MessageForm(StringTable.ZZjUuhaX4(5530), 2).ShowDialog();
+                        new MessageForm(StringTable.ZZjUuhaX4(5530), MessageForm.eMessageType.Warning).ShowDialog();
                         return;
                     }
                     #endregion 
@@ -284,7 +284,7 @@ namespace TalmeLia.QingBiao.Control.App
                             StringTable.ZZjUuhaX4(5778), bindDanWei,
                             StringTable.ZZjUuhaX4(5802), qdDanWei
                         }));
-                        MessageForm mf = new MessageForm(StringTable.ZZjUuhaX4(5824), 2);
+                        MessageForm mf = new MessageForm(StringTable.ZZjUuhaX4(5824), MessageForm.eMessageType.Warning);
                         mf.ShowDialog(this);
                         QingBiaoCommonHelper.CallWebBrowserRun(_mainUrl + StringTable.ZZjUuhaX4(5932));
                         return;
@@ -333,7 +333,7 @@ namespace TalmeLia.QingBiao.Control.App
                     {
                         this.Show();
                     }
-                    new MessageForm(ex.Message, 2).ShowDialog(this.IsDisposed ? null : this);
+                    new MessageForm(ex.Message, MessageForm.eMessageType.Warning).ShowDialog(this.IsDisposed ? null : this);
                 }
             }
         }
@@ -382,7 +382,7 @@ namespace TalmeLia.QingBiao.Control.App
             if (dwRetErr != 0)
             {
                 Log.Write2LogFiles(String.Concat(StringTable.ZZjUuhaX4(6092), dwRetErr.ToString()));
-                MessageForm mf = new MessageForm(StringTable.ZZjUuhaX4(6134), 2);
+                MessageForm mf = new MessageForm(StringTable.ZZjUuhaX4(6134), MessageForm.eMessageType.Warning);
                 mf.ShowDialog(this);
                 // An empty result tells the caller the key could not be read.
                 return "";

@@ -121,7 +121,7 @@ namespace TalmeLia.QingBiao.Control.App
 				// opening any result window.
 				if (!result)
 				{
-					new MessageForm("脌媒脧掳驴煤脟卯脢鹵脥篓鹿媒", 2).ShowDialog();
+					new MessageForm("脌媒脧掳驴煤脟卯脢鹵脥篓鹿媒", MessageForm.eMessageType.Warning).ShowDialog();
 					Close();
 					return;
 				}

@@ -29,7 +29,7 @@ namespace TalmeLia.QingBiao.Control.Component
             savePath = MessageTable.StringTable.GetString(772);
             if (string.IsNullOrEmpty(savePath))
             {
-                new MessageForm(MessageTable.StringTable.GetString(784), 2);
+                new MessageForm(MessageTable.StringTable.GetString(784), MessageForm.eMessageType.Warning);
                 return;
             }
 
@@ -55,7 +55,7 @@ namespace TalmeLia.QingBiao.Control.Component
             }
             catch (Exception ex)
             {
-                new MessageForm(MessageTable.StringTable.GetString(858), 2);
+                new MessageForm(MessageTable.StringTable.GetString(858), MessageForm.eMessageType.Warning);
                 System.Diagnostics.Trace.WriteLine(MessageTable.StringTable.GetString(870) + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }

@@ -107,7 +107,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 // and asks the user to open the unpacking results first.
                 if (string.IsNullOrEmpty(bidCode))
                 {
-                    new MessageForm("请先查看文件解压结果。", 2).ShowDialog(this);
+                    new MessageForm("请先查看文件解压结果。", MessageForm.eMessageType.Warning).ShowDialog(this);
                     return;
                 }
 
@@ -115,7 +115,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 // any other type gets a message and nothing more.
                 if (Alvorio.QB.QingBiaoCommon.ProjectContext.Current.Project.CheckType != MessageTable.StringTable.ZZjUuhaX4(236))
                 {
-                    new MessageForm(MessageTable.StringTable.ZZjUuhaX4(316), 2).ShowDialog(this);
+                    new MessageForm(MessageTable.StringTable.ZZjUuhaX4(316), MessageForm.eMessageType.Warning).ShowDialog(this);
                     return;
                 }
 
@@ -124,7 +124,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 // and the view is left as it is.
                 if (!Directory.Exists(anBiaoFolder))
                 {
-                    new MessageForm(MessageTable.StringTable.ZZjUuhaX4(264), 2).ShowDialog(this);
+                    new MessageForm(MessageTable.StringTable.ZZjUuhaX4(264), MessageForm.eMessageType.Warning).ShowDialog(this);
                     return;
                 }
                 // Only files in the folder that match the pattern are taken, and the array is kept

@@ -89,7 +89,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     if (!IsNumericText(this.XFLRCJXYTBox.Text))
                     {
-                        new MessageForm("消防料溶解度上限必须为数字！", 2).Show();
+                        new MessageForm("消防料溶解度上限必须为数字！", MessageForm.eMessageType.Warning).Show();
                         return;
                     }
 
@@ -132,7 +132,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     if (!IsNumericText(this.XFLRCJDYTBox.Text))
                     {
-                        new MessageForm("消防料溶解度下限必须为数字！", 2).Show();
+                        new MessageForm("消防料溶解度下限必须为数字！", MessageForm.eMessageType.Warning).Show();
                         return;
                     }
 

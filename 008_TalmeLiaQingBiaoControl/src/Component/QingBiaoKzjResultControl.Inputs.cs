@@ -23,7 +23,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     if (!IsNumericText(this.XFLRCJDDYTBox.Text))
                     {
-                        new MessageForm("下浮率或上浮率<50%的，分值在为25分。请重新输入,单位：% !", 2).ShowDialog();
+                        new MessageForm("下浮率或上浮率<50%的，分值在为25分。请重新输入,单位：% !", MessageForm.eMessageType.Warning).ShowDialog();
                         return;
                     }
                     List<QingBiao_Data_KzjBj_RcjDj> listFilter = new List<QingBiao_Data_KzjBj_RcjDj>();

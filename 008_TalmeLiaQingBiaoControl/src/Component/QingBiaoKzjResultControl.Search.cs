@@ -16,7 +16,7 @@ namespace TalmeLia.QingBiao.Control.Component
             // "--5" would not convert to a number.
             if (xflTextBox.Text.Contains("-"))
             {
-                new MessageForm("请输入正数！", 2).ShowDialog();
+                new MessageForm("请输入正数！", MessageForm.eMessageType.Warning).ShowDialog();
                 return;
             }
 
@@ -24,7 +24,7 @@ namespace TalmeLia.QingBiao.Control.Component
             // to show the full list again.
             if (!string.IsNullOrEmpty(xflTextBox.Text) && !double.TryParse(xflTextBox.Text, out double inputValue))
             {
-                new MessageForm("请输入数字！", 2).ShowDialog();
+                new MessageForm("请输入数字！", MessageForm.eMessageType.Warning).ShowDialog();
                 return;
             }
 

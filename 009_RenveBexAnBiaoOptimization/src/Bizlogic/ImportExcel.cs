@@ -28,7 +28,7 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
             {
                 // Every failure, including one raised by the export itself, shows this one
                 // message.
-                MessageForm messageForm = new MessageForm("Excel文件不存在!",2);
+                MessageForm messageForm = new MessageForm("Excel文件不存在!", MessageForm.eMessageType.Warning);
                 messageForm.ShowDialog();
             }
         }

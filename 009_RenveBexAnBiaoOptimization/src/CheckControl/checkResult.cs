@@ -60,7 +60,7 @@ namespace RenveBex.AnBiaoOptimization.CheckControl
             catch (Exception ex)
             {
                 Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("getABResult" + ex.Message + Environment.NewLine + ex.StackTrace);
-                MessageForm message = new MessageForm("出现异常，请截图后联系模块提供方！", 2);
+                MessageForm message = new MessageForm("出现异常，请截图后联系模块提供方！", MessageForm.eMessageType.Warning);
                 message.ShowDialog(this);
             }
         }
