@@ -43,7 +43,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     // This list must be filled before Sheet_qbjghz and GetQBJGExcel run, because
                     // both iterate it. It keeps only the entries that pass DataSourceAdjust and
                     // whose Caption matches the grade check.
-                    importDQCheckInfoMx = ((QingBiao_Set)this.CommonsetModel).showDQCheckInfo.Where(f => f.DataSourceAdjust() && f.Extend("Caption") == CommonData.GradeCheck).ToList();
+                    importDQCheckInfoMx = this.CommonsetModel.showDQCheckInfo.Where(f => f.DataSourceAdjust() && f.Extend("Caption") == CommonData.GradeCheck).ToList();
                     // A DataTable can belong to only one DataSet. Sheet_qbjghz returns the shared
                     // dtExcel, so this add can happen only once per instance.
                     ds.Tables.Add(Sheet_qbjghz());
@@ -140,7 +140,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 // after the check rows.
                 dr = dtExcel.NewRow();
                 dr["MarkTitle"] = "纳税人识别号";
-                dr["MarkValue"] = ((QingBiao_Date)this.AuditModel).ImportUnit;
+                dr["MarkValue"] = this.AuditModel.ImportUnit;
                 dtExcel.Rows.Add(dr);
             }
 
@@ -195,33 +195,33 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // The row count comes from the "操作类别" array. Every other array read by index must
                 // be at least that long, or the loop throws.
-                for (int i = 0; i < ((QingBiao_Date)this.AuditModel).DicQDDataErrors["操作类别"].Count; i++)
+                for (int i = 0; i < this.AuditModel.DicQDDataErrors["操作类别"].Count; i++)
                 {
                     DataRow dr2 = dd.NewRow();
                     // Every cell is passed through GetDicReadable before it is stored.
-                    dr2["报表名称"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["报表名称"][i]);
-                    dr2["填报对象"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["填报对象"][i]);
-                    dr2["单元格位置"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["单元格位置"][i]);
-                    dr2["初始值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["初始值"][i]);
-                    dr2["复核修改值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["复核修改值"][i]);
-                    dr2["系统修改值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["系统修改值"][i]);
-                    dr2["填报人"] = GetDicReadable(((QingBiao_Date)this.AuditModel).DicQDDataErrors["填报人"][i]);
+                    dr2["报表名称"] = GetDicReadable(this.AuditModel.DicQDDataErrors["报表名称"][i]);
+                    dr2["填报对象"] = GetDicReadable(this.AuditModel.DicQDDataErrors["填报对象"][i]);
+                    dr2["单元格位置"] = GetDicReadable(this.AuditModel.DicQDDataErrors["单元格位置"][i]);
+                    dr2["初始值"] = GetDicReadable(this.AuditModel.DicQDDataErrors["初始值"][i]);
+                    dr2["复核修改值"] = GetDicReadable(this.AuditModel.DicQDDataErrors["复核修改值"][i]);
+                    dr2["系统修改值"] = GetDicReadable(this.AuditModel.DicQDDataErrors["系统修改值"][i]);
+                    dr2["填报人"] = GetDicReadable(this.AuditModel.DicQDDataErrors["填报人"][i]);
                     dd.Rows.Add(dr2);
                 }
             }
             else
             {
                 // One row is produced per entry. An empty list yields a sheet with headers only.
-                for (int i = 0; i < ((QingBiao_Date)this.AuditModel).listQingDanAccordCheck.Count; i++)
+                for (int i = 0; i < this.AuditModel.listQingDanAccordCheck.Count; i++)
                 {
                     DataRow dr = dd.NewRow();
-                    dr["报表名称"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["报表名称"]);
-                    dr["填报对象"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["填报对象"]);
-                    dr["单元格位置"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["单元格位置"]);
-                    dr["初始值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["初始值"]);
-                    dr["复核修改值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["复核修改值"]);
-                    dr["系统修改值"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["系统修改值"]);
-                    dr["填报人"] = GetDicReadable(((QingBiao_Date)this.AuditModel).listQingDanAccordCheck[i]["填报人"]);
+                    dr["报表名称"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["报表名称"]);
+                    dr["填报对象"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["填报对象"]);
+                    dr["单元格位置"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["单元格位置"]);
+                    dr["初始值"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["初始值"]);
+                    dr["复核修改值"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["复核修改值"]);
+                    dr["系统修改值"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["系统修改值"]);
+                    dr["填报人"] = GetDicReadable(this.AuditModel.listQingDanAccordCheck[i]["填报人"]);
                     dd.Rows.Add(dr);
                 }
             }

@@ -346,7 +346,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 QingBiaoCommonHelper.GetShowQBCheckPoint(GlobalQingBiao.gPro.AreaCode);
                 // The check points for the area must be loaded first. A null or empty set is
                 // treated as an uninitialised knowledge base, and no data is read.
-                if (((QingBiao_Set)(GlobalQingBiao.gSet)).showDQCheckInfo == null || ((QingBiao_Set)GlobalQingBiao.gSet).showDQCheckInfo.Count < 1)
+                if (((QingBiao_Set)(GlobalQingBiao.gSet)).showDQCheckInfo == null || GlobalQingBiao.gSet.showDQCheckInfo.Count < 1)
                 {
                     logger.DebugFormat("未初始化知识库！");
                     return false;

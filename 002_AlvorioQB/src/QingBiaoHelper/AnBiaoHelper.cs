@@ -236,11 +236,11 @@ namespace Alvorio.QB.QingBiaoHelper
                         errDetail.ErrType = kvp.Key;
                         errDetail.listAnBiaoErrDetail = CheckListResult.Where(s => s.CheckPointType == kvp.Key).ToList();
 
-                        ((QingBiao_Date)GlobalQingBiao.gDate).listAnBiaoErrDetail.Add(errDetail);
+                        GlobalQingBiao.gDate.listAnBiaoErrDetail.Add(errDetail);
                     }
                 }
             }
-            ((QingBiao_Date)GlobalQingBiao.gDate).AnBiaoInfo.ErrCnt = ((QingBiao_Date)GlobalQingBiao.gDate).listAnBiaoErrDetail.Count;
+            GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt = GlobalQingBiao.gDate.listAnBiaoErrDetail.Count;
         }
 
         /// <summary>

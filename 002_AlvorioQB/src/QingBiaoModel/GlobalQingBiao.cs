@@ -111,7 +111,7 @@ namespace Alvorio.QB.QingBiaoModel
                 //赋值配置信息数据对象
                 gSet = new QingBiao_Set();
                 //赋值实例对象
-                ((QingBiao_Set)gSet).Instance = new Instance();
+                gSet.Instance = new Instance();
                 //赋值子配置信息数据对象
                 gSetItem = new QingBiao_Set();
                 //赋值Sql语句数据对象
@@ -131,17 +131,17 @@ namespace Alvorio.QB.QingBiaoModel
                 {
                     //获取IP相关信息
                     //获取主机IP
-                    ((QingBiao_Info)gInfo).IP = SysManage.GetIPAddress();
+                    gInfo.IP = SysManage.GetIPAddress();
                     //获取主机IP地理名称
-                    ((QingBiao_Info)gInfo).IPAreaName = SysManage.GetIPAreaName();
+                    gInfo.IPAreaName = SysManage.GetIPAreaName();
                     //获取系统版本
-                    ((QingBiao_Info)gInfo).OSVersion = Environment.OSVersion.VersionString;
+                    gInfo.OSVersion = Environment.OSVersion.VersionString;
                     //获取系统软件版本号
-                    ((QingBiao_Info)gInfo).SoftwareVersion = System.Configuration.ConfigurationManager.AppSettings["AppVersion"];
+                    gInfo.SoftwareVersion = System.Configuration.ConfigurationManager.AppSettings["AppVersion"];
                     //获取系统MAC码
-                    ((QingBiao_Info)gInfo).Mac = SysManage.WMIGetMACString();
+                    gInfo.Mac = SysManage.WMIGetMACString();
                     //初始化成功
-                    ((QingBiao_Pro)gPro).IsInitSuccess = true;
+                    gPro.IsInitSuccess = true;
 
                     // This inner try keeps a service failure from reaching the outer catch. The
                     // failure is only logged, listQingBiaoInfo keeps its default, and the local
@@ -154,7 +154,7 @@ namespace Alvorio.QB.QingBiaoModel
                         if (c.GetTask().Result)
                         {
                             //查询成功后赋值清标地区信息
-                            ((QingBiao_Info)gInfo).listQingBiaoInfo = c.QingBiaoInfos;
+                            gInfo.listQingBiaoInfo = c.QingBiaoInfos;
                         }
                         else
                         {
@@ -171,22 +171,22 @@ namespace Alvorio.QB.QingBiaoModel
                 }
 
                 //检测项
-                ((QingBiao_Set)gSet).listDQCheckInfo = DQCheckItemHelper.GetDQCheckInfo();
+                gSet.listDQCheckInfo = DQCheckItemHelper.GetDQCheckInfo();
                 //新建标版检测项
-                ((QingBiao_Set)gSet).listNewDBCheckInfo = DQCheckItemHelper.GetNewDBCheckInfo();
+                gSet.listNewDBCheckInfo = DQCheckItemHelper.GetNewDBCheckInfo();
                 //解压缩检测项
-                ((QingBiao_Set)gSet).listDQDecompress = DQCheckItemHelper.GetDQDecompressInfo();
+                gSet.listDQDecompress = DQCheckItemHelper.GetDQDecompressInfo();
                 //XSD检测项
-                ((QingBiao_Set)gSet).listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
+                gSet.listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
                 //工商许可证编码
-                ((QingBiao_Set)gSet).listLicenseID = DQCheckItemHelper.GetLicenseID();
+                gSet.listLicenseID = DQCheckItemHelper.GetLicenseID();
                 //加密锁读取的许可号
-                ((QingBiao_Set)gSet).LicenseID = ((QingBiao_Set)gSet).listLicenseID.FirstOrDefault();
+                gSet.LicenseID = gSet.listLicenseID.FirstOrDefault();
 
                 //得到旧版检查的Sql语句对象
-                ((QingBiao_Sql)gSql).oldCheckSql = DQCheckSearchItemHelper.GetOldDQCheckSql();
+                gSql.oldCheckSql = DQCheckSearchItemHelper.GetOldDQCheckSql();
                 //得到新版检查的Sql语句对象
-                ((QingBiao_Sql)gSql).newCheckSql = DQCheckSearchItemHelper.GetNewDQCheckSql();
+                gSql.newCheckSql = DQCheckSearchItemHelper.GetNewDQCheckSql();
             }
             catch (Exception ex)
             {
@@ -210,30 +210,30 @@ namespace Alvorio.QB.QingBiaoModel
         public static void InitQBProInfo(QingBiaoInfo qbInfo)
         {
             //初始化检测状态
-            ((QingBiao_Pro)gPro).IsEcoCheck = true;
-            ((QingBiao_Pro)gPro).IsTecCheck = false;
+            gPro.IsEcoCheck = true;
+            gPro.IsTecCheck = false;
             //是否允许按标功能
-            ((QingBiao_Pro)gPro).IsAllowAnBiao = false;
+            gPro.IsAllowAnBiao = false;
             //是否允许爆破文件功能
-            ((QingBiao_Pro)gPro).IsAllowBPHBj = false;
+            gPro.IsAllowBPHBj = false;
             // Both flags must be present before either is applied. If one is null, both stay
             // false. Each value goes through Convert.ToInt32, so any nonzero number means allowed:
             // "1" gives true and "0" gives false. A non-numeric value throws.
             if (qbInfo != null && qbInfo.IsAnBiao != null && qbInfo.IsBPHBJ != null)
             {
                 //是否允许按标功能
-                ((QingBiao_Pro)gPro).IsAllowAnBiao = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsAnBiao));
+                gPro.IsAllowAnBiao = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsAnBiao));
                 //是否允许爆破文件功能
-                ((QingBiao_Pro)gPro).IsAllowBPHBj = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsBPHBJ));
+                gPro.IsAllowBPHBj = Convert.ToBoolean(Convert.ToInt32(qbInfo.IsBPHBJ));
             }
             //地区编码
-            ((QingBiao_Pro)gPro).AreaCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.AreaCode) ? qbInfo.AreaCode : "";
+            gPro.AreaCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.AreaCode) ? qbInfo.AreaCode : "";
             //城市编码
-            ((QingBiao_Pro)gPro).CityCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.CityCode) ? qbInfo.CityCode : "";
+            gPro.CityCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.CityCode) ? qbInfo.CityCode : "";
             //电子标的代码
-            ((QingBiao_Pro)gPro).CheckXsdCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.XsdCode) ? qbInfo.XsdCode : "";
+            gPro.CheckXsdCode = qbInfo != null && !string.IsNullOrEmpty(qbInfo.XsdCode) ? qbInfo.XsdCode : "";
             //清标项目信息
-            ((QingBiao_Info)gInfo).CurQBInfo = qbInfo;
+            gInfo.CurQBInfo = qbInfo;
         }
 
         /// <summary>
@@ -252,16 +252,16 @@ namespace Alvorio.QB.QingBiaoModel
             // A region already chosen in gInfo takes priority. Otherwise the first service entry
             // whose AreaCode matches the first configured area is used. FirstOrDefault yields null
             // when no entry matches.
-            if (((QingBiao_Info)gInfo).CurQBInfo != null)
+            if (gInfo.CurQBInfo != null)
             {
                 //当前清标项目信息
-                qbinfo = ((QingBiao_Info)gInfo).CurQBInfo;
+                qbinfo = gInfo.CurQBInfo;
             }
-            else if (((QingBiao_Info)gInfo).listQingBiaoInfo != null)
+            else if (gInfo.listQingBiaoInfo != null)
             {
                 //获取该清标的信息
-                qbinfo = (QingBiaoInfo)((QingBiao_Info)gInfo).listQingBiaoInfo
-                    .Where(s => s.AreaCode == ((QingBiao_Set)gSet).Instance.AreasInfo[0].AreaCode)
+                qbinfo = (QingBiaoInfo)gInfo.listQingBiaoInfo
+                    .Where(s => s.AreaCode == gSet.Instance.AreasInfo[0].AreaCode)
                     .FirstOrDefault();
             }
             //初始化该项目信息
@@ -274,19 +274,19 @@ namespace Alvorio.QB.QingBiaoModel
         public static void InitQBSetInfo()
         {
             //初始化检测状态
-            ((QingBiao_Pro)gPro).IsEcoCheck = true;
-            ((QingBiao_Pro)gPro).IsTecCheck = false;
+            gPro.IsEcoCheck = true;
+            gPro.IsTecCheck = false;
             //每次地区变换的时候，都是配置的初始状态
             //赋值配置对象
             gSet = new QingBiao_Set();
             //检测项
-            ((QingBiao_Set)gSet).listDQCheckInfo = DQCheckItemHelper.GetDQCheckInfo();
+            gSet.listDQCheckInfo = DQCheckItemHelper.GetDQCheckInfo();
             //新建标版检测项
-            ((QingBiao_Set)gSet).listNewDBCheckInfo = DQCheckItemHelper.GetNewDBCheckInfo();
+            gSet.listNewDBCheckInfo = DQCheckItemHelper.GetNewDBCheckInfo();
             //解压缩检测项
-            ((QingBiao_Set)gSet).listDQDecompress = DQCheckItemHelper.GetDQDecompressInfo();
+            gSet.listDQDecompress = DQCheckItemHelper.GetDQDecompressInfo();
             //XSD检测项
-            ((QingBiao_Set)gSet).listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
+            gSet.listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
         }
     }
 }

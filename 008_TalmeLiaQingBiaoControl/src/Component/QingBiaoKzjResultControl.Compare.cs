@@ -73,7 +73,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         this.kzjBjTbDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_CsfDj);
                     }
                 }
-                this.kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(this.kzjBjTbDjGridList, false);
+                this.kzjBjTbDjGridList = formHelper.SetToolTip(this.kzjBjTbDjGridList, false);
             }
             catch (Exception ex)
             {
@@ -97,7 +97,7 @@ namespace TalmeLia.QingBiao.Control.Component
                     if (this.XFLRCJXYTBox.Text == "")
                     {
                         this.kzjBjRcjDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
+                        kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
                     else
                     {
@@ -113,7 +113,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         }
 
                         this.kzjBjRcjDjGridList.SetDataSource(listR);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList,false);
+                        kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList,false);
                     }
 
                 }
@@ -141,7 +141,7 @@ namespace TalmeLia.QingBiao.Control.Component
                     if (this.XFLRCJDYTBox.Text == "")
                     {
                         this.kzjBjRcjDjGridList.SetDataSource(GlobalQingBiao.gDate.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
+                        kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
                     else
                     {
@@ -155,7 +155,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         }
 
                         this.kzjBjRcjDjGridList.SetDataSource(listR);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
+                        kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     }
 
                 }

@@ -31,7 +31,7 @@ namespace TalmeLia.QingBiao.Control.Component
                     if (this.XFLRCJDDYTBox.Text == "")
                     {
                         kzjBjRcjDjGridList.SetDataSource<QingBiao_Data_KzjBj_RcjDj>(GlobalQingBiao.gDate.listKzjBj_RcjDj);
-                        kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
+                        kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                         return;
                     }
                     foreach (QingBiao_Data_KzjBj_RcjDj item in GlobalQingBiao.gDate.listKzjBj_RcjDj)
@@ -49,7 +49,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         }
                     }
                     kzjBjRcjDjGridList.SetDataSource<QingBiao_Data_KzjBj_RcjDj>(listFilter);
-                    kzjBjTbDjGridList = (DSkinGridList)formHelper.SetToolTip(kzjBjTbDjGridList, false);
+                    kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                 }
                 catch (Exception ex)
                 {

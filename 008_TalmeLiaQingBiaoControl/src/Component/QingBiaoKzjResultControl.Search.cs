@@ -34,11 +34,11 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 if (treeNodeName.Equals("投标报价"))
                 {
-                    kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj;
+                    kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj;
                 }
                 else if (treeNodeName.Equals("差值费用"))
                 {
-                    kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj;
+                    kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj;
                 }
                 kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                 return;
@@ -69,11 +69,11 @@ namespace TalmeLia.QingBiao.Control.Component
                 default:
                     if (treeNodeName.Equals("投标报价"))
                     {
-                        kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj;
+                        kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj;
                     }
                     else if (treeNodeName.Equals("差值费用"))
                     {
-                        kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj;
+                        kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj;
                     }
                     kzjBjTbDjGridList = formHelper.SetToolTip(kzjBjTbDjGridList, false);
                     break;
@@ -90,11 +90,11 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     if (treeNodeName.Equals("投标报价"))
                     {
-                        kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj;
+                        kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj;
                     }
                     else if (treeNodeName.Equals("差值费用"))
                     {
-                        kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj;
+                        kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj;
                     }
                 }
                 else if (treeNodeName.Equals("投标报价"))
@@ -104,21 +104,21 @@ namespace TalmeLia.QingBiao.Control.Component
                         case "小于":
                             // A positive input is negated here, so typing 5 keeps only rows whose
                             // 下浮率 is below -5. The other comparisons use the input as typed.
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) < Convert.ToDouble("-" + xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) < Convert.ToDouble("-" + xflTextBox.Text)).ToList();
                             break;
                         case "大于":
                             // Both price groups filter on the same 下浮率 extended value. Only the
                             // source list differs.
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) > Convert.ToDouble(xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) > Convert.ToDouble(xflTextBox.Text)).ToList();
                             break;
                         case "等于":
                             // Exact equality of two doubles only matches when the stored rate
                             // converts to the identical value, for example "3" against an input of
                             // 3.
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) == Convert.ToDouble(xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) == Convert.ToDouble(xflTextBox.Text)).ToList();
                             break;
                         default:
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_TbDj;
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_TbDj;
                             break;
                     }
                 }
@@ -127,16 +127,16 @@ namespace TalmeLia.QingBiao.Control.Component
                     switch (compareType)
                     {
                         case "小于":
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) < Convert.ToDouble("-" + xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) < Convert.ToDouble("-" + xflTextBox.Text)).ToList();
                             break;
                         case "大于":
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) > Convert.ToDouble(xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) > Convert.ToDouble(xflTextBox.Text)).ToList();
                             break;
                         case "等于":
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) == Convert.ToDouble(xflTextBox.Text)).ToList();
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj.Where(x => Convert.ToDouble(x.ShowUnitPercent) == Convert.ToDouble(xflTextBox.Text)).ToList();
                             break;
                         default:
-                            kzjBjTbDjGridList.DataSource = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)GlobalQingBiao.gDate).listKzjBj_CsfDj;
+                            kzjBjTbDjGridList.DataSource = GlobalQingBiao.gDate.listKzjBj_CsfDj;
                             break;
                     }
                 }
