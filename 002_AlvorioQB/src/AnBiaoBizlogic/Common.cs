@@ -187,7 +187,7 @@ namespace Alvorio.QB.AnBiaoBizlogic
                         reader.Read();
                         if (name == "标段编号")
                         {
-                            str = (string)reader.Value;
+                            str = reader.Value;
                             if (str.Contains("★"))
                             {
                                 tBQDInfos = str.TrimEnd(new char[] { '★' }).Split(new char[] { '★' });

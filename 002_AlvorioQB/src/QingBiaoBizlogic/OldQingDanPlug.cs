@@ -629,8 +629,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                             foreach (XmlElement item in doc.SelectNodes("TENDERERS"))
                             {
                                 QingBiao_Data_TbTz_QingDanMessage tzMessage = new QingBiao_Data_TbTz_QingDanMessage();
-                                tzMessage.Dwgc = (string)item.GetElementsByTagName("PROJECT_CODE")[0].InnerText;
-                                tzMessage.Qdjmssh = (string)item.GetElementsByTagName("UNITPROJECT_NAME")[0].InnerText;
+                                tzMessage.Dwgc = item.GetElementsByTagName("PROJECT_CODE")[0].InnerText;
+                                tzMessage.Qdjmssh = item.GetElementsByTagName("UNITPROJECT_NAME")[0].InnerText;
                                 tzMessage.Xh = xh;
                                 xh++;
                                 GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage.Add(tzMessage);
@@ -642,7 +642,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                                 // no matching code keeps an empty key.
                                 foreach (XmlElement item in doc.SelectNodes("SIGN"))
                                 {
-                                    string dwBh = (string)item.GetElementsByTagName("PROJECT_CODE")[0].InnerText;
+                                    string dwBh = item.GetElementsByTagName("PROJECT_CODE")[0].InnerText;
                                     string machineMac = (string)item.GetElementsByTagName("MD5KEY")[0].InnerText;
                                     foreach (QingBiao_Data_TbTz_QingDanMessage item1 in GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage)
                                     {

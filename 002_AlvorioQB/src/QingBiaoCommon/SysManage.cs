@@ -222,8 +222,8 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             // ModuleName is the file name with its extension, and it becomes the registry value
             // name.
-            string appName = (string)Process.GetCurrentProcess().MainModule.ModuleName;
-            String appPath = (string)Process.GetCurrentProcess().MainModule.FileName;
+            string appName = Process.GetCurrentProcess().MainModule.ModuleName;
+            String appPath = Process.GetCurrentProcess().MainModule.FileName;
             return SetAutoStart(onOff, appName, appPath);
         }
         /// <summary>

@@ -360,9 +360,7 @@ namespace Alvorio.QB.QingBiaoHelper
                         qingBiaoData_KzjBj_TbDj.DanWeiGCNO = f.DanWeiGCNo;
                         qingBiaoData_KzjBj_TbDj.QingDanName = f.Mc;
                         qingBiaoData_KzjBj_TbDj.QingDanNO = f.Bh;
-                        int num = j;
-                        j = num + 1;
-                        qingBiaoData_KzjBj_TbDj.Row_ID = (long)num;
+                        qingBiaoData_KzjBj_TbDj.Row_ID = j++;
                         qingBiaoData_KzjBj_TbDj.XiangMuTZ = f.Xmtz;
                         qingBiaoData_KzjBj_TbDj.ZongHeUnitPrice = ((decimal)f.Dj).ToString();
                         list.Add(qingBiaoData_KzjBj_TbDj);
@@ -499,16 +497,16 @@ namespace Alvorio.QB.QingBiaoHelper
                     if (item.DanWeiGuid != "" || item.JjcxId != "1")
                         continue;
 
-                    QingBiao_Data_KzjBj_CsfDj list = new QingBiao_Data_KzjBj_CsfDj();
-                    list.DanWeiGCName = item.DanWeiGCName;
-                    list.DanWeiGCNO = item.DanWeiGCNo;
-                    list.MeasureItemName = item.Mc;
-                    list.MeasureItemId = item.Bh;
-                    list.Row_ID = (long)num++;
-                    list.Xmtz = item.Xmtz;
-                    list.ZongHeUnitPrice = (double)item.Dj;
+                    QingBiao_Data_KzjBj_CsfDj csfDj = new QingBiao_Data_KzjBj_CsfDj();
+                    csfDj.DanWeiGCName = item.DanWeiGCName;
+                    csfDj.DanWeiGCNO = item.DanWeiGCNo;
+                    csfDj.MeasureItemName = item.Mc;
+                    csfDj.MeasureItemId = item.Bh;
+                    csfDj.Row_ID = num++;
+                    csfDj.Xmtz = item.Xmtz;
+                    csfDj.ZongHeUnitPrice = (double)item.Dj;
                     
-                    GlobalQingBiao.gDate.listKzjBj_CsfDj.Add(list);
+                    GlobalQingBiao.gDate.listKzjBj_CsfDj.Add(csfDj);
                 }
 
 

@@ -39,7 +39,7 @@ namespace Alvorio.QB.QingBiaoService
         {
             try
             {
-                Dictionary<string, string> inputParam = new Dictionary<string, string>() { { "B_PackageName", "Alvorio.PingBiao.QingBiao" }, { "QB_UserID", (String)Convert.ToString(_arguments["QB_UserID"]) } };
+                Dictionary<string, string> inputParam = new Dictionary<string, string>() { { "B_PackageName", "Alvorio.PingBiao.QingBiao" }, { "QB_UserID", Convert.ToString(_arguments["QB_UserID"]) } };
 
                 Dictionary<string, object> output = GetUserArea("BZB_WS", "GetPingBiaoQingBiaoToolFileANDInfo", inputParam);
                 if (output.Count <= 0)

@@ -53,7 +53,7 @@ namespace Alvorio.QB.QingBiaoService
                 Dictionary<string, string> inputParam = new Dictionary<string, string>()
                 {
                     { "B_PackageName", "Alvorio.PingBiao.QingBiao"},
-                    { "QB_UserID", (String)Convert.ToString(_arguments["QB_UserID"])}
+                    { "QB_UserID", Convert.ToString(_arguments["QB_UserID"])}
                 };
 
                 // isWithOutCnt is passed to the service only when it has a value.

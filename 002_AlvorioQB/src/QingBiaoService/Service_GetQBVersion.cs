@@ -32,7 +32,7 @@ namespace Alvorio.QB.QingBiaoService
                 Dictionary<String, String> value = new Dictionary<string, string>
                 {
                     {  "SegName", "Service_TenderTeckInfo" },
-                    {  "ContentName", (String)Convert.ToString(_arguments["UserName"]) }
+                    {  "ContentName", Convert.ToString(_arguments["UserName"]) }
                 };
                 Dictionary<String, Object> userArea = GetUserArea("Service_Teckinfo", "GetVersion", value);
                 if (userArea.Count > 0)
