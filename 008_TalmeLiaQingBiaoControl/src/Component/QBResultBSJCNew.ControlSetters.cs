@@ -23,9 +23,9 @@ namespace TalmeLia.QingBiao.Control.Component
         /// then fails on the member access. This one needs an ImportExcel. A null string passes the
         /// cast unchanged to ImportAll.
         /// </summary>
-        internal static void RunImportAll(object d, object e, int f)
+        internal static void RunImportAll(object importExcel, object filePath, int type)
         {
-            ((ImportExcel) d).ImportAll((String) e, (int) f);
+            ((ImportExcel) importExcel).ImportAll((String) filePath, type);
         }
 
         /// <summary>
@@ -33,34 +33,34 @@ namespace TalmeLia.QingBiao.Control.Component
         /// is the path from Dispose(), where managed members may be released. False is the
         /// finalizer path.
         /// </summary>
-        internal static void CallDispose(object d, bool e)
+        internal static void CallDispose(object control, bool disposing)
         {
-            ((QBResultBSJCNew) d).Dispose((bool) e);
+            ((QBResultBSJCNew) control).Dispose(disposing);
         }
 
         /// <summary>
         /// Suspends are counted, so each call needs its own ResumeLayout before layout runs again.
         /// </summary>
-        internal static void SuspendControlLayout(object d)
+        internal static void SuspendControlLayout(object control)
         {
-            ((global::System.Windows.Forms.Control) d).SuspendLayout();
+            ((global::System.Windows.Forms.Control) control).SuspendLayout();
         }
 
         /// <summary>
         /// Balance this with FinishInit on the same object. Properties set in between may not take
         /// effect until EndInit.
         /// </summary>
-        internal static void StartInitialization(object d)
+        internal static void StartInitialization(object component)
         {
-            ((ISupportInitialize) d).BeginInit();
+            ((ISupportInitialize) component).BeginInit();
         }
 
         /// <summary>
         /// This has the same effect as SuspendControlLayout and adds to the same suspension count.
         /// </summary>
-        internal static void PauseControlLayout(object d)
+        internal static void PauseControlLayout(object control)
         {
-            ((global::System.Windows.Forms.Control) d).SuspendLayout();
+            ((global::System.Windows.Forms.Control) control).SuspendLayout();
         }
 
         internal static Color GetWhiteColor()
@@ -68,14 +68,14 @@ namespace TalmeLia.QingBiao.Control.Component
             return Color.White;
         }
 
-        internal static void SetBackColor(object d, Color e)
+        internal static void SetBackColor(object control, Color value)
         {
-            ((global::System.Windows.Forms.Control) d).BackColor = (Color) e;
+            ((global::System.Windows.Forms.Control) control).BackColor = value;
         }
 
-        internal static void SetTabBitmapCache(object d, bool e)
+        internal static void SetTabBitmapCache(object control, bool value)
         {
-            ((DSkinTabControl) d).BitmapCache = (bool) e;
+            ((DSkinTabControl) control).BitmapCache = value;
         }
 
         internal static Color GetTransparentColor()
@@ -89,70 +89,70 @@ namespace TalmeLia.QingBiao.Control.Component
         /// white at about half opacity, and alpha 0 is fully transparent whatever the other three
         /// are.
         /// </summary>
-        internal static Color MakeArgbColor(int d, int e, int f, int g)
+        internal static Color MakeArgbColor(int alpha, int red, int green, int blue)
         {
-            return Color.FromArgb((int) d, (int) e, (int) f, (int) g);
+            return Color.FromArgb(alpha, red, green, blue);
         }
 
         /// <summary>
         /// The array is cast as given, so null reaches the tab control unchanged.
         /// </summary>
-        internal static void SetTabHoverBackColors(object d, object e)
+        internal static void SetTabHoverBackColors(object control, object value)
         {
-            ((DSkinTabControl) d).HoverBackColors = (Color[]) e;
+            ((DSkinTabControl) control).HoverBackColors = (Color[]) value;
         }
 
-        internal static void SetTabItemBackgroundImage(object d, object e)
+        internal static void SetTabItemBackgroundImage(object control, object value)
         {
-            ((DSkinTabControl) d).ItemBackgroundImage = (Image) e;
+            ((DSkinTabControl) control).ItemBackgroundImage = (Image) value;
         }
 
-        internal static void SetTabItemBackgroundImageHover(object d, object e)
+        internal static void SetTabItemBackgroundImageHover(object control, object value)
         {
-            ((DSkinTabControl) d).ItemBackgroundImageHover = (Image) e;
+            ((DSkinTabControl) control).ItemBackgroundImageHover = (Image) value;
         }
 
-        internal static void SetTabItemBackgroundImageSelected(object d, object e)
+        internal static void SetTabItemBackgroundImageSelected(object control, object value)
         {
-            ((DSkinTabControl) d).ItemBackgroundImageSelected = (Image) e;
+            ((DSkinTabControl) control).ItemBackgroundImageSelected = (Image) value;
         }
 
-        internal static void SetControlName(object d, object e)
+        internal static void SetControlName(object control, object value)
         {
-            ((global::System.Windows.Forms.Control) d).Name = (string) e;
+            ((global::System.Windows.Forms.Control) control).Name = (string) value;
         }
 
-        internal static void SetTabNormalBackColors(object d, object e)
+        internal static void SetTabNormalBackColors(object control, object value)
         {
-            ((DSkinTabControl) d).NormalBackColors = (Color[]) e;
+            ((DSkinTabControl) control).NormalBackColors = (Color[]) value;
         }
 
-        internal static void SetTabPageImagePosition(object d, ePageImagePosition e)
+        internal static void SetTabPageImagePosition(object control, ePageImagePosition value)
         {
-            ((DSkinTabControl) d).PageImagePosition = (ePageImagePosition) e;
+            ((DSkinTabControl) control).PageImagePosition = value;
         }
 
-        internal static void SetTabSelectedBackColors(object d, object e)
+        internal static void SetTabSelectedBackColors(object control, object value)
         {
-            ((DSkinTabControl) d).SelectedBackColors = (Color[]) e;
+            ((DSkinTabControl) control).SelectedBackColors = (Color[]) value;
         }
 
-        internal static void SetControlSize(object d, Size e)
+        internal static void SetControlSize(object control, Size value)
         {
-            ((global::System.Windows.Forms.Control) d).Size = (Size) e;
+            ((global::System.Windows.Forms.Control) control).Size = value;
         }
 
         /// <summary>
         /// The cast is to TabControl rather than DSkinTabControl, so any TabControl is accepted.
         /// </summary>
-        internal static void SetTabSizeMode(object d, global::System.Windows.Forms.TabSizeMode e)
+        internal static void SetTabSizeMode(object control, global::System.Windows.Forms.TabSizeMode value)
         {
-            ((TabControl) d).SizeMode = (TabSizeMode) e;
+            ((TabControl) control).SizeMode = (TabSizeMode) value;
         }
 
-        internal static void SetControlTabIndex(object d, int e)
+        internal static void SetControlTabIndex(object control, int value)
         {
-            ((global::System.Windows.Forms.Control) d).TabIndex = (int) e;
+            ((global::System.Windows.Forms.Control) control).TabIndex = value;
         }
 
         internal static Color GetBlackColor()
@@ -160,9 +160,9 @@ namespace TalmeLia.QingBiao.Control.Component
             return Color.Black;
         }
 
-        internal static void SetUpdownArrowNormalColor(object d, Color e)
+        internal static void SetUpdownArrowNormalColor(object control, Color value)
         {
-            ((DSkinTabControl) d).UpdownBtnArrowNormalColor = (Color) e;
+            ((DSkinTabControl) control).UpdownBtnArrowNormalColor = value;
         }
 
         internal static Color GetGrayColor()
@@ -170,43 +170,43 @@ namespace TalmeLia.QingBiao.Control.Component
             return Color.Gray;
         }
 
-        internal static void SetUpdownArrowPressColor(object d, Color e)
+        internal static void SetUpdownArrowPressColor(object control, Color value)
         {
-            ((DSkinTabControl) d).UpdownBtnArrowPressColor = (Color) e;
+            ((DSkinTabControl) control).UpdownBtnArrowPressColor = value;
         }
 
-        internal static void SetUpdownBackColor(object d, Color e)
+        internal static void SetUpdownBackColor(object control, Color value)
         {
-            ((DSkinTabControl) d).UpdownBtnBackColor = (Color) e;
+            ((DSkinTabControl) control).UpdownBtnBackColor = value;
         }
 
-        internal static void SetUpdownBorderColor(object d, Color e)
+        internal static void SetUpdownBorderColor(object control, Color value)
         {
-            ((DSkinTabControl) d).UpdownBtnBorderColor = (Color) e;
+            ((DSkinTabControl) control).UpdownBtnBorderColor = value;
         }
 
         /// <summary>
         /// A non-None Dock makes Anchor ignored, and setting Anchor afterwards resets Dock to None.
         /// So whichever of the two is set last decides.
         /// </summary>
-        internal static void SetControlDock(object d, DockStyle e)
+        internal static void SetControlDock(object control, DockStyle value)
         {
-            ((global::System.Windows.Forms.Control) d).Dock = (DockStyle) e;
+            ((global::System.Windows.Forms.Control) control).Dock = value;
         }
 
-        internal static void SetTabPageLocation(object d, Point e)
+        internal static void SetTabPageLocation(object control, Point value)
         {
-            ((TabPage) d).Location = (Point) e;
+            ((TabPage) control).Location = value;
         }
 
-        internal static void SetTabPageTabIndex(object d, int e)
+        internal static void SetTabPageTabIndex(object control, int value)
         {
-            ((TabPage) d).TabIndex = (int) e;
+            ((TabPage) control).TabIndex = value;
         }
 
-        internal static void SetTabPageItemImage(object d, object e)
+        internal static void SetTabPageItemImage(object control, object value)
         {
-            ((DSkinTabPage) d).TabItemImage = (Image) e;
+            ((DSkinTabPage) control).TabItemImage = (Image) value;
         }
 
         internal static object GetHandCursor()
@@ -214,9 +214,9 @@ namespace TalmeLia.QingBiao.Control.Component
             return Cursors.Hand;
         }
 
-        internal static void SetBaseControlCursor(object d, object e)
+        internal static void SetBaseControlCursor(object control, object value)
         {
-            ((DSkinBaseControl) d).Cursor = (Cursor) e;
+            ((DSkinBaseControl) control).Cursor = (Cursor) value;
         }
 
         internal static object GetImportImage()
@@ -224,325 +224,325 @@ namespace TalmeLia.QingBiao.Control.Component
             return global::TalmeLia.QingBiao.Control.Properties.Resources.imgImport;
         }
 
-        internal static void SetPictureBoxImage(object d, object e)
+        internal static void SetPictureBoxImage(object control, object value)
         {
-            ((DSkinPictureBox) d).Image = (Image) e;
+            ((DSkinPictureBox) control).Image = (Image) value;
         }
 
-        internal static void SetPictureBoxImages(object d, object e)
+        internal static void SetPictureBoxImages(object control, object value)
         {
-            ((DSkinPictureBox) d).Images = (Image[]) e;
+            ((DSkinPictureBox) control).Images = (Image[]) value;
         }
 
         /// <summary>
         /// Each call adds another subscription, so attaching the same handler twice runs it twice
         /// per click. Nothing here removes a handler.
         /// </summary>
-        internal static void AttachMouseClick(object d, object e)
+        internal static void AttachMouseClick(object control, object handler)
         {
-            ((global::System.Windows.Forms.Control) d).MouseClick += (MouseEventHandler) e;
+            ((global::System.Windows.Forms.Control) control).MouseClick += (MouseEventHandler) handler;
         }
 
-        internal static void SetTreeItemBackColorHover(object d, Color e)
+        internal static void SetTreeItemBackColorHover(object control, Color value)
         {
-            ((DSkinTreeView) d).ItemBackColorHover = (Color) e;
+            ((DSkinTreeView) control).ItemBackColorHover = value;
         }
 
-        internal static void SetTreeItemBorderColorHover(object d, Color e)
+        internal static void SetTreeItemBorderColorHover(object control, Color value)
         {
-            ((DSkinTreeView) d).ItemBorderColorHover = (Color) e;
+            ((DSkinTreeView) control).ItemBorderColorHover = value;
         }
 
-        internal static void SetTreeItemSelectedBackColor(object d, Color e)
+        internal static void SetTreeItemSelectedBackColor(object control, Color value)
         {
-            ((DSkinTreeView) d).ItemSelectedBackColor = (Color) e;
+            ((DSkinTreeView) control).ItemSelectedBackColor = value;
         }
 
-        internal static void SetTreeItemSelectedBorderColor(object d, Color e)
+        internal static void SetTreeItemSelectedBorderColor(object control, Color value)
         {
-            ((DSkinTreeView) d).ItemSelectedBorderColor = (Color) e;
+            ((DSkinTreeView) control).ItemSelectedBorderColor = value;
         }
 
         /// <summary>
         /// The result comes back as object and must be cast to its button type before its
         /// properties can be set.
         /// </summary>
-        internal static object GetGridBackPageButton(object d)
+        internal static object GetGridBackPageButton(object control)
         {
-            return ((DSkinGridList) d).BackPageButton;
+            return ((DSkinGridList) control).BackPageButton;
         }
 
-        internal static void SetDuiButtonBaseColor(object d, Color e)
+        internal static void SetDuiButtonBaseColor(object control, Color value)
         {
-            ((DuiButton) d).BaseColor = (Color) e;
+            ((DuiButton) control).BaseColor = value;
         }
 
-        internal static void SetDuiButtonBorderColor(object d, Color e)
+        internal static void SetDuiButtonBorderColor(object control, Color value)
         {
-            ((DuiButton) d).ButtonBorderColor = (Color) e;
+            ((DuiButton) control).ButtonBorderColor = value;
         }
 
-        internal static void SetDuiControlCursor(object d, object e)
+        internal static void SetDuiControlCursor(object control, object value)
         {
-            ((DuiBaseControl) d).Cursor = (Cursor) e;
+            ((DuiBaseControl) control).Cursor = (Cursor) value;
         }
 
-        internal static void SetDuiControlFont(object d, object e)
+        internal static void SetDuiControlFont(object control, object value)
         {
-            ((DuiBaseControl) d).Font = (Font) e;
+            ((DuiBaseControl) control).Font = (Font) value;
         }
 
-        internal static void SetDuiButtonHoverColor(object d, Color e)
+        internal static void SetDuiButtonHoverColor(object control, Color value)
         {
-            ((DuiButton) d).HoverColor = (Color) e;
+            ((DuiButton) control).HoverColor = value;
         }
 
-        internal static void SetDuiButtonPureColor(object d, bool e)
+        internal static void SetDuiButtonPureColor(object control, bool value)
         {
-            ((DuiButton) d).IsPureColor = (bool) e;
+            ((DuiButton) control).IsPureColor = value;
         }
 
-        internal static void SetDuiControlLocation(object d, global::System.Drawing.Point e)
+        internal static void SetDuiControlLocation(object control, global::System.Drawing.Point value)
         {
-            ((DuiBaseControl) d).Location = (Point) e;
+            ((DuiBaseControl) control).Location = (Point) value;
         }
 
-        internal static void SetDuiControlName(object d, object e)
+        internal static void SetDuiControlName(object control, object value)
         {
-            ((DuiBaseControl) d).Name = (string) e;
+            ((DuiBaseControl) control).Name = (string) value;
         }
 
-        internal static void SetDuiButtonPressColor(object d, Color e)
+        internal static void SetDuiButtonPressColor(object control, Color value)
         {
-            ((DuiButton) d).PressColor = (Color) e;
+            ((DuiButton) control).PressColor = value;
         }
 
-        internal static void SetDuiButtonRadius(object d, int e)
+        internal static void SetDuiButtonRadius(object control, int value)
         {
-            ((DuiButton) d).Radius = (int) e;
+            ((DuiButton) control).Radius = value;
         }
 
-        internal static void SetDuiControlSize(object d, Size e)
+        internal static void SetDuiControlSize(object control, Size value)
         {
-            ((DuiBaseControl) d).Size = (Size) e;
+            ((DuiBaseControl) control).Size = value;
         }
 
-        internal static void SetDuiControlText(object d, object e)
+        internal static void SetDuiControlText(object control, object value)
         {
-            ((DuiBaseControl) d).Text = (string) e;
+            ((DuiBaseControl) control).Text = (string) value;
         }
 
-        internal static void SetDuiLabelTextAlign(object d, ContentAlignment e)
+        internal static void SetDuiLabelTextAlign(object control, ContentAlignment value)
         {
-            ((DuiLabel) d).TextAlign = (ContentAlignment) e;
+            ((DuiLabel) control).TextAlign = value;
         }
 
-        internal static void SetDuiLabelTextRenderMode(object d, global::System.Drawing.Text.TextRenderingHint e)
+        internal static void SetDuiLabelTextRenderMode(object control, global::System.Drawing.Text.TextRenderingHint value)
         {
-            ((DuiLabel) d).TextRenderMode = (global::System.Drawing.Text.TextRenderingHint) e;
+            ((DuiLabel) control).TextRenderMode = value;
         }
 
         /// <summary>
         /// Borders has to be a class, because setting a property on an unboxed struct would not
         /// compile. So the colour setters below change the control's own borders.
         /// </summary>
-        internal static object GetControlBorders(object d)
+        internal static object GetControlBorders(object control)
         {
-            return ((DSkinBaseControl) d).Borders;
+            return ((DSkinBaseControl) control).Borders;
         }
 
         /// <summary>
-        /// d must be the object returned by GetControlBorders, not the control itself.
+        /// borders must be the object returned by GetControlBorders, not the control itself.
         /// </summary>
-        internal static void SetBordersLeftColor(object d, Color e)
+        internal static void SetBordersLeftColor(object borders, Color value)
         {
-            ((Borders) d).LeftColor = (Color) e;
+            ((Borders) borders).LeftColor = value;
         }
 
-        internal static void SetBordersRightColor(object d, Color e)
+        internal static void SetBordersRightColor(object borders, Color value)
         {
-            ((Borders) d).RightColor = (Color) e;
+            ((Borders) borders).RightColor = value;
         }
 
-        internal static void SetBordersTopColor(object d, Color e)
+        internal static void SetBordersTopColor(object borders, Color value)
         {
-            ((Borders) d).TopColor = (Color) e;
+            ((Borders) borders).TopColor = value;
         }
 
-        internal static void SetGridColumnHeaderBrush(object d, object e)
+        internal static void SetGridColumnHeaderBrush(object control, object value)
         {
-            ((DSkinGridList) d).ColumnHeaderBrush = (DSkinBrush) e;
+            ((DSkinGridList) control).ColumnHeaderBrush = (DSkinBrush) value;
         }
 
-        internal static void SetGridColumnHeaderPressBrush(object d, object e)
+        internal static void SetGridColumnHeaderPressBrush(object control, object value)
         {
-            ((DSkinGridList) d).ColumnHeaderPressBrush = (DSkinBrush) e;
+            ((DSkinGridList) control).ColumnHeaderPressBrush = (DSkinBrush) value;
         }
 
-        internal static void SetGridColumnHeight(object d, int e)
+        internal static void SetGridColumnHeight(object control, int value)
         {
-            ((DSkinGridList) d).ColumnHeight = (int) e;
+            ((DSkinGridList) control).ColumnHeight = value;
         }
 
-        internal static void SetGridDoubleItemsBackColor(object d, Color e)
+        internal static void SetGridDoubleItemsBackColor(object control, Color value)
         {
-            ((DSkinGridList) d).DoubleItemsBackColor = (Color) e;
+            ((DSkinGridList) control).DoubleItemsBackColor = value;
         }
 
-        internal static void SetGridEnabledOrder(object d, bool e)
+        internal static void SetGridEnabledOrder(object control, bool value)
         {
-            ((DSkinGridList) d).EnabledOrder = (bool) e;
+            ((DSkinGridList) control).EnabledOrder = value;
         }
 
-        internal static void SetGridEnablePage(object d, bool e)
+        internal static void SetGridEnablePage(object control, bool value)
         {
-            ((DSkinGridList) d).EnablePage = (bool) e;
+            ((DSkinGridList) control).EnablePage = value;
         }
 
-        internal static object GetGridFirstPageButton(object d)
+        internal static object GetGridFirstPageButton(object control)
         {
-            return ((DSkinGridList) d).FirstPageButton;
+            return ((DSkinGridList) control).FirstPageButton;
         }
 
-        internal static void SetControlFont(object d, object e)
+        internal static void SetControlFont(object control, object value)
         {
-            ((global::System.Windows.Forms.Control) d).Font = (Font) e;
+            ((global::System.Windows.Forms.Control) control).Font = (Font) value;
         }
 
-        internal static void SetControlForeColor(object d, Color e)
+        internal static void SetControlForeColor(object control, Color value)
         {
-            ((global::System.Windows.Forms.Control) d).ForeColor = (Color) e;
+            ((global::System.Windows.Forms.Control) control).ForeColor = value;
         }
 
-        internal static object GetGridGoPageButton(object d)
+        internal static object GetGridGoPageButton(object control)
         {
-            return ((DSkinGridList) d).GoPageButton;
+            return ((DSkinGridList) control).GoPageButton;
         }
 
-        internal static void SetGridLineColor(object d, Color e)
+        internal static void SetGridLineColor(object control, Color value)
         {
-            ((DSkinGridList) d).GridLineColor = (Color) e;
+            ((DSkinGridList) control).GridLineColor = value;
         }
 
-        internal static void SetGridHeaderFont(object d, object e)
+        internal static void SetGridHeaderFont(object control, object value)
         {
-            ((DSkinGridList) d).HeaderFont = (Font) e;
+            ((DSkinGridList) control).HeaderFont = (Font) value;
         }
 
-        internal static void SetGridHeaderForeColor(object d, Color e)
+        internal static void SetGridHeaderForeColor(object control, Color value)
         {
-            ((DSkinGridList) d).HeaderForeColor = (Color) e;
+            ((DSkinGridList) control).HeaderForeColor = value;
         }
 
-        internal static object GetGridHScrollBar(object d)
+        internal static object GetGridHScrollBar(object control)
         {
-            return ((DSkinGridList) d).HScrollBar;
+            return ((DSkinGridList) control).HScrollBar;
         }
 
-        internal static void SetDuiControlAutoSize(object d, bool e)
+        internal static void SetDuiControlAutoSize(object control, bool value)
         {
-            ((DuiBaseControl) d).AutoSize = (bool) e;
+            ((DuiBaseControl) control).AutoSize = value;
         }
 
-        internal static void SetDuiScrollBarFillet(object d, bool e)
+        internal static void SetDuiScrollBarFillet(object control, bool value)
         {
-            ((DuiScrollBar) d).Fillet = (bool) e;
+            ((DuiScrollBar) control).Fillet = value;
         }
 
-        internal static void SetDuiScrollBarOrientation(object d, global::System.Windows.Forms.Orientation e)
+        internal static void SetDuiScrollBarOrientation(object control, global::System.Windows.Forms.Orientation value)
         {
-            ((DuiScrollBar) d).Orientation = (global::System.Windows.Forms.Orientation) e;
+            ((DuiScrollBar) control).Orientation = value;
         }
 
-        internal static void SetDuiScrollBarPartitionWidth(object d, global::System.Windows.Forms.Padding e)
+        internal static void SetDuiScrollBarPartitionWidth(object control, global::System.Windows.Forms.Padding value)
         {
-            ((DuiScrollBar) d).ScrollBarPartitionWidth = (global::System.Windows.Forms.Padding) e;
+            ((DuiScrollBar) control).ScrollBarPartitionWidth = value;
         }
 
-        internal static void SetDuiControlVisible(object d, bool e)
+        internal static void SetDuiControlVisible(object control, bool value)
         {
-            ((DuiBaseControl) d).Visible = (bool) e;
+            ((DuiBaseControl) control).Visible = value;
         }
 
-        internal static object GetGridLastPageButton(object d)
+        internal static object GetGridLastPageButton(object control)
         {
-            return ((DSkinGridList) d).LastPageButton;
+            return ((DSkinGridList) control).LastPageButton;
         }
 
-        internal static object GetGridNextPageButton(object d)
+        internal static object GetGridNextPageButton(object control)
         {
-            return ((DSkinGridList) d).NextPageButton;
+            return ((DSkinGridList) control).NextPageButton;
         }
 
-        internal static void SetGridPageSize(object d, int e)
+        internal static void SetGridPageSize(object control, int value)
         {
-            ((DSkinGridList) d).PageSize = (int) e;
+            ((DSkinGridList) control).PageSize = value;
         }
 
         /// <summary>
         /// The value must be a DSkinGridListRow or null. Any other type throws on the cast.
         /// </summary>
-        internal static void SetGridSelectedItem(object d, object e)
+        internal static void SetGridSelectedItem(object control, object value)
         {
-            ((DSkinGridList) d).SelectedItem = (DSkinGridListRow) e;
+            ((DSkinGridList) control).SelectedItem = (DSkinGridListRow) value;
         }
 
-        internal static void SetDuiControlBitmapCache(object d, bool e)
+        internal static void SetDuiControlBitmapCache(object control, bool value)
         {
-            ((DuiBaseControl) d).BitmapCache = (bool) e;
+            ((DuiBaseControl) control).BitmapCache = value;
         }
 
-        internal static void SetDuiScrollBarLargeChange(object d, int e)
+        internal static void SetDuiScrollBarLargeChange(object control, int value)
         {
-            ((DuiScrollBar) d).LargeChange = (int) e;
+            ((DuiScrollBar) control).LargeChange = value;
         }
 
-        internal static void SetDuiControlMargin(object d, global::System.Windows.Forms.Padding e)
+        internal static void SetDuiControlMargin(object control, global::System.Windows.Forms.Padding value)
         {
-            ((DuiBaseControl) d).Margin = (global::System.Windows.Forms.Padding) e;
+            ((DuiBaseControl) control).Margin = value;
         }
 
-        internal static void SetDuiScrollBarMaximum(object d, int e)
+        internal static void SetDuiScrollBarMaximum(object control, int value)
         {
-            ((DuiScrollBar) d).Maximum = (int) e;
+            ((DuiScrollBar) control).Maximum = value;
         }
 
-        internal static void SetDuiScrollBarSmallChange(object d, int e)
+        internal static void SetDuiScrollBarSmallChange(object control, int value)
         {
-            ((DuiScrollBar) d).SmallChange = (int) e;
+            ((DuiScrollBar) control).SmallChange = value;
         }
 
-        internal static void SetBlendColorValue(object d, Color e)
+        internal static void SetBlendColorValue(object control, Color value)
         {
-            ((BlendColor) d).Color = (Color) e;
+            ((BlendColor) control).Color = value;
         }
 
-        internal static void SetBlendColorPosition(object d, float e)
+        internal static void SetBlendColorPosition(object control, float value)
         {
-            ((BlendColor) d).Position = (float) e;
+            ((BlendColor) control).Position = value;
         }
 
         /// <summary>
         /// This adds to whatever the collection already holds rather than replacing it.
         /// </summary>
-        internal static void AddBlendColorRange(object d, object e)
+        internal static void AddBlendColorRange(object collection, object value)
         {
-            ((global::DSkin.Common.Collection<BlendColor>) d).AddRange((BlendColor[]) e);
+            ((global::DSkin.Common.Collection<BlendColor>) collection).AddRange((BlendColor[]) value);
         }
 
-        internal static void SetGradientGammaCorrection(object d, bool e)
+        internal static void SetGradientGammaCorrection(object control, bool value)
         {
-            ((DSkinLinearGradientBrush) d).GammaCorrection = (bool) e;
+            ((DSkinLinearGradientBrush) control).GammaCorrection = value;
         }
 
-        internal static void SetGradientWidth(object d, int e)
+        internal static void SetGradientWidth(object control, int value)
         {
-            ((DSkinLinearGradientBrush) d).Width = (int) e;
+            ((DSkinLinearGradientBrush) control).Width = value;
         }
 
-        internal static void SetGradientWrapMode(object d, global::System.Drawing.Drawing2D.WrapMode e)
+        internal static void SetGradientWrapMode(object control, global::System.Drawing.Drawing2D.WrapMode value)
         {
-            ((DSkinLinearGradientBrush) d).WrapMode = (global::System.Drawing.Drawing2D.WrapMode) e;
+            ((DSkinLinearGradientBrush) control).WrapMode = value;
         }
 
         internal static object GetBsjcRightImage()
@@ -550,17 +550,17 @@ namespace TalmeLia.QingBiao.Control.Component
             return global::TalmeLia.QingBiao.Control.Properties.Resources.BSJCRight;
         }
 
-        internal static void SetControlBackgroundImage(object d, object e)
+        internal static void SetControlBackgroundImage(object control, object value)
         {
-            ((global::System.Windows.Forms.Control) d).BackgroundImage = (Image) e;
+            ((global::System.Windows.Forms.Control) control).BackgroundImage = (Image) value;
         }
 
         /// <summary>
         /// Setting this clears any Dock set earlier through SetControlDock.
         /// </summary>
-        internal static void SetControlAnchor(object d, global::System.Windows.Forms.AnchorStyles e)
+        internal static void SetControlAnchor(object control, global::System.Windows.Forms.AnchorStyles value)
         {
-            ((global::System.Windows.Forms.Control) d).Anchor = (AnchorStyles) e;
+            ((global::System.Windows.Forms.Control) control).Anchor = (AnchorStyles) value;
         }
 
         /// <summary>
@@ -568,49 +568,49 @@ namespace TalmeLia.QingBiao.Control.Component
         /// ArgumentNullException. A missing resource passes as null through casts such as the one
         /// in SetPanelRightBottom.
         /// </summary>
-        internal static object GetResourceObject(object d, object e)
+        internal static object GetResourceObject(object resourceManager, object name)
         {
-            return ((global::System.Resources.ResourceManager) d).GetObject((string) e);
+            return ((global::System.Resources.ResourceManager) resourceManager).GetObject((string) name);
         }
 
-        internal static void SetPanelRightBottom(object d, object e)
+        internal static void SetPanelRightBottom(object control, object value)
         {
-            ((DSkinPanel) d).RightBottom = (Image) e;
+            ((DSkinPanel) control).RightBottom = (Image) value;
         }
 
-        internal static void SetContainerAutoScaleMode(object d, global::System.Windows.Forms.AutoScaleMode e)
+        internal static void SetContainerAutoScaleMode(object control, global::System.Windows.Forms.AutoScaleMode value)
         {
-            ((ContainerControl) d).AutoScaleMode = (AutoScaleMode) e;
+            ((ContainerControl) control).AutoScaleMode = (AutoScaleMode) value;
         }
 
-        internal static object GetChildControls(object d)
+        internal static object GetChildControls(object control)
         {
-            return ((global::System.Windows.Forms.Control) d).Controls;
+            return ((global::System.Windows.Forms.Control) control).Controls;
         }
 
         /// <summary>
         /// This does the same as SetControlName.
         /// </summary>
-        internal static void SetControlIdentifier(object d, object e)
+        internal static void SetControlIdentifier(object control, object value)
         {
-            ((global::System.Windows.Forms.Control) d).Name = (string) e;
+            ((global::System.Windows.Forms.Control) control).Name = (string) value;
         }
 
         /// <summary>
         /// This does the same as SetControlSize.
         /// </summary>
-        internal static void SetControlExtent(object d, Size e)
+        internal static void SetControlExtent(object control, Size value)
         {
-            ((global::System.Windows.Forms.Control) d).Size = (Size) e;
+            ((global::System.Windows.Forms.Control) control).Size = value;
         }
 
         /// <summary>
         /// Load fires once, before the control is first shown. A handler attached after that does
         /// not run for this instance.
         /// </summary>
-        internal static void AttachUserControlLoad(object d, object e)
+        internal static void AttachUserControlLoad(object control, object handler)
         {
-            ((UserControl) d).Load += (EventHandler) e;
+            ((UserControl) control).Load += (EventHandler) handler;
         }
 
         /// <summary>
@@ -618,26 +618,26 @@ namespace TalmeLia.QingBiao.Control.Component
         /// follow on the outermost control. Otherwise the pending layout waits until something else
         /// triggers it.
         /// </summary>
-        internal static void ResumeControlLayout2(object d, bool e)
+        internal static void ResumeControlLayout2(object control, bool value)
         {
-            ((global::System.Windows.Forms.Control) d).ResumeLayout((bool) e);
+            ((global::System.Windows.Forms.Control) control).ResumeLayout(value);
         }
 
         /// <summary>
         /// This closes the batch opened by StartInitialization on the same object.
         /// </summary>
-        internal static void FinishInit(object d)
+        internal static void FinishInit(object component)
         {
-            ((ISupportInitialize) d).EndInit();
+            ((ISupportInitialize) component).EndInit();
         }
 
         /// <summary>
         /// This runs the single layout pass after ResumeControlLayout2(false). While layout is
         /// still suspended it only records a pending layout until the matching resume.
         /// </summary>
-        internal static void ApplyControlLayout(object d)
+        internal static void ApplyControlLayout(object control)
         {
-            ((global::System.Windows.Forms.Control) d).PerformLayout();
+            ((global::System.Windows.Forms.Control) control).PerformLayout();
         }
     }
 }

@@ -8,13 +8,13 @@ namespace TalmeLia.QingBiao.Control.Component
         public delegate void InitCheckResultDelegate();
         public delegate void SetCheckResultDelegate(string lbl, bool isFit);
         /// <summary>
-        /// Casts d to a Windows Forms Control, so any other object throws InvalidCastException; e
+        /// Casts control to a Windows Forms Control, so any other object throws InvalidCastException; performLayout
         /// is passed straight to ResumeLayout.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayout(object d, bool e)
+        internal static void ResumeControlLayout(object control, bool performLayout)
         {
-            ((System.Windows.Forms.Control)d).ResumeLayout(e);
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
     }
 }
