@@ -10,83 +10,83 @@ namespace Alvorio.QB.QingBiaoModel
 	/// </summary>
 	public class QingBiao_Date
 	{
-		private List<QingBiao_Date_QingDanAccordCheck> listQingDanAccordCheck2;
+		private List<QingBiao_Date_QingDanAccordCheck> _listQingDanAccordCheck;
 
-		private List<QingBiao_Date_QingDanItem> listQingDanItem2;
+		private List<QingBiao_Date_QingDanItem> _listQingDanItem;
 
-		private List<QingBiao_Date_MeasureAccordCheck> listMeasureAccordCheck2;
+		private List<QingBiao_Date_MeasureAccordCheck> _listMeasureAccordCheck;
 
-		private List<QingBiao_Date_MeasuresXMCheck> listMeasuresXMCheck2;
+		private List<QingBiao_Date_MeasuresXMCheck> _listMeasuresXMCheck;
 
-		private List<QingBiao_Date_OtherAccordCheck> listOtherAccordCheck2;
+		private List<QingBiao_Date_OtherAccordCheck> _listOtherAccordCheck;
 
-		private List<QingBiao_Date_QuFeiCheck> listQuFeiCheck2;
+		private List<QingBiao_Date_QuFeiCheck> _listQuFeiCheck;
 
-		private List<QingBiao_Date_MathErrors> listMathErrors2;
+		private List<QingBiao_Date_MathErrors> _listMathErrors;
 
-		private List<QingBiao_Data_KzjBj_TbDj> listKzjBj_TbDj2;
+		private List<QingBiao_Data_KzjBj_TbDj> _listKzjBj_TbDj;
 
-		private List<QingBiao_Data_KzjBj_CsfDj> listKzjBj_CsfDj2;
+		private List<QingBiao_Data_KzjBj_CsfDj> _listKzjBj_CsfDj;
 
 		/// <summary>
 		/// Starts null rather than empty, unlike listKzjBj_TbDj, which has the same element type.
 		/// Check for null before enumerating or adding.
 		/// </summary>
-		private List<QingBiao_Data_KzjBj_TbDj> listKzjBj_TbDjSx2;
+		private List<QingBiao_Data_KzjBj_TbDj> _listKzjBj_TbDjSx;
 
-		private List<QingBiao_Data_KzjBj_RcjDj> listKzjBj_RcjDj2;
+		private List<QingBiao_Data_KzjBj_RcjDj> _listKzjBj_RcjDj;
 
 		/// <summary>
 		/// Starts null rather than empty, unlike listKzjBj_RcjDj, which has the same element type.
 		/// Check for null before enumerating or adding.
 		/// </summary>
-		private List<QingBiao_Data_KzjBj_RcjDj> listKzjBj_RcjDjSx2;
+		private List<QingBiao_Data_KzjBj_RcjDj> _listKzjBj_RcjDjSx;
 
-		private List<string> listKzjBj_TbZj2;
+		private List<string> _listKzjBj_TbZj;
 
-		private List<string> listKzjBj_CsfHj2;
+		private List<string> _listKzjBj_CsfHj;
 
-		private QingBiao_Data_TbTz_Qdxx gTbtz_Qdxx2;
+		private QingBiao_Data_TbTz_Qdxx _gTbtz_Qdxx;
 
-		private List<BidFeatureEntity> listBidFeature2;
+		private List<BidFeatureEntity> _listBidFeature;
 
-		private List<QualificationInfoEntity> listQualificationInfo2;
+		private List<QualificationInfoEntity> _listQualificationInfo;
 
-		private List<PMProjectEntity> listPMProject2;
+		private List<PMProjectEntity> _listPMProject;
 
-		private List<BadBehaviorEntity> listBadBehavior2;
+		private List<BadBehaviorEntity> _listBadBehavior;
 
-		private List<OriginalWarnEntity> listOriginalWarn2;
+		private List<OriginalWarnEntity> _listOriginalWarn;
 
-		private List<PFDEntity> listPFD2;
+		private List<PFDEntity> _listPFD;
 
-		private List<FormulaInfo> listFormulaInfo_JzzGs2;
+		private List<FormulaInfo> _listFormulaInfo_JzzGs;
 
-		private List<FormulaInfo> listFormulaInfo_KfGs2;
-
-		/// <summary>
-		/// Starts null, so no formula counts as chosen until one is assigned. Code that reads the
-		/// choice has to handle null.
-		/// </summary>
-		private FormulaInfo selFormulaInfo_JzzGs2;
+		private List<FormulaInfo> _listFormulaInfo_KfGs;
 
 		/// <summary>
 		/// Starts null, so no formula counts as chosen until one is assigned. Code that reads the
 		/// choice has to handle null.
 		/// </summary>
-		private FormulaInfo selFormulaInfo_KfGs2;
+		private FormulaInfo _selFormulaInfo_JzzGs;
 
-		private List<QD_TB_QingDan> listQDTBQingDan2;
+		/// <summary>
+		/// Starts null, so no formula counts as chosen until one is assigned. Code that reads the
+		/// choice has to handle null.
+		/// </summary>
+		private FormulaInfo _selFormulaInfo_KfGs;
 
-		private List<QD_CsXm_QingDan> listQDCsXmQingDan2;
+		private List<QD_TB_QingDan> _listQDTBQingDan;
 
-		private Dictionary<string, List<QD_Data_Errors>> DicQDDataErrors2;
+		private List<QD_CsXm_QingDan> _listQDCsXmQingDan;
 
-		private BphInfo BphBjInfo2;
+		private Dictionary<string, List<QD_Data_Errors>> _DicQDDataErrors;
 
-		private QingBiao_Data_AnBiao AnBiaoInfo2;
+		private BphInfo _BphBjInfo;
 
-		private List<QingBiao_Data_AnBiaoErrDetail> listAnBiaoErrDetail2;
+		private QingBiao_Data_AnBiao _AnBiaoInfo;
+
+		private List<QingBiao_Data_AnBiaoErrDetail> _listAnBiaoErrDetail;
 
 		/// <summary>
 		/// The getter hands out the stored list itself, so callers that add to or clear it change
@@ -96,11 +96,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQingDanAccordCheck2;
+				return _listQingDanAccordCheck;
 			}
 			set
 			{
-				listQingDanAccordCheck2 = value;
+				_listQingDanAccordCheck = value;
 			}
 		}
 
@@ -108,11 +108,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQingDanItem2;
+				return _listQingDanItem;
 			}
 			set
 			{
-				listQingDanItem2 = value;
+				_listQingDanItem = value;
 			}
 		}
 
@@ -120,11 +120,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listMeasureAccordCheck2;
+				return _listMeasureAccordCheck;
 			}
 			set
 			{
-				listMeasureAccordCheck2 = value;
+				_listMeasureAccordCheck = value;
 			}
 		}
 
@@ -132,11 +132,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listMeasuresXMCheck2;
+				return _listMeasuresXMCheck;
 			}
 			set
 			{
-				listMeasuresXMCheck2 = value;
+				_listMeasuresXMCheck = value;
 			}
 		}
 
@@ -144,11 +144,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listOtherAccordCheck2;
+				return _listOtherAccordCheck;
 			}
 			set
 			{
-				listOtherAccordCheck2 = value;
+				_listOtherAccordCheck = value;
 			}
 		}
 
@@ -156,11 +156,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQuFeiCheck2;
+				return _listQuFeiCheck;
 			}
 			set
 			{
-				listQuFeiCheck2 = value;
+				_listQuFeiCheck = value;
 			}
 		}
 
@@ -168,11 +168,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listMathErrors2;
+				return _listMathErrors;
 			}
 			set
 			{
-				listMathErrors2 = value;
+				_listMathErrors = value;
 			}
 		}
 
@@ -180,11 +180,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_TbDj2;
+				return _listKzjBj_TbDj;
 			}
 			set
 			{
-				listKzjBj_TbDj2 = value;
+				_listKzjBj_TbDj = value;
 			}
 		}
 
@@ -192,11 +192,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_CsfDj2;
+				return _listKzjBj_CsfDj;
 			}
 			set
 			{
-				listKzjBj_CsfDj2 = value;
+				_listKzjBj_CsfDj = value;
 			}
 		}
 
@@ -204,11 +204,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_TbDjSx2;
+				return _listKzjBj_TbDjSx;
 			}
 			set
 			{
-				listKzjBj_TbDjSx2 = value;
+				_listKzjBj_TbDjSx = value;
 			}
 		}
 
@@ -216,11 +216,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_RcjDj2;
+				return _listKzjBj_RcjDj;
 			}
 			set
 			{
-				listKzjBj_RcjDj2 = value;
+				_listKzjBj_RcjDj = value;
 			}
 		}
 
@@ -228,11 +228,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_RcjDjSx2;
+				return _listKzjBj_RcjDjSx;
 			}
 			set
 			{
-				listKzjBj_RcjDjSx2 = value;
+				_listKzjBj_RcjDjSx = value;
 			}
 		}
 
@@ -244,11 +244,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_TbZj2;
+				return _listKzjBj_TbZj;
 			}
 			set
 			{
-				listKzjBj_TbZj2 = value;
+				_listKzjBj_TbZj = value;
 			}
 		}
 
@@ -256,11 +256,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listKzjBj_CsfHj2;
+				return _listKzjBj_CsfHj;
 			}
 			set
 			{
-				listKzjBj_CsfHj2 = value;
+				_listKzjBj_CsfHj = value;
 			}
 		}
 
@@ -271,11 +271,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return gTbtz_Qdxx2;
+				return _gTbtz_Qdxx;
 			}
 			set
 			{
-				gTbtz_Qdxx2 = value;
+				_gTbtz_Qdxx = value;
 			}
 		}
 
@@ -283,11 +283,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listBidFeature2;
+				return _listBidFeature;
 			}
 			set
 			{
-				listBidFeature2 = value;
+				_listBidFeature = value;
 			}
 		}
 
@@ -295,11 +295,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQualificationInfo2;
+				return _listQualificationInfo;
 			}
 			set
 			{
-				listQualificationInfo2 = value;
+				_listQualificationInfo = value;
 			}
 		}
 
@@ -307,11 +307,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listPMProject2;
+				return _listPMProject;
 			}
 			set
 			{
-				listPMProject2 = value;
+				_listPMProject = value;
 			}
 		}
 
@@ -319,11 +319,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listBadBehavior2;
+				return _listBadBehavior;
 			}
 			set
 			{
-				listBadBehavior2 = value;
+				_listBadBehavior = value;
 			}
 		}
 
@@ -331,11 +331,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listOriginalWarn2;
+				return _listOriginalWarn;
 			}
 			set
 			{
-				listOriginalWarn2 = value;
+				_listOriginalWarn = value;
 			}
 		}
 
@@ -343,11 +343,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listPFD2;
+				return _listPFD;
 			}
 			set
 			{
-				listPFD2 = value;
+				_listPFD = value;
 			}
 		}
 
@@ -355,11 +355,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listFormulaInfo_JzzGs2;
+				return _listFormulaInfo_JzzGs;
 			}
 			set
 			{
-				listFormulaInfo_JzzGs2 = value;
+				_listFormulaInfo_JzzGs = value;
 			}
 		}
 
@@ -367,11 +367,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listFormulaInfo_KfGs2;
+				return _listFormulaInfo_KfGs;
 			}
 			set
 			{
-				listFormulaInfo_KfGs2 = value;
+				_listFormulaInfo_KfGs = value;
 			}
 		}
 
@@ -379,11 +379,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return selFormulaInfo_JzzGs2;
+				return _selFormulaInfo_JzzGs;
 			}
 			set
 			{
-				selFormulaInfo_JzzGs2 = value;
+				_selFormulaInfo_JzzGs = value;
 			}
 		}
 
@@ -391,11 +391,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return selFormulaInfo_KfGs2;
+				return _selFormulaInfo_KfGs;
 			}
 			set
 			{
-				selFormulaInfo_KfGs2 = value;
+				_selFormulaInfo_KfGs = value;
 			}
 		}
 
@@ -403,11 +403,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQDTBQingDan2;
+				return _listQDTBQingDan;
 			}
 			set
 			{
-				listQDTBQingDan2 = value;
+				_listQDTBQingDan = value;
 			}
 		}
 
@@ -415,11 +415,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listQDCsXmQingDan2;
+				return _listQDCsXmQingDan;
 			}
 			set
 			{
-				listQDCsXmQingDan2 = value;
+				_listQDCsXmQingDan = value;
 			}
 		}
 
@@ -427,13 +427,13 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return DicQDDataErrors2;
+				return _DicQDDataErrors;
 			}
 			// A replacement dictionary does not get the five keys. Callers that swap it out must
 			// supply them, or lookups that rely on the defaults will throw.
 			set
 			{
-				DicQDDataErrors2 = value;
+				_DicQDDataErrors = value;
 			}
 		}
 
@@ -444,11 +444,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return BphBjInfo2;
+				return _BphBjInfo;
 			}
 			set
 			{
-				BphBjInfo2 = value;
+				_BphBjInfo = value;
 			}
 		}
 
@@ -456,11 +456,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return AnBiaoInfo2;
+				return _AnBiaoInfo;
 			}
 			set
 			{
-				AnBiaoInfo2 = value;
+				_AnBiaoInfo = value;
 			}
 		}
 
@@ -468,11 +468,11 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return listAnBiaoErrDetail2;
+				return _listAnBiaoErrDetail;
 			}
 			set
 			{
-				listAnBiaoErrDetail2 = value;
+				_listAnBiaoErrDetail = value;
 			}
 		}
 
@@ -515,7 +515,7 @@ namespace Alvorio.QB.QingBiaoModel
 		{
 			get
 			{
-				return gTbtz_Qdxx2;
+				return _gTbtz_Qdxx;
 			}
 		}
 
@@ -549,49 +549,49 @@ namespace Alvorio.QB.QingBiaoModel
 		/// </summary>
 		public QingBiao_Date()
 		{
-			listQingDanAccordCheck2 = new List<QingBiao_Date_QingDanAccordCheck>();
-			listQingDanItem2 = new List<QingBiao_Date_QingDanItem>();
-			listMeasureAccordCheck2 = new List<QingBiao_Date_MeasureAccordCheck>();
-			listMeasuresXMCheck2 = new List<QingBiao_Date_MeasuresXMCheck>();
-			listOtherAccordCheck2 = new List<QingBiao_Date_OtherAccordCheck>();
-			listQuFeiCheck2 = new List<QingBiao_Date_QuFeiCheck>();
-			listMathErrors2 = new List<QingBiao_Date_MathErrors>();
-			listKzjBj_TbDj2 = new List<QingBiao_Data_KzjBj_TbDj>();
-			listKzjBj_RcjDj2 = new List<QingBiao_Data_KzjBj_RcjDj>();
-			listKzjBj_CsfDj2 = new List<QingBiao_Data_KzjBj_CsfDj>();
-			listKzjBj_TbZj2 = new List<string>();
-			listKzjBj_CsfHj2 = new List<string>();
-			gTbtz_Qdxx2 = new QingBiao_Data_TbTz_Qdxx();
-			listBidFeature2 = new List<BidFeatureEntity>();
-			listQualificationInfo2 = new List<QualificationInfoEntity>();
-			listPMProject2 = new List<PMProjectEntity>();
-			listBadBehavior2 = new List<BadBehaviorEntity>();
-			listOriginalWarn2 = new List<OriginalWarnEntity>();
-			listPFD2 = new List<PFDEntity>();
-			listFormulaInfo_JzzGs2 = new List<FormulaInfo>();
-			listFormulaInfo_KfGs2 = new List<FormulaInfo>();
+			_listQingDanAccordCheck = new List<QingBiao_Date_QingDanAccordCheck>();
+			_listQingDanItem = new List<QingBiao_Date_QingDanItem>();
+			_listMeasureAccordCheck = new List<QingBiao_Date_MeasureAccordCheck>();
+			_listMeasuresXMCheck = new List<QingBiao_Date_MeasuresXMCheck>();
+			_listOtherAccordCheck = new List<QingBiao_Date_OtherAccordCheck>();
+			_listQuFeiCheck = new List<QingBiao_Date_QuFeiCheck>();
+			_listMathErrors = new List<QingBiao_Date_MathErrors>();
+			_listKzjBj_TbDj = new List<QingBiao_Data_KzjBj_TbDj>();
+			_listKzjBj_RcjDj = new List<QingBiao_Data_KzjBj_RcjDj>();
+			_listKzjBj_CsfDj = new List<QingBiao_Data_KzjBj_CsfDj>();
+			_listKzjBj_TbZj = new List<string>();
+			_listKzjBj_CsfHj = new List<string>();
+			_gTbtz_Qdxx = new QingBiao_Data_TbTz_Qdxx();
+			_listBidFeature = new List<BidFeatureEntity>();
+			_listQualificationInfo = new List<QualificationInfoEntity>();
+			_listPMProject = new List<PMProjectEntity>();
+			_listBadBehavior = new List<BadBehaviorEntity>();
+			_listOriginalWarn = new List<OriginalWarnEntity>();
+			_listPFD = new List<PFDEntity>();
+			_listFormulaInfo_JzzGs = new List<FormulaInfo>();
+			_listFormulaInfo_KfGs = new List<FormulaInfo>();
 			// Each key maps to its own list instance, so errors added under one key never appear
 			// under another.
-			DicQDDataErrors2 = new Dictionary<string, List<QD_Data_Errors>>();
+			_DicQDDataErrors = new Dictionary<string, List<QD_Data_Errors>>();
 			// Only these keys exist after construction (the old-format checks read the first five, the
 			// new-format count in 008's QingBiaoProcess the other five). Reading DicQDDataErrors with any
 			// other key throws KeyNotFoundException, and calling Add with one of these keys again
 			// throws ArgumentException, so code that appends errors should index an existing key.
-			DicQDDataErrors2.Add("PingBiao_Eval_MeasureAccordCheck", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("PingBiao_Eval_OtherAccordCheck", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("PingBiao_Eval_QingDanAccordCheck", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("PingBiao_Eval_QuFeiCheck", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("PingBiao_Eval_MathErrors", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("TB_QingDan", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("EE_QB_CsXm", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("EE_QB_Measures", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("EE_QB_XintiaodanItem", new List<QD_Data_Errors>());
-			DicQDDataErrors2.Add("EE_QB_XiangMu", new List<QD_Data_Errors>());
-			listQDTBQingDan2 = new List<QD_TB_QingDan>();
-			listQDCsXmQingDan2 = new List<QD_CsXm_QingDan>();
-			BphBjInfo2 = new BphInfo();
-			AnBiaoInfo2 = new QingBiao_Data_AnBiao();
-			listAnBiaoErrDetail2 = new List<QingBiao_Data_AnBiaoErrDetail>();
+			_DicQDDataErrors.Add("PingBiao_Eval_MeasureAccordCheck", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("PingBiao_Eval_OtherAccordCheck", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("PingBiao_Eval_QingDanAccordCheck", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("PingBiao_Eval_QuFeiCheck", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("PingBiao_Eval_MathErrors", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("TB_QingDan", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("EE_QB_CsXm", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("EE_QB_Measures", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("EE_QB_XintiaodanItem", new List<QD_Data_Errors>());
+			_DicQDDataErrors.Add("EE_QB_XiangMu", new List<QD_Data_Errors>());
+			_listQDTBQingDan = new List<QD_TB_QingDan>();
+			_listQDCsXmQingDan = new List<QD_CsXm_QingDan>();
+			_BphBjInfo = new BphInfo();
+			_AnBiaoInfo = new QingBiao_Data_AnBiao();
+			_listAnBiaoErrDetail = new List<QingBiao_Data_AnBiaoErrDetail>();
 		}
 	}
 }
