@@ -144,7 +144,7 @@ namespace TalmeLia.QingBiao.Control.Component
             // Pending window messages are handled first so the click finishes repainting before
             // the modal dialogs open.
             Application.DoEvents();
-            string str1 = "";
+            string filePatterns = "";
             // Only records with a non-empty pdffile count, and after sorting by qingbiaojsoninfo
             // only the first one supplies the file patterns; with no such record the filter is
             // left with empty text and an empty pattern.
@@ -158,7 +158,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 List<string> listKzjFilePathShow = listKzjFilePath.Union(qingBiaoJson[0].pdffile.Split(',').ToList()).ToList();
                 if (listKzjFilePathShow.Count > 0)
                 {
-                    str1 = string.Join(";", listKzjFilePathShow.Select(ListItem => ListItem).ToArray());
+                    filePatterns = string.Join(";", listKzjFilePathShow.ToArray());
                 }
             }
             // WinForms 对话框（Mono 无 WPF）：取消或关闭都不导入
@@ -166,10 +166,10 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 Multiselect = false,
                 Title = "请指定正确的施工图设计文件识别结果XML。",
-                Filter = "施工图设计文件识别结果(" + str1 + ")|" + str1,
+                Filter = "施工图设计文件识别结果(" + filePatterns + ")|" + filePatterns,
             };
-            var filePath = ofd.ShowDialog();
-            if (filePath != DialogResult.OK)
+            var dialogResult = ofd.ShowDialog();
+            if (dialogResult != DialogResult.OK)
             {
                 return;
             }
