@@ -33,8 +33,7 @@ namespace Alvorio.QB.QingBiaoHelper
             });
             // The module is loaded by name at run time, so the assembly "AnBiao" and type
             // "AnBiaoMain" must be present when this runs.
-            string returnRes= fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
-            return returnRes;
+            return fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
         }
 
         /// <summary>
@@ -107,8 +106,7 @@ namespace Alvorio.QB.QingBiaoHelper
                    file=file,
                 anbiaoFormatPath = GetAnBiaoFormatPath()
             });
-            string returnRes = fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
-            return returnRes;
+            return fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
         }
 
         public static string isAnbiaoFormatFileExist()
@@ -122,8 +120,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 DanWeiName = GlobalQingBiao.gPro.DWName,
                 anbiaoFormatPath = GetAnBiaoFormatPath()
             });
-            string returnRes = fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
-            return returnRes;
+            return fun.GetInvokeMethod("AnBiao", "AnBiaoMain", objJson);
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace TalmeLia.QingBiao.Control.App
 				}
 				else
 				{
-					QingBiaoResult frm3 = new QingBiaoResult((MyEnum.FromPage)2, _baseForm, 1);
+					QingBiaoResult frm3 = new QingBiaoResult(MyEnum.FromPage.KZJBJ, _baseForm, 1);
 					frm3.ShowDialog(_baseForm);
 				}
 				return;

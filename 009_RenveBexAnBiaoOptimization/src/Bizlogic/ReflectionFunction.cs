@@ -24,8 +24,7 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
                 // on every call.
                 object obj = Activator.CreateInstance(type);
                 object[] invokeArgs = { jsonObject };
-                string strd = (string)methodInfo.Invoke(obj, invokeArgs);
-                return strd;
+                return (string)methodInfo.Invoke(obj, invokeArgs);
             }
             catch
             {
@@ -47,8 +46,7 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
             MethodInfo methodInfo = type.GetMethod("getDataSet_Json_DV", new Type[] { typeof(string) });
             object obj = Activator.CreateInstance(type);
             object[] invokeArgs = { jsonObject };
-            DataView dv = (DataView)methodInfo.Invoke(obj, invokeArgs);
-            return dv;
+            return (DataView)methodInfo.Invoke(obj, invokeArgs);
         }
 
         public Dictionary<string, string> GetInvokeMethod_List(string dllName, string typeName, string jsonObject)
@@ -58,8 +56,7 @@ namespace RenveBex.AnBiaoOptimization.Bizlogic
             MethodInfo methodInfo = type.GetMethod("getDataSet_Json_List", new Type[] { typeof(string) });
             object obj = Activator.CreateInstance(type);
             object[] invokeArgs = { jsonObject };
-            Dictionary<string, string> dict = (Dictionary<string, string>)methodInfo.Invoke(obj, invokeArgs);
-            return dict;
+            return (Dictionary<string, string>)methodInfo.Invoke(obj, invokeArgs);
         }
     }
 }
