@@ -179,9 +179,9 @@ namespace Alvorio.QB.QingBiaoModel
                 //XSD检测项
                 gSet.listDQXsdCheck = DQCheckItemHelper.GetXsdCode();
                 //工商许可证编码
-                gSet.listLicenseID = DQCheckItemHelper.GetLicenseID();
+                ((QingBiao_Set)gSet).listLicenseID = DQCheckItemHelper.GetLicenseID();
                 //加密锁读取的许可号
-                gSet.LicenseID = gSet.listLicenseID.FirstOrDefault();
+                ((QingBiao_Set)gSet).LicenseID = ((QingBiao_Set)gSet).listLicenseID.FirstOrDefault();
 
                 //得到旧版检查的Sql语句对象
                 gSql.oldCheckSql = DQCheckSearchItemHelper.GetOldDQCheckSql();
