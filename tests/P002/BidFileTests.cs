@@ -41,6 +41,9 @@ namespace Tests.P002
             Common common = new Common();
             Assert.Equal("甲公司", common.GetTBDW(tbInfo));
             Assert.True(common.CompareBDBH(zbFile, tbInfo));
+            // 不缩进的招标文件里，标段编号紧跟在父元素之后
+            File.WriteAllText(zbFile, "<招标文件><标段编号>BD-01★BD-02★</标段编号></招标文件>");
+            Assert.True(common.CompareBDBH(zbFile, tbInfo));
         }
 
         [Fact]

@@ -77,5 +77,14 @@ namespace Tests.P002
             Assert.Equal(1u, code);
             Assert.Equal("", dwName);
         }
+
+        [Fact]
+        public void WebBrowserFeatures_SetTheRequestedEmulationMode()
+        {
+            new Alvorio.QB.ZLGLCommon.WebBrowserBiz().SetWebBrowserFeatures(10);
+
+            string exe = System.IO.Path.GetFileName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+            Assert.Equal(10000, Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", exe, null));
+        }
     }
 }

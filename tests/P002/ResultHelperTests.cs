@@ -84,6 +84,10 @@ namespace Tests.P002
             HSSFWorkbook book = new HSSFWorkbook(ExportToExcel.Export(ds));
             // 第3行空着，第4行只填了姓名
             book.GetSheet("联系人").CreateRow(4).CreateCell(0).SetCellValue("李四");
+            // 第5行的邮编是文字
+            NPOI.SS.UserModel.IRow wang = book.GetSheet("联系人").CreateRow(5);
+            wang.CreateCell(0).SetCellValue("王五");
+            wang.CreateCell(1).SetCellValue("待定");
             string file = Path.Combine(Path.GetTempPath(), "P002", Guid.NewGuid().ToString("N") + ".xls");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             using (FileStream fs = File.Create(file))
@@ -93,11 +97,12 @@ namespace Tests.P002
 
             DataTable read = ExportToExcel.ExcelToDataTable(file);
 
-            Assert.Equal(2, read.Rows.Count);
+            Assert.Equal(3, read.Rows.Count);
             Assert.Equal("张三", read.Rows[0]["FullName"]);
             Assert.Equal("530000", read.Rows[0]["Zip"]);
             Assert.Equal("李四", read.Rows[1]["FullName"]);
             Assert.Equal(DBNull.Value, read.Rows[1]["Zip"]);
+            Assert.Equal("待定", read.Rows[2]["Zip"]);
         }
     }
 }

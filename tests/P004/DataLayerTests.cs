@@ -76,6 +76,18 @@ namespace Tests.P004
         }
 
         [Fact]
+        public void Tech_file_entity_selects_itself_by_its_section()
+        {
+            File.WriteAllBytes(_dbFile, Resources.db2);
+            DBOperateBase db = new DBOperateBase("Data Source=" + _dbFile + ";Version=3;", ProviderType.Sqlite);
+            new PingBiao_ZB_TechFile { RowGuid = "t1", BiaoDuanGuid = "bd1", FileName = "技术标.pdf" }.Insert(db);
+
+            PingBiao_ZB_TechFile file = new PingBiao_ZB_TechFile { BiaoDuanGuid = "bd1" };
+            file.Select(db);
+            Assert.Equal("技术标.pdf", file.FileName);
+        }
+
+        [Fact]
         public void Update_before_load_is_refused()
         {
             File.WriteAllBytes(_dbFile, Resources.db2);

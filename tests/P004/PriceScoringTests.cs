@@ -87,5 +87,20 @@ namespace Tests.P004
             BiaoJiaCalcHelper glme = new BiaoJiaCalcHelper(30m, new FormulaInfo { FormulaName = "GLME(95)", ParamValues = "" }, basis);
             Assert.ThrowsAny<System.Exception>(() => glme.CalcBasePrice(Bids("dTouBiaoBaoJia", 900m), Args()));
         }
+
+        [Fact]
+        public void Faith_low_price_is_taken_from_the_top_ranked_rows_only()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("报价", typeof(decimal));
+            dt.Columns.Add("忠诚度", typeof(int));
+            dt.Rows.Add(100m, 1);
+            dt.Rows.Add(300m, 9);
+            dt.Rows.Add(200m, 8);
+            // 忠诚度最高的两家里报价最低的是 200，排在表首、忠诚度最低的 100 不在其中
+            object low = typeof(BiaoJiaCalc).GetMethod("GetFaithLowBaoJia", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(new BiaoJiaCalc(""), new object[] { dt.DefaultView, "报价", "忠诚度", 2, "DESC" });
+            Assert.Equal(200m, low);
+        }
     }
 }

@@ -86,8 +86,9 @@ namespace Tests.P007
             table.Columns.Add("单位", typeof(string));
             table.Columns.Add("下浮率", typeof(decimal));
             table.Columns.Add("投标价", typeof(double));
-            table.Rows.Add("甲公司", 3.5m, 1200d);
-            table.Rows.Add("乙公司", 4m, 980.5d);
+            table.Columns.Add("备注", typeof(string));
+            table.Rows.Add("甲公司", 3.5m, 1200d, "");
+            table.Rows.Add("乙公司", 4m, 980.5d, "低于成本");
             DataSet ds = new DataSet();
             ds.Tables.Add(table);
             string file = Path.Combine(ListCheckTests.NewDir(), "out.xls");
@@ -100,6 +101,9 @@ namespace Tests.P007
             Assert.Equal("乙公司", back.Rows[1]["DanWeiName"]);
             Assert.Equal("4", back.Rows[1]["XiaFuLv"]);
             Assert.Equal("980.5", back.Rows[1]["TouBiaoPrice"]);
+            // 文字和空白单元格原样读回
+            Assert.Equal("", back.Rows[0]["JiZhunZhi"]);
+            Assert.Equal("低于成本", back.Rows[1]["JiZhunZhi"]);
             Assert.False(string.IsNullOrEmpty(back.Rows[1]["DanWeiGuid"].ToString()));
         }
 

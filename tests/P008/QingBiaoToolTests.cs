@@ -203,6 +203,9 @@ namespace Tests.P008
                 // 有数据时只留汇总页（InitPage 在 foreach 中移除各页）
                 DSkinTabControl tabs = (DSkinTabControl)typeof(QingBiaoKzjResultControl).GetField("KZJBJAllTabCtr", Flags).GetValue(control);
                 Assert.Same(typeof(QingBiaoKzjResultControl).GetField("KZJBJHDTabPage", Flags).GetValue(control), Assert.Single(tabs.TabPages.Cast<TabPage>()));
+                // 两个筛选下拉框各有其选项
+                Assert.Equal(2, ((DSkinComboBox)typeof(QingBiaoKzjResultControl).GetField("combCompareType", Flags).GetValue(control)).Items.Count);
+                Assert.Equal(3, ((DSkinComboBox)typeof(QingBiaoKzjResultControl).GetField("combSelectType", Flags).GetValue(control)).Items.Count);
 
                 // 下浮率大于 0.1 的投标单价
                 control.treeNodeName = "投标报价";

@@ -184,9 +184,9 @@ namespace Alvorio.QB.AnBiaoBizlogic
                     if (reader.NodeType == XmlNodeType.Element)
                     {
                         string name = reader.Name;
-                        reader.Read();
                         if (name == "标段编号")
                         {
+                            reader.Read();
                             str = reader.Value;
                             if (str.Contains("★"))
                             {

@@ -262,7 +262,7 @@ namespace Alvorio.QB.QingBiaoCommon
                     for (int lastRowNum = firstCellNum; lastRowNum < cellCount + 1; lastRowNum++)
                     {
                         // Column 0 is read as text. The other sheet columns are forced to string
-                        // cells and then converted to double, so a non-numeric value there throws.
+                        // cells and then converted to double, and a non-numeric value keeps its text.
                         if ((lastRowNum != cellCount) && (sheet.GetRow(num2).GetCell(lastRowNum) == null))
                         {
                             continue;
@@ -279,7 +279,8 @@ namespace Alvorio.QB.QingBiaoCommon
                         else
                         {
                             sheet.GetRow(num2).GetCell(lastRowNum).SetCellType(CellType.String);
-                            row[lastRowNum] = Convert.ToDouble(sheet.GetRow(num2).GetCell(lastRowNum).StringCellValue);
+                            string cellText = sheet.GetRow(num2).GetCell(lastRowNum).StringCellValue;
+                            row[lastRowNum] = double.TryParse(cellText, out double cellNumber) ? (object)cellNumber : cellText;
                         }
                     }
                 }

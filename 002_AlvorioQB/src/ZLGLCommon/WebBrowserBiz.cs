@@ -22,7 +22,7 @@ namespace Alvorio.QB.ZLGLCommon
 
             string browserKeys = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\";
             Registry.SetValue(browserKeys + "FEATURE_BROWSER_EMULATION", FileName, SetEmulationMode, RegistryValueKind.DWord);
-            Registry.SetValue(browserKeys + "FEATURE_BROWSER_EMULATION", FileName, 1, Microsoft.Win32.RegistryValueKind.DWord);
+            Registry.SetValue(browserKeys + "FEATURE_ENABLE_CLIPCHILDREN_OPTIMIZATION", FileName, 1, Microsoft.Win32.RegistryValueKind.DWord);
         }
         /// <summary>
         /// 获取当前浏览器的IE版本号

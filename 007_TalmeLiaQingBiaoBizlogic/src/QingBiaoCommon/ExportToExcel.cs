@@ -262,7 +262,7 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                     for (int j = startIdx; j < endIdx + 1; j++)
                     {
                         // Column 0 is read as text; any other cell is converted to text and parsed
-                        // as a double, so a blank or non-numeric cell throws.
+                        // as a double, and a blank or non-numeric cell keeps its text.
                         if (j != endIdx && sheet.GetRow(i).GetCell(j) == null)
                             continue;
                         if (j == 0)
@@ -272,7 +272,8 @@ namespace TalmeLia.QingBiao.Bizlogic.QingBiaoCommon
                         else
                         {
                             sheet.GetRow(i).GetCell(j).SetCellType(CellType.String);
-                            dr[j] = Convert.ToDouble(sheet.GetRow(i).GetCell(j).StringCellValue);
+                            string cellText = sheet.GetRow(i).GetCell(j).StringCellValue;
+                            dr[j] = double.TryParse(cellText, out double cellNumber) ? (object)cellNumber : cellText;
                         }
                     }
                 }

@@ -65,7 +65,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
         private void QBResultKZJBJ_Load(object sender, EventArgs e)
         {
-            this.combSelectType.Items.Clear();
+            this.combCompareType.Items.Clear();
 
             List<string> DataS = new List<string>(); //筛选匹配条件
             DataS.Add("条件一");
@@ -74,7 +74,7 @@ namespace TalmeLia.QingBiao.Control.Component
             //筛选匹配类型
             this.InitComBoBox(DataS, "combCompareType");
 
-            this.combCompareType.Items.Clear();
+            this.combSelectType.Items.Clear();
 
             List<string> DataSType = new List<string>(); //比例类型
             DataSType.Add("类型一");

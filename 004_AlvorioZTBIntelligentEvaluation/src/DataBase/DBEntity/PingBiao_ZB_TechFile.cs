@@ -180,7 +180,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         /// </summary>
         public override void Select(DBOperateBase dbOptBase)
         {
-            new DBTableHelper<PingBiao_ZB_TechFile>(dbOptBase).QueryTableEntity(new DBTableHelper<PingBiao_ZB_TechFile>.DBReaderEntityHandle(this.ReadEntity), "", new DBCmdParameter[] { dicDataCmdParameter["BIAODUAN_GUID"] });
+            new DBTableHelper<PingBiao_ZB_TechFile>(dbOptBase).QueryTableEntity(new DBTableHelper<PingBiao_ZB_TechFile>.DBReaderEntityHandle(this.ReadEntity), this.InitEntitySqlCmd("", dicDataCmdParameter["BIAODUAN_GUID"]), new DBCmdParameter[] { dicDataCmdParameter["BIAODUAN_GUID"] });
         }
 
         public override void Insert(DBOperateBase dbOptBase)

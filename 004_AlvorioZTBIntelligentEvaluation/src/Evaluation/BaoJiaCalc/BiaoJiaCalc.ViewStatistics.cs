@@ -12,10 +12,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // A fresh view over the whole table, so dv's RowFilter and Sort do not carry over
             // here.
             DataView dvTemp1 = new DataView(dv.Table);
-            // Seeds the minimum from the first row in table order, read before the sort below is
-            // applied, so it takes part even if it is not among the top-ranked rows.
-            decimal decLowBaojia = System.Convert.ToDecimal(dvTemp1[0][valueField]);
             dvTemp1.Sort = cxfValue + " " + sequenceDirection;
+            // Seeds the minimum from the first row after the sort, so only the top-ranked rows
+            // take part.
+            decimal decLowBaojia = System.Convert.ToDecimal(dvTemp1[0][valueField]);
             // assignedRow must not exceed the row count, or the indexer throws.
             for (int i = 0; i < assignedRow; i++)
             {
